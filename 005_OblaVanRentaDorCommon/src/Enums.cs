@@ -108,7 +108,10 @@ namespace OblaVan.RentaDor.Common
 		Outlook,
 		Outlook2000,
 		LotusNotes,
-		Others
+		Others,
+		OUTLOOK = Outlook,
+		OUTLOOL_2000 = Outlook2000,
+		LOTUSCLIENT = LotusNotes
 	}
 
 	public enum PIMCreationResult

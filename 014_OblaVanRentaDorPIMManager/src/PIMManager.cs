@@ -38,10 +38,10 @@ namespace OblaVan.RentaDor.PIMManager
         }
 
 
-        private Type GetPIMAdapterAssembly()
+        private System.Type GetPIMAdapterAssembly()
         {
             #region Local variables
-            Type assembly = null;
+            System.Type assembly = null;
             string assemblyPath = string.Empty;
             #endregion
             string defaultMailClient = GetDefaultMailClient();
@@ -148,7 +148,7 @@ namespace OblaVan.RentaDor.PIMManager
                 if (adapter == null)
                 {
                 
-                    Type assembly = GetPIMAdapterAssembly();
+                    System.Type assembly = GetPIMAdapterAssembly();
                     if (assembly == null)
                         return null;
                     // A type that does not implement IPIMAdapter gives null here and is reported

@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds every part of the program and runs all its tests under Mono (README: "Build and test").
+set -eo pipefail
+cd "$(dirname "$0")"
+dotnet build RentaDor.sln -c Debug -nologo -clp:ErrorsOnly
+export MONO_IOMAP=all
+# Each run gets its own user folder (preferences, the user's data folder) so that tests start clean.
+export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)"
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+status=0
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/*.Tests.dll -noshadow | tee /tmp/rentador-tests.log || status=$?
+awk '/Total: [0-9]+, Errors/ { gsub(",", ""); t += $3; e += $5; f += $7; s += $9 }
+     END { printf "tests: %d passed, %d failed, %d skipped\n", t - e - f - s, e + f, s }' /tmp/rentador-tests.log
+exit $status
