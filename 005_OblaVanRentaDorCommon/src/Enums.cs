@@ -6,7 +6,12 @@ namespace OblaVan.RentaDor.Common
 	{
 		Dashboard,
 		Console,
-		ConsolePast
+		ConsolePast,
+		MeetingRoom = Console,
+		PastMeetingRoom = ConsolePast,
+		SingleUser = Dashboard,
+		InvokedFromOutsideMeeting = Dashboard,
+		MeetingRoomActionItems = Console
 	}
 
 	public enum ActionItemAction
@@ -37,7 +42,25 @@ namespace OblaVan.RentaDor.Common
 		OpenActionItem,
 		ClosedActionItem,
 		AllActionItems,
-		MyActionItems
+		MyActionItems,
+		Open = OpenActionItem,
+		AI_OPEN = OpenActionItem,
+		FutureActionItems = OpenActionItem,
+		RecentMeeting = OpenActionItem,
+		MyAIInProgress = OpenActionItem,
+		Closed = ClosedActionItem,
+		AI_COMPLETED = ClosedActionItem,
+		CompletedItems = ClosedActionItem,
+		LiveMeeting = ClosedActionItem,
+		MyAIOverdue = ClosedActionItem,
+		AI_ALL = AllActionItems,
+		AllItems = AllActionItems,
+		AllActionItem = AllActionItems,
+		MyAIThisWeek = AllActionItems,
+		MyMeetingsActionItems = MyActionItems,
+		AI_MYMeetings = MyActionItems,
+		Rollover = MyActionItems,
+		AllAIPastMonth = MyActionItems
 	}
 
 	public enum MSTMeetingType
@@ -57,13 +80,22 @@ namespace OblaVan.RentaDor.Common
 		Email,
 		Print,
 		OpenPreviousMeeting,
-		ExportMeeting
+		ExportMeeting,
+		Prepare = PrepareMeeting,
+		Start = StartMeeting,
+		Edit = EditMeeting,
+		Review = ReviewMeeting,
+		Delete = DeleteMeeting,
+		Replay = OpenPreviousMeeting,
+		None = 9
 	}
 
 	public enum MeetingFilesCategory
 	{
 		All,
-		LastWeek
+		LastWeek,
+		AllMeetingFiles = All,
+		LastWeeksMeetingFiles = LastWeek
 	}
 
 	public enum MeetingMode
@@ -71,7 +103,10 @@ namespace OblaVan.RentaDor.Common
 		None,
 		Prepared,
 		Conducted,
-		QuickMeeting
+		QuickMeeting,
+		PREPARED = Prepared,
+		DashBoard = None,
+		MEETINGMODE_LIVE = 4
 	}
 
 	/// <summary>
@@ -86,21 +121,38 @@ namespace OblaVan.RentaDor.Common
 		NoteTaker = 3,
 		Presenter = 4,
 		Standard = 5,
-		Custom = 10
+		Custom = 10,
+		UMRecorderLayout = Audio,
+		UMBasicLayout = Basic,
+		UMDiscussionLayout = Discussion,
+		UMNotetakerLayout = NoteTaker,
+		UMPresenterLayout = Presenter,
+		UMStandardLayout = Standard,
+		UMCustomLayout = Custom
 	}
 
 	public enum MeetingType
 	{
 		UpcomingMeeting,
 		PreviousMeeting,
-		AllMeeting
+		AllMeeting,
+		UPCOMING = UpcomingMeeting,
+		Upcoming = UpcomingMeeting,
+		Prepared = UpcomingMeeting,
+		PREVIOUS = PreviousMeeting,
+		Previous = PreviousMeeting,
+		Conducted = PreviousMeeting,
+		ALL = AllMeeting,
+		All = AllMeeting
 	}
 
 	public enum Operations
 	{
 		ProjectAdd,
 		ProjectEdit,
-		ProjectDelete
+		ProjectDelete,
+		Add = ProjectAdd,
+		Delete = ProjectDelete
 	}
 
 	public enum PIMClient
@@ -160,7 +212,9 @@ namespace OblaVan.RentaDor.Common
 	public enum ViewType
 	{
 		MyRentaDorView,
-		AIView
+		AIView,
+		ActiveItemView = AIView,
+		AllActionItem = AIView
 	}
 
 	/// <summary>
@@ -173,12 +227,25 @@ namespace OblaVan.RentaDor.Common
 		Deleted,
 		Added,
 		Modified,
-		OutlookAdded
+		OutlookAdded,
+		READONLY = None,
+		Existing = None,
+		NEW = Added,
+		New = Added,
+		AddedNew = Added,
+		WRITABLE = Modified,
+		Edited = Modified,
+		Update = Modified,
+		DELETED = Deleted,
+		Removed = Deleted,
+		NotOpened = 5,
+		AddedNewRemoved
 	}
 
 	public enum enumImportException
 	{
-		FutureVersion
+		FutureVersion,
+		Future_Version_Support = FutureVersion
 	}
 
 	public enum enumMeetingRoomMode
@@ -186,6 +253,29 @@ namespace OblaVan.RentaDor.Common
 		NoMeetingMode,
 		PrepareMode,
 		RecordingMode,
-		EditMode
+		EditMode,
+		MRMM_Dashboard = NoMeetingMode,
+		Prepare = PrepareMode,
+		MRMM_Record = PrepareMode,
+		OpenedInPreparationMode = PrepareMode,
+		scheduleMode = PrepareMode,
+		Record = RecordingMode,
+		MRMM_Recording = RecordingMode,
+		Default = RecordingMode,
+		inProgressMode = RecordingMode,
+		MeetingRoomMode = RecordingMode,
+		enumMeetingRoomMode_Recording = RecordingMode,
+		Chairman = RecordingMode,
+		Starting = RecordingMode,
+		Active = RecordingMode,
+		enumMeetingRoomMode_StartMeetingConferenceCall = RecordingMode,
+		Edit = EditMode,
+		MRMM_Edit = EditMode,
+		EditingMode = EditMode,
+		OpenedInAlreadyStartedMode = EditMode,
+		enumMeetingRoomMode_Break,
+		enumMeetingRoomMode_TakingNotes,
+		NoteTaker,
+		Participant
 	}
 }

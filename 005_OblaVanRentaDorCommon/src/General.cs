@@ -18,13 +18,13 @@ namespace OblaVan.RentaDor.Common
 		#endregion
 		#region method to interact with PIM
 		/// <summary>
-		/// Returns false at once when the configured client is LotusNotes. Otherwise the event runs
+		/// Returns false at once when the configured client is Lotus Notes. Otherwise the event runs
 		/// only when the adapter is not loaded, and it throws if no handler is subscribed.
 		/// </summary>
 		public static bool EnsureRunningPIM()
 		{
 			string defaultPIM = ServiceManager.ConfigService.GetValue("PIM", "DefaultPIM");
-			if (defaultPIM == "LotusNotes")
+			if (defaultPIM == "Lotus Notes")
 			{
 				return false;
 			}

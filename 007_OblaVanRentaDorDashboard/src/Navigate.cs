@@ -24,6 +24,22 @@ namespace OblaVan.RentaDor.Dashboard
 		AllActionItems      = 10,
         Report              = 11,
         AllMeetingFiles     = 12,
-        LastWeeksFiles      = 13
+        LastWeeksFiles      = 13,
+		CreateNewMeeting = ScheduleMeeting,
+		CapeTown = MyCapeTown,
+		MyRentaDor = MyCapeTown,
+		MyMeetings = MyMeetingsActionItems,
+		ClosedActionItems = CompletedActionItems,
+		LastWeekMeetingFiles = LastWeeksFiles,
+		ViewPreparedMeetings = PreparedMeetings,
+		ViewConductedMeetings = ConductedMeetings,
+		ViewAllMeetings = AllMeetings,
+		ViewMyOpenActionItems = OpenActionItems,
+		ViewMyCompletedActionItems = CompletedActionItems,
+		ViewAllMyActionItems = AllActionItems,
+		ViewActionItemsByMeeting = MyMeetingsActionItems,
+		ViewMyMeetingFiles = AllMeetingFiles,
+		ViewMyRecentMeetingFiles = LastWeeksFiles,
+		Activated = 14
 	}
 }

@@ -7,7 +7,12 @@ namespace OblaVan.RentaDor.PIMAdapter
 	{
 		ImportanceHigh,
 		ImportanceLow,
-		ImportanceNormal
+		ImportanceNormal,
+		High = ImportanceHigh,
+		piImportanceHigh = ImportanceHigh,
+		Low = ImportanceLow,
+		LOW_IMPORTANCE = ImportanceLow,
+		Normal = ImportanceNormal
 	}
 	
 	public enum Sensitivity
@@ -33,7 +38,11 @@ namespace OblaVan.RentaDor.PIMAdapter
 	{
 		TO = 1,
 		CC,
-		BCC
+		BCC,
+		To = TO,
+		olTo = TO,
+		olCC = CC,
+		olBCC = BCC
 	}
 
 	public enum MeetingStatus
@@ -41,7 +50,10 @@ namespace OblaVan.RentaDor.PIMAdapter
 		Meeting,
 		MeetingCancelled,
 		MeetingReceived,
-		NonMeeting
+		NonMeeting,
+		olMeeting = Meeting,
+		olMeetingCancelled = MeetingCancelled,
+		olNonMeeting = NonMeeting
 	}
 
 	/// <summary>
@@ -52,7 +64,14 @@ namespace OblaVan.RentaDor.PIMAdapter
 		ApptException,
 		ApptMaster,
 		ApptNotRecurring,
-		ApptOccurance
+		ApptOccurance,
+		Appointment = ApptNotRecurring,
+		olApptNotRecurring = ApptNotRecurring,
+		Master = ApptMaster,
+		olApptMaster = ApptMaster,
+		Exception = ApptException,
+		Occurrence = ApptOccurance,
+		olApptOccurrence = ApptOccurance
 	}
 
 	public enum ResponseStatus
@@ -62,7 +81,9 @@ namespace OblaVan.RentaDor.PIMAdapter
 		ResponseNone,
 		ResponseNotResponded,
 		ResponseOrganized,
-		ResponseTentative
+		ResponseTentative,
+		azException = ResponseOrganized,
+		azFree = ResponseNone
 	}
 
 	/// <summary>
@@ -87,7 +108,13 @@ namespace OblaVan.RentaDor.PIMAdapter
 		ReccursMonthNth,
 		ReccursWeekly,
 		ReccursYearly,
-		ReccursYearNth
+		ReccursYearNth,
+		RecursDaily = ReccursDaily,
+		RecursWeekly = ReccursWeekly,
+		RecursMonthly = ReccursMonthly,
+		RecursMonthNth = ReccursMonthNth,
+		RecursYearly = ReccursYearly,
+		RecursYearNth = ReccursYearNth
 	}
 
 	/// <summary>
@@ -108,7 +135,14 @@ namespace OblaVan.RentaDor.PIMAdapter
 		ByReference,
 		ByValue,
 		EmbeddedItem,
-		OLE
+		OLE,
+		afByReference = ByReference,
+		Reference = ByReference,
+		perAttached = ByValue,
+		File = ByValue,
+		olFileAttachment = ByValue,
+		EmbeddedItemMessage = EmbeddedItem,
+		OleObject = OLE
 	}
 
 	/// <summary>
@@ -117,6 +151,7 @@ namespace OblaVan.RentaDor.PIMAdapter
 	public enum GetMeetingError
 	{
 		UnknownError,
-		MeetingConflict
+		MeetingConflict,
+		Mapi
 	}
 }

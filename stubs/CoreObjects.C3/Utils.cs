@@ -87,7 +87,7 @@ namespace CoreObjects.C3.Utils
         }
     }
 
-    /// <summary>The user's preferences, kept in Preferences.xml in the user's application data folder.</summary>
+    /// <summary>The user's preferences, kept in OblaVan/RentaDor/Preferences.xml in the user's application data folder.</summary>
     public static class Preferences
     {
         private static readonly object sync = new object();
@@ -96,7 +96,7 @@ namespace CoreObjects.C3.Utils
         {
             get
             {
-                return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Utils.ProductName), "Preferences.xml");
+                return Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "OblaVan"), Utils.ProductName), "Preferences.xml");
             }
         }
 
