@@ -27,7 +27,7 @@ namespace CoreObjects.C3.Utils
         /// <summary>The folder the program's assemblies, configuration and resources are installed in, ending in the separator.</summary>
         public static string GetApplicationPath()
         {
-            string folder = Path.GetDirectoryName(typeof(Utils).Assembly.Location);
+            string folder = Path.GetDirectoryName(new Uri(typeof(Utils).Assembly.CodeBase).LocalPath);
             return folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? folder : folder + Path.DirectorySeparatorChar;
         }
 
