@@ -1,6 +1,5 @@
 namespace ppt2000
 {
-    using Microsoft.Vbe.Interop;
     using office2000;
     using System;
     using System.Runtime.InteropServices;

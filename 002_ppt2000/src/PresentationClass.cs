@@ -11,7 +11,7 @@ namespace ppt2000
     /// attribute requires.
     /// </summary>
     [ComImport, Guid("91493444-5A91-11CF-8700-00AA0060263B"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("ppt2000.PresEvents\0\0")]
-    public class PresentationClass : _Presentation, Presentation, PresEvents_Event
+    public partial class PresentationClass : _Presentation, Presentation, PresEvents_Event
     {
         /// <summary>
         /// Every member is extern with InternalCall, so the runtime routes the call through COM by
