@@ -8,8 +8,12 @@ export MONO_IOMAP=all
 export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)"
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 status=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/*.Tests.dll -parallel none | tee /tmp/rentador-tests.log || status=$?
+log="$(mktemp)"
+# One Mono process per test assembly, without shadow copies, so that native stand-ins beside the assemblies are found.
+for tests in bin/*.Tests.dll; do
+  xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
+done
 awk 'match($0, /Total: *[0-9]+, Errors: *[0-9]+, Failed: *[0-9]+, Skipped: *[0-9]+/) {
        split(substr($0, RSTART, RLENGTH), n, /[^0-9]+/); t += n[2]; e += n[3]; f += n[4]; s += n[5] }
-     END { printf "tests: %d passed, %d failed, %d skipped\n", t - e - f - s, e + f, s }' /tmp/rentador-tests.log
+     END { printf "tests: %d passed, %d failed, %d skipped\n", t - e - f - s, e + f, s }' "$log"
 exit $status

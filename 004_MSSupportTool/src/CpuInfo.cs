@@ -60,12 +60,12 @@ namespace MSSupportTool
 		{
 			public uint dwLength;
 			public uint dwMemoryLoad;
-			public uint dwTotalPhys;
-			public uint dwAvailPhys;
-			public uint dwTotalPageFile;
-			public uint dwAvailPageFile;
-			public uint dwTotalVirtual;
-			public uint dwAvailVirtual;
+			public ulong dwTotalPhys;
+			public ulong dwAvailPhys;
+			public ulong dwTotalPageFile;
+			public ulong dwAvailPageFile;
+			public ulong dwTotalVirtual;
+			public ulong dwAvailVirtual;
 		}
 		
 		[DllImport("kernel32")]

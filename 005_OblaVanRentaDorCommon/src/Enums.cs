@@ -231,7 +231,7 @@ namespace OblaVan.RentaDor.Common
 		READONLY = None,
 		Existing = None,
 		NEW = Added,
-		New = Added,
+		New = Modified,
 		AddedNew = Added,
 		WRITABLE = Modified,
 		Edited = Modified,

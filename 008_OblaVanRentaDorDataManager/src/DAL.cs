@@ -150,6 +150,37 @@ namespace OblaVan.RentaDor.DataManager
         }
 
         /// <summary>
+        /// Method that gets the datatable in return to a query whose "?" markers take the given values
+        /// </summary>
+        /// <param name="query">The query to be executed</param>
+        /// <param name="values">The values of the query's markers, in their order</param>
+        public DataTable GetData(string query, params object[] values)
+        {
+            DataTable dt = new DataTable("VirtualTable");
+
+            lock (typeof(DAL))
+            {
+                InitializeDataAdapter(query);
+                AddParameters(dbCommand, values);
+                dbAdapter.Fill(dt);
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Binds the values to the command's "?" markers, in their order (null as DBNull).
+        /// </summary>
+        private static void AddParameters(OleDbCommand command, object[] values)
+        {
+            command.Parameters.Clear();
+            foreach (object value in values)
+            {
+                command.Parameters.AddWithValue(string.Empty, value == null ? DBNull.Value : value);
+            }
+        }
+
+        /// <summary>
         /// Executes the query on the Database
         /// </summary>
         /// <param name="query">The query to be executed</param>
@@ -168,6 +199,16 @@ namespace OblaVan.RentaDor.DataManager
         /// <param name="queries">A list of queries to be executed</param>
         public void ExecuteTransaction(ArrayList queries)
         {
+            ExecuteTransaction(queries, null);
+        }
+
+        /// <summary>
+        /// This method will execute an array of queries as a transaction, each query with its own values
+        /// </summary>
+        /// <param name="queries">A list of queries to be executed</param>
+        /// <param name="values">For each query the values of its "?" markers (object[]); null when none has any</param>
+        public void ExecuteTransaction(ArrayList queries, ArrayList values)
+        {
             OleDbTransaction oleTrans;
             OleDbCommand cmd;
 
@@ -185,9 +226,11 @@ namespace OblaVan.RentaDor.DataManager
                     cmd.Transaction = oleTrans;
 
                     //Execute the query in Transaction
+                    int index = 0;
                     foreach (string query in queries)
                     {
                         cmd.CommandText = query;
+                        AddParameters(cmd, values == null ? new object[0] : (object[])values[index++]);
                         cmd.ExecuteNonQuery();
                     }
                     cmd.Dispose();

@@ -150,7 +150,7 @@ namespace OblaVan.RentaDor.DataManager
             IPIMAppointments cachedPimAppointments = null;
 
             // For this mail client no meetings are fetched.
-            if (PIMManager.PIMManager.Instance.GetDefaultMailClient() == "Lotus Notes")
+            if (PIMManager.Instance.GetDefaultMailClient() == "Lotus Notes")
                 return null;
 
             meetings = dataManager.FetchMeetingsFromPIM(startTime, endTime, out cachedPimAppointments, true, string.Empty, string.Empty, true, out errorList);

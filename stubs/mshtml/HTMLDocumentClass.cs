@@ -1,6 +1,7 @@
 // Stand-in for mshtml.HTMLDocumentClass: a document that keeps the HTML written into it (write/writeln/close/clear),
 // hands out its body's innerHTML and url, turns the markup into plain text with its links for the browser
-// control to show, and prints that text for execCommand("Print"). No renderer and no script.
+// control to show, and prints that text for execCommand("Print"). It binds XML data islands as the browser does
+// (a span's datasrc/datafld shows the field; a bound table repeats its body per record). No renderer and no script.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -8,6 +9,7 @@ using System.Drawing.Printing;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using System.Windows.Forms;
 
 namespace mshtml
@@ -109,13 +111,46 @@ namespace mshtml
         private static readonly Regex token = new Regex(@"<(/?)([a-zA-Z0-9]+)([^>]*)>|([^<]+)", RegexOptions.Singleline);
         private static readonly Regex hrefAttribute = new Regex(@"href\s*=\s*(""([^""]*)""|'([^']*)'|([^\s>]+))", RegexOptions.IgnoreCase);
 
+        private static readonly Regex island = new Regex(@"<xml\s+id='(\w+)'[^>]*>(.*?)</xml>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex boundTable = new Regex(@"(<table[^>]*datasrc=""#(\w+)""[^>]*>.*?<tbody>)(.*?)(</tbody>)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex boundSpan = new Regex(@"<span(?:\s+datasrc=""#(\w+)"")?\s+datafld=""(\w+)""></span>", RegexOptions.IgnoreCase);
+
+        /// <summary>Data binding: a span names a field of a data island; a bound table repeats its body for each record.</summary>
+        private static string Bind(string markup)
+        {
+            Dictionary<string, XElement> islands = new Dictionary<string, XElement>();
+            foreach (Match m in island.Matches(markup))
+            {
+                try { islands[m.Groups[1].Value] = XElement.Parse(m.Groups[2].Value); }
+                catch (System.Xml.XmlException) { }
+            }
+            XElement data;
+            markup = boundTable.Replace(markup, delegate(Match table)
+            {
+                if (!islands.TryGetValue(table.Groups[2].Value, out data))
+                    return table.Value;
+                StringBuilder rows = new StringBuilder();
+                foreach (XElement record in data.Elements())
+                    rows.Append(boundSpan.Replace(table.Groups[3].Value, span => Field(record, span.Groups[2].Value)));
+                return table.Groups[1].Value + rows + table.Groups[4].Value;
+            });
+            return boundSpan.Replace(markup, span => span.Groups[1].Success && islands.TryGetValue(span.Groups[1].Value, out data) ? Field(data, span.Groups[2].Value) : span.Value);
+        }
+
+        private static string Field(XElement record, string name)
+        {
+            foreach (XElement field in record.DescendantsAndSelf(name))
+                return WebUtility.HtmlEncode(field.Value);
+            return string.Empty;
+        }
+
         /// <summary>Turns the markup into text: block tags break lines, cells are spaced, links are kept.</summary>
         private void Parse()
         {
             StringBuilder text = new StringBuilder();
             List<HTMLLink> links = new List<HTMLLink>();
             HTMLLink openLink = null;
-            foreach (Match m in token.Matches(hidden.Replace(Html, string.Empty)))
+            foreach (Match m in token.Matches(hidden.Replace(Bind(Html), string.Empty)))
             {
                 if (m.Groups[4].Success)
                 {

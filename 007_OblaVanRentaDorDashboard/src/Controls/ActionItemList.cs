@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using OblaVan.RentaDor.Common;
-using OblaVan.RentaDor.Dashboard.Views;
 using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.PIMManager;
 using CoreObjects.C3.Services;

@@ -99,6 +99,15 @@ namespace OblaVan.RentaDor.Dashboard.Controls
 
         public delegate void OpenMeetingInConsoleHandler(MeetingEntities meeting);
         public static event OpenMeetingInConsoleHandler OpenMeetingInConsole;
+
+        /// <summary>
+        /// Raises OpenMeetingInConsole for a meeting chosen in another dashboard view (RentaDor Today).
+        /// </summary>
+        internal static void RaiseOpenMeetingInConsole(MeetingEntities meeting)
+        {
+            if (OpenMeetingInConsole != null)
+                OpenMeetingInConsole(meeting);
+        }
         
         #endregion
 

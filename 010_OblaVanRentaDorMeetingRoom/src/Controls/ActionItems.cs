@@ -755,7 +755,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         {
             try
             {
-                SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+                ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
                 if (indices.Count > 0)
                 {
@@ -897,7 +897,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// </summary>
         private void DeleteSelectedItems()
         {
-            SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+            ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
             if (indices.Count >= 1)
             {
@@ -1061,7 +1061,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 btnEdit.Enabled = true;
                 mnuItmEditActionItem.Enabled = true;
 
-                SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+                ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
                 bool isPastMeetingAI = false;
                 for (int counter = (indices.Count - 1);
@@ -1088,7 +1088,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// </summary>
         private bool DisableEditAndRemoveButtonsIfNoSelectedItem()
         {
-            SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+            ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
             if (indices.Count == 0)
             {
                 btnEdit.Enabled = false;
@@ -1168,7 +1168,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// </summary>
         private void mnuItmAIStatusOpen_Click(object sender, EventArgs e)
         {
-            SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+            ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
             bool isPastMeetingAI = false;
             for (int counter = (indices.Count - 1); counter >= 0; counter--)
@@ -1218,7 +1218,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// </summary>
         private void mnuItmAIStatusCompleted_Click(object sender, EventArgs e)
         {
-            SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+            ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
             bool isPastMeetingAI = false;
 
@@ -1548,7 +1548,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 mnuItmAddActionItem.Enabled = true;
             }
 
-            SelectedIndexCollection indices = lstActionItems.SelectedIndices;
+            ListView.SelectedIndexCollection indices = lstActionItems.SelectedIndices;
 
             if (indices.Count == 1)
             {

@@ -17,6 +17,8 @@ using DevComponents.DotNetBar;
 
 namespace OblaVan.RentaDor.MeetingRoom.Controls
 {
+    using PIMManager = OblaVan.RentaDor.PIMManager.PIMManager;
+
     /// <summary>
     ///     Holds the participants for the current meeting, and the saved
     ///		recent participants for past meetings.

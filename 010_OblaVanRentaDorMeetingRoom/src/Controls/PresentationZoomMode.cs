@@ -1,13 +1,9 @@
 using System.Windows.Forms;
-using OblaVan.RentaDor.DataSource;
 using OblaVan.RentaDor.PIMAdapter;
 using OblaVan.RentaDor.PIMManager;
 using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.Common;
-using OblaVan.RentaDor.CustomMessageBox;
 using mshtml;
-using Microsoft.Office.Interop.PowerPoint;
-using myClasses.RTF_to_HTML_ns;
 using OblaVan.RentaDor.DataManager;
 
 namespace OblaVan.RentaDor.MeetingRoom.Controls

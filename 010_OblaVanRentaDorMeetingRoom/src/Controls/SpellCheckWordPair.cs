@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using OblaVan.RentaDor.DataSource;
-using OblaVan.RentaDor.MeetingRoom.VotingService;
 using OblaVan.RentaDor.PIMAdapter;
-using OblaVan.RentaDor.CustomMessageBox;
 using OblaVan.RentaDor.Common;
 using System.Xml.Serialization;
 using Label = DevComponents.DotNetBar.LabelItem;

@@ -1,4 +1,3 @@
-using OblaVan.RentaDor.MeetingRoom.Properties;
 using System;
 namespace OblaVan.RentaDor.MeetingRoom.Controls
 {

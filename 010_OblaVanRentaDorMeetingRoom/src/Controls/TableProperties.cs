@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using mshtml;
-using OblaVan.RentaDor.MeetingRoom.Properties;
 
 namespace OblaVan.RentaDor.MeetingRoom.Controls
 {

@@ -23,7 +23,7 @@ namespace OblaVan.RentaDor.PIMAdapter
     public partial class PIMAdapter : IPIMAdapter
     {
         object sp2ObjectID = 3;
-        object MISSING = Type.Missing;
+        object MISSING = System.Type.Missing;
         /// <summary>
         /// Int32.MinValue means the named-property tag has not been looked up yet.
         /// </summary>
@@ -173,7 +173,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                         }
                         // The application reference is released even when Outlook stays open for
                         // its visible windows.
-                        Marshal.ReleaseComObject(olApplication);
+                        if (Marshal.IsComObject(olApplication)) Marshal.ReleaseComObject(olApplication);
                     }
                     // The Redemption session is logged off separately from the Outlook namespace.
                     if (rdoSession != null && rdoSession.LoggedOn)
@@ -1067,9 +1067,9 @@ namespace OblaVan.RentaDor.PIMAdapter
                     for (int i = 0; i < mailItem.Attachments.Count; i++)
                     {
                         IPIMAttachment attachment = mailItem.Attachments[i];
-                        // The attachment type is passed to Redemption as its integer value. The
+                        // The attachment type is passed to Redemption as the mail client's value. The
                         // display name becomes the attachment's shown name.
-                        rdoMail.Attachments.Add(attachment.PathName, (int)attachment.Type, MISSING, attachment.DisplayName);
+                        rdoMail.Attachments.Add(attachment.PathName, ConvertAttachmentTypeToOL(attachment.Type), MISSING, attachment.DisplayName);
                     }
                 }
 
@@ -1222,7 +1222,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                     for (int i = 0; i < mailItem.Attachments.Count; i++)
                     {
                         IPIMAttachment attachment = mailItem.Attachments[i];
-                        outlookMailItem.Attachments.Add(attachment.PathName, (int)attachment.Type, MISSING, attachment.DisplayName);
+                        outlookMailItem.Attachments.Add(attachment.PathName, ConvertAttachmentTypeToOL(attachment.Type), MISSING, attachment.DisplayName);
                     }
                 }
 
@@ -1882,7 +1882,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                                 counter++;
                                 // Each COM appointment is released as soon as it has been copied,
                                 // so long ranges do not pile up RCWs.
-                                Marshal.ReleaseComObject(rdoAppointmentItem);
+                                if (Marshal.IsComObject(rdoAppointmentItem)) Marshal.ReleaseComObject(rdoAppointmentItem);
 
                                 // Garbage collection to get rid of exchange exceptions
                                 if (counter % 20 == 0)

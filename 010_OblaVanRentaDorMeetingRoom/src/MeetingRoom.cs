@@ -1,0 +1,830 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using CoreObjects.C3.Services;
+using CoreObjects.C3.Utils;
+using OblaVan.RentaDor.Common;
+using OblaVan.RentaDor.Components;
+using OblaVan.RentaDor.DataManager;
+using OblaVan.RentaDor.MeetingRoom.Controls;
+using OblaVan.RentaDor.PIMAdapter;
+
+namespace OblaVan.RentaDor.MeetingRoom
+{
+    /// <summary>
+    /// The meeting room: one meeting, shown in a tab of the main window, in the pods its layout
+    /// shows (participants, agenda, key points, past meetings; presentation and notes; action
+    /// items, meeting files and audio). It prepares, records (audio, start time, duration) and
+    /// edits the meeting and saves it whole through the DataManager. A pod is named by the
+    /// GlobalName of its View > Pods menu entry.
+    /// </summary>
+    public class MeetingRoom : System.Windows.Forms.Form
+    {
+        public const string POD_ACTION_ITEMS = "mnuViewPodsAction";
+        public const string POD_AGENDA = "mnuViewPodsAgenda";
+        public const string POD_AUDIO = "mnuViewPodsAudio";
+        public const string POD_PARTICIPANTS = "mnuViewPodsParticipants";
+        public const string POD_KEY_POINTS = "mnuViewPodsSummary";
+        public const string POD_FILES = "mnuViewPodsFiles";
+        public const string POD_NOTES = "mnuViewPodsNotes";
+        public const string POD_PAST_MEETINGS = "mnuViewPodsRecurring";
+        public const string POD_PRESENTATION = "mnuViewPodsPresenter";
+
+        /// <summary>The pods of each column, top to bottom.</summary>
+        private static readonly string[][] COLUMNS = {
+            new string[] { POD_PARTICIPANTS, POD_AGENDA, POD_KEY_POINTS, POD_PAST_MEETINGS },
+            new string[] { POD_PRESENTATION, POD_NOTES },
+            new string[] { POD_ACTION_ITEMS, POD_FILES, POD_AUDIO } };
+
+        private static ILogger logger = ServiceManager.LoggingService.GetLogger(typeof(MeetingRoom));
+
+        public delegate void OpenMeetingHandler(OpenMeetingEventArgs ome);
+        /// <summary>Raised to open a past meeting of this one in a room of its own.</summary>
+        public event OpenMeetingHandler OpenMeeting;
+        public delegate void ShowReminderBalloonHandler();
+        /// <summary>Raised once when the scheduled start comes and the meeting is not started.</summary>
+        public event ShowReminderBalloonHandler ShowReminderBalloon;
+        public delegate void HideReminderBalloonHandler();
+        public event HideReminderBalloonHandler HideReminderBalloon;
+
+        private string meetingName;
+        private MeetingEntities meetingEntities;
+        private enumMeetingRoomMode meetingMode;
+        private DateTime actualMeetingStartTime = DateTime.MinValue;
+        private int meetingDuration;
+        private bool reminderFlagged;
+        private bool hasDataChanged;
+        private bool isLoading;
+        private ArrayList pastMeetings = new ArrayList();
+        private Timer reminderTimer = new Timer();
+
+        private TableLayoutPanel columnsPanel = new TableLayoutPanel();
+        private TableLayoutPanel[] columnPanels = new TableLayoutPanel[3];
+        private Hashtable pods = new Hashtable();
+
+        private MeetingParticipants participants = new MeetingParticipants();
+        private MeetingRoomList agenda = new MeetingRoomList();
+        private MeetingRoomList keyPoints = new MeetingRoomList();
+        private ListView pastMeetingsList = new ListView();
+        private DocumentCollaboration presentation = new DocumentCollaboration();
+        private MeetingNotesWebBrowser notes = new MeetingNotesWebBrowser();
+        private ActionItems actionItems = new ActionItems();
+        private ListView filesList = new ListView();
+        private AudioControl audio = new AudioControl();
+
+        /// <summary>
+        /// A room for a meeting to prepare or record: isQuickMeeting true for a new quick meeting
+        /// (not in the database), false for one LoadMeeting reads.
+        /// </summary>
+        public MeetingRoom(string meetingName, bool isQuickMeeting, MeetingEntities meetingEntities)
+            : this(meetingName, meetingEntities, enumMeetingRoomMode.Prepare)
+        {
+            meetingEntities.IsQuickMeeting = isQuickMeeting;
+        }
+
+        public MeetingRoom(string meetingName, MeetingEntities meetingEntities, enumMeetingRoomMode meetingRoomMode)
+        {
+            this.meetingName = meetingName;
+            this.meetingEntities = meetingEntities;
+            this.meetingMode = meetingRoomMode;
+            InitializeComponent();
+            ShowMeeting();
+            ApplyLayout(DefaultLayout, Preferences.GetValue("LayoutName", CommonDefines.TEMPLATE_PRESENTER));
+            audio.Enabled = false;
+            reminderTimer.Interval = 30000;
+            reminderTimer.Tick += new EventHandler(reminderTimer_Tick);
+            reminderTimer.Start();
+        }
+
+        private void InitializeComponent()
+        {
+            this.Name = "MeetingRoom";
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.ClientSize = new Size(1000, 700);
+            this.ShowInTaskbar = false;
+
+            columnsPanel.Dock = DockStyle.Fill;
+            columnsPanel.ColumnCount = 3;
+            columnsPanel.RowCount = 1;
+            columnsPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
+            for (int c = 0; c < 3; c++)
+            {
+                columnsPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, c == 1 ? 50 : 25));
+                columnPanels[c] = new TableLayoutPanel();
+                columnPanels[c].Dock = DockStyle.Fill;
+                columnPanels[c].Margin = new Padding(0);
+                columnPanels[c].ColumnCount = 1;
+                columnPanels[c].RowCount = COLUMNS[c].Length;
+                columnsPanel.Controls.Add(columnPanels[c], c, 0);
+            }
+
+            pastMeetingsList.View = View.Details;
+            pastMeetingsList.FullRowSelect = true;
+            pastMeetingsList.Columns.Add(Utils.GetApplicationResourceString("label_MeetingDate"), 90);
+            pastMeetingsList.Columns.Add(Utils.GetApplicationResourceString("label_MeetingSubject"), 160);
+            pastMeetingsList.DoubleClick += new EventHandler(pastMeetingsList_DoubleClick);
+
+            filesList.View = View.Details;
+            filesList.FullRowSelect = true;
+            filesList.Columns.Add(Utils.GetApplicationResourceString("label_FileName"), 150);
+            filesList.Columns.Add(Utils.GetApplicationResourceString("label_FileSize"), 60);
+            filesList.DoubleClick += delegate { OpenSelectedFile(); };
+            filesList.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Delete) RemoveSelectedFiles(); };
+            ContextMenu filesMenu = new ContextMenu();
+            filesMenu.MenuItems.Add(Utils.GetApplicationResourceString("context_AddMeetingFile"), delegate { AddFileWithDialog(); });
+            filesMenu.MenuItems.Add(Utils.GetApplicationResourceString("context_OpenMeetingFile"), delegate { OpenSelectedFile(); });
+            filesMenu.MenuItems.Add(Utils.GetApplicationResourceString("context_RemoveMeetingFile"), delegate { RemoveSelectedFiles(); });
+            filesList.ContextMenu = filesMenu;
+
+            AddPod(POD_PARTICIPANTS, "label_PodParticipants", participants);
+            AddPod(POD_AGENDA, "label_PodAgenda", agenda);
+            AddPod(POD_KEY_POINTS, "label_PodKeyPoints", keyPoints);
+            AddPod(POD_PAST_MEETINGS, "label_PodPastMeetings", pastMeetingsList);
+            AddPod(POD_PRESENTATION, "label_PodPresentation", presentation);
+            AddPod(POD_NOTES, "label_PodNotes", notes);
+            AddPod(POD_ACTION_ITEMS, "label_PodActionItems", actionItems);
+            AddPod(POD_FILES, "label_PodMeetingFiles", filesList);
+            AddPod(POD_AUDIO, "label_PodAudio", audio);
+            this.Controls.Add(columnsPanel);
+
+            actionItems.MeetingParticipantsPod = participants;
+            actionItems.PastMeetingActionItemUpdated += new ActionItems.PastMeetingActionItemUpdateHandler(actionItems_PastMeetingActionItemUpdated);
+            participants.ShowActionItemDetailsForm += delegate(ShowActionItemDetailsFormEventArgs e) { actionItems.ShowActionItemsDetailsForm(e.ParticipantEmail); };
+            presentation.OnCloseDocument += delegate { };
+            EventHandler changed = delegate { if (!isLoading) hasDataChanged = true; };
+            notes.NotesChanged += changed;
+            agenda.TextChanged += changed;
+            keyPoints.TextChanged += changed;
+            participants.Leave += changed;
+            actionItems.Leave += changed;
+        }
+
+        /// <summary>A pod: its caption over its control.</summary>
+        private void AddPod(string podName, string captionKey, Control content)
+        {
+            Panel pod = new Panel();
+            pod.Name = podName;
+            pod.Dock = DockStyle.Fill;
+            pod.Margin = new Padding(2);
+            pod.BorderStyle = BorderStyle.FixedSingle;
+            Label caption = new Label();
+            caption.Text = Utils.GetApplicationResourceString(captionKey);
+            caption.Dock = DockStyle.Top;
+            caption.Height = 20;
+            caption.TextAlign = ContentAlignment.MiddleLeft;
+            caption.Font = new Font("Tahoma", 8.25F, FontStyle.Bold);
+            caption.BackColor = Color.FromArgb(69, 98, 135);
+            caption.ForeColor = Color.White;
+            content.Dock = DockStyle.Fill;
+            pod.Controls.Add(content);
+            pod.Controls.Add(caption);
+            pods[podName] = pod;
+            for (int c = 0; c < COLUMNS.Length; c++)
+            {
+                int row = Array.IndexOf(COLUMNS[c], podName);
+                if (row >= 0)
+                    columnPanels[c].Controls.Add(pod, 0, row);
+            }
+        }
+
+        #region The meeting
+
+        public string MeetingName { get { return meetingName; } }
+        public string MeetingTitle { get { return meetingEntities.Subject; } }
+        public MeetingEntities MeetingEntities { get { return meetingEntities; } }
+        public ulong MeetingId { get { return meetingEntities.MeetingId; } }
+        public string PimId { get { return meetingEntities.PimItemId; } }
+        public string GlobalUniqueId { get { return meetingEntities.GlobalUniqueId; } }
+        public DateTime ScheduledStartTime { get { return meetingEntities.ScheduledStartDateTime; } }
+        public AudioControl Audio { get { return audio; } }
+
+        public DateTime ActualMeetingStartTime
+        {
+            get { return actualMeetingStartTime; }
+            set { actualMeetingStartTime = value; }
+        }
+
+        /// <summary>Seconds the meeting has been recording.</summary>
+        public int MeetingDuration
+        {
+            get { return meetingDuration; }
+            set { meetingDuration = value; }
+        }
+
+        public bool ReminderFlagged
+        {
+            get { return reminderFlagged; }
+            set { reminderFlagged = value; }
+        }
+
+        public bool HasDataChanged
+        {
+            get { return hasDataChanged; }
+            set { hasDataChanged = value; }
+        }
+
+        /// <summary>Setting Record starts the recording: the start time and the audio capture.</summary>
+        public enumMeetingRoomMode MeetingMode
+        {
+            get { return meetingMode; }
+            set
+            {
+                bool starting = enumMeetingRoomMode.Record == value && enumMeetingRoomMode.Record != meetingMode;
+                meetingMode = value;
+                if (starting)
+                    StartRecording();
+            }
+        }
+
+        /// <summary>
+        /// Reads the meeting again from the database; false when it is no longer there. A meeting
+        /// not yet saved (id 0) is shown as given.
+        /// </summary>
+        public bool LoadMeeting()
+        {
+            try
+            {
+                if (0 != meetingEntities.MeetingId)
+                {
+                    MeetingEntities stored = DataManager.DataManager.GetDataManager().FetchMeeting((int)meetingEntities.MeetingId);
+                    if (stored == null)
+                        return false;
+                    meetingEntities = stored;
+                }
+                ShowMeeting();
+                SetMeetingNotesDefaultFont();
+                PopulatePastMeetingInstances();
+                hasDataChanged = false;
+                return true;
+            }
+            catch (DataManagerException ex)
+            {
+                logger.Error("LoadMeeting", ex);
+                return false;
+            }
+        }
+
+        /// <summary>Fills the pods from the meeting.</summary>
+        private void ShowMeeting()
+        {
+            isLoading = true;
+            this.Text = meetingEntities.Subject;
+            participants.AddParticipants(meetingEntities.ParticipantList);
+            actionItems.ActionItemData = meetingEntities.ActionItems;
+            actionItems.SetCurrentProject(meetingEntities.Project);
+            actionItems.RefreshActionItemsList();
+            agenda.SetData(meetingEntities.Agenda == null ? string.Empty : meetingEntities.Agenda);
+            keyPoints.SetData(meetingEntities.Summary == null ? string.Empty : meetingEntities.Summary);
+            ShowNotes();
+            RefreshFilesList();
+            if (meetingMode == enumMeetingRoomMode.Edit && meetingEntities.MeetingAVFile != null && File.Exists(meetingEntities.MeetingAVFile))
+            {
+                audio.SetControlType(AudioControlType.AudioPlayer);
+                audio.SetFilePath(meetingEntities.MeetingAVFile);
+            }
+            isLoading = false;
+        }
+
+        private string NotesFile(string extension)
+        {
+            return FileManager.GetFolder(MeetingComponent.Notes, meetingEntities.MeetingId) + meetingEntities.MeetingId + extension;
+        }
+
+        private void ShowNotes()
+        {
+            if (0 != meetingEntities.MeetingId && File.Exists(NotesFile(".rtf")))
+            {
+                notes.Rtf = File.ReadAllText(NotesFile(".rtf"));
+                if (File.Exists(NotesFile(".html")))
+                    notes.LoadTables(File.ReadAllText(NotesFile(".html")));
+            }
+            else if (meetingEntities.MeetingMinutesText != null)
+            {
+                notes.Minutes.RichTextBox.Text = meetingEntities.MeetingMinutesText;
+            }
+        }
+
+        public void SetMeetingNotesDefaultFont()
+        {
+            notes.SetDefaultFont();
+        }
+
+        /// <summary>The earlier meetings of the same series, and their open action items in the action items pod.</summary>
+        public void PopulatePastMeetingInstances()
+        {
+            try
+            {
+                pastMeetings = DataManager.DataManager.GetDataManager().GetPastMeetingsForMeeting(meetingEntities);
+            }
+            catch (DataManagerException ex)
+            {
+                logger.Error("PopulatePastMeetingInstances", ex);
+                return;
+            }
+            pastMeetingsList.Items.Clear();
+            ArrayList recurrences = new ArrayList();
+            foreach (MeetingEntities past in pastMeetings)
+            {
+                ListViewItem item = new ListViewItem(new string[] { past.ScheduledStartDateTime.ToShortDateString(), past.Subject });
+                item.Tag = past;
+                pastMeetingsList.Items.Add(item);
+                RecurrenceEntities recurrence = new RecurrenceEntities();
+                recurrence.MeetingId = past.MeetingId;
+                recurrence.MeetingTitle = past.Subject;
+                recurrence.MeetingStartTime = past.ScheduledStartDateTime;
+                recurrence.ActionData.AddRange(past.ActionItems);
+                recurrences.Add(recurrence);
+            }
+            actionItems.UpdatePastMeetingEntities(recurrences);
+            actionItems.RefreshActionItemsList();
+        }
+
+        private void pastMeetingsList_DoubleClick(object sender, EventArgs e)
+        {
+            if (pastMeetingsList.SelectedItems.Count == 1 && OpenMeeting != null)
+                OpenMeeting(new OpenMeetingEventArgs((MeetingEntities)pastMeetingsList.SelectedItems[0].Tag, enumMeetingRoomMode.Edit));
+        }
+
+        /// <summary>A past meeting's action item changed here is saved to that meeting at once.</summary>
+        private void actionItems_PastMeetingActionItemUpdated(ulong meetingID, ArrayList actionEntitiesList)
+        {
+            try
+            {
+                DataManager.DataManager.GetDataManager().UpdateActionItems(meetingID, actionEntitiesList, DateTime.Now);
+            }
+            catch (DataManagerException ex)
+            {
+                logger.Error("actionItems_PastMeetingActionItemUpdated", ex);
+                MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_DALFail"), MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
+
+        #region Recording
+
+        private void StartRecording()
+        {
+            if (actualMeetingStartTime == DateTime.MinValue)
+                actualMeetingStartTime = DateTime.Now;
+            meetingEntities.StartDateTime = actualMeetingStartTime;
+            // The recording is kept in the meeting's folder, so a new meeting gets its id first.
+            if (0 == meetingEntities.MeetingId)
+                SaveMeeting();
+            try
+            {
+                audio.SetControlType(AudioControlType.AudioCapturer);
+                audio.SetFilePath(FileManager.GetFolder(MeetingComponent.Meetings, meetingEntities.MeetingId) + meetingEntities.MeetingId + CommonDefines.AUDIO_EXTENSION);
+                audio.StartCapture();
+            }
+            catch (Exception ex)
+            {
+                logger.Error("StartRecording: audio capture", ex);
+            }
+        }
+
+        /// <summary>
+        /// Ends the meeting before its room closes: a recording meeting stops (after the user
+        /// agrees when confirmation is asked) and is saved as conducted; changes of a meeting that
+        /// is not recording are saved, after asking when confirmation is asked. False keeps the room open.
+        /// </summary>
+        public bool EndMeeting(bool closeMeetingConfirmation, ref ProgressFormManager progressForm)
+        {
+            if (enumMeetingRoomMode.Record == meetingMode)
+            {
+                if (closeMeetingConfirmation && "Yes" != MessageBoxExManager.ShowMessageBox(this,
+                    Utils.GetApplicationResourceString("message_ConfirmEndMeeting"), Utils.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                {
+                    return false;
+                }
+                progressForm = new ProgressFormManager(Utils.GetApplicationResourceString("message_SavingMeeting"));
+                try
+                {
+                    if (audio.Running)
+                        audio.StopCapture();
+                    meetingEntities.MeetingAVFile = audio.FilePath;
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("EndMeeting: audio capture", ex);
+                }
+                meetingEntities.EndDateTime = DateTime.Now;
+                meetingEntities.Mode = Common.MeetingMode.Conducted;
+                meetingEntities.Type = MeetingType.PreviousMeeting;
+                meetingEntities.IsConductedInMS = true;
+                meetingMode = enumMeetingRoomMode.Edit;
+                hasDataChanged = true;
+            }
+            else if (hasDataChanged && closeMeetingConfirmation)
+            {
+                string answer = MessageBoxExManager.ShowMessageBox(this, string.Format(Utils.GetApplicationResourceString("message_SaveMeetingChanges"), MeetingTitle),
+                    Utils.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if ("Cancel" == answer)
+                    return false;
+                if ("No" == answer)
+                    hasDataChanged = false;
+            }
+            reminderTimer.Stop();
+            if (reminderFlagged && HideReminderBalloon != null)
+                HideReminderBalloon();
+            presentation.CloseAllDocuments();
+            return !hasDataChanged || SaveMeeting();
+        }
+
+        private void reminderTimer_Tick(object sender, EventArgs e)
+        {
+            if (!reminderFlagged && enumMeetingRoomMode.Prepare == meetingMode && !meetingEntities.IsQuickMeeting
+                && DateTime.Now >= meetingEntities.ScheduledStartDateTime && DateTime.Now < meetingEntities.ScheduledEndDateTime)
+            {
+                reminderFlagged = true;
+                if (ShowReminderBalloon != null)
+                    ShowReminderBalloon();
+            }
+        }
+
+        #endregion
+
+        #region Saving
+
+        /// <summary>
+        /// Writes the pods into the meeting and saves it whole (participants, action items, agenda,
+        /// key points, files, notes) through the DataManager, then tells the save event's
+        /// subscribers. False when the database refuses it.
+        /// </summary>
+        public bool SaveMeeting()
+        {
+            try
+            {
+                CollectMeeting();
+                DataManager.DataManager dataManager = DataManager.DataManager.GetDataManager();
+                dataManager.SaveMeeting(meetingEntities);
+                // The notes file is named by the meeting's id, which a new meeting has only now.
+                File.WriteAllText(NotesFile(".rtf"), notes.Rtf);
+                File.WriteAllText(NotesFile(".html"), notes.NotesHtml);
+                if (meetingEntities.MeetingMinutesFile != NotesFile(".html"))
+                {
+                    meetingEntities.MeetingMinutesFile = NotesFile(".html");
+                    dataManager.SaveMeeting(meetingEntities);
+                }
+                foreach (Participant participant in meetingEntities.ParticipantList)
+                {
+                    if (enumDBStatus.AddedNew == participant.DBStatus || enumDBStatus.Edited == participant.DBStatus)
+                        participant.DBStatus = enumDBStatus.Existing;
+                }
+                dataManager.RaiseSaveMeetingEvent(meetingEntities.MeetingId);
+                hasDataChanged = false;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.Error("SaveMeeting", ex);
+                MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_SaveMeetingFailed"), MessageBoxIcon.Error);
+                return false;
+            }
+        }
+
+        private void CollectMeeting()
+        {
+            meetingEntities.ParticipantList = participants.GetParticipants();
+            meetingEntities.ActionItems = actionItems.ActionItemData;
+            foreach (ActionEntities actionEntities in meetingEntities.ActionItems)
+            {
+                actionEntities.ParentMeeting = meetingEntities;
+                if (actionEntities.Project == null)
+                    actionEntities.Project = meetingEntities.Project;
+            }
+            meetingEntities.Agenda = agenda.GetData();
+            meetingEntities.Summary = keyPoints.GetData();
+            meetingEntities.MeetingMinutesText = notes.Minutes.TextData;
+            meetingEntities.TotalAgendaItems = agenda.Count;
+            meetingEntities.TotalSummaryPoints = keyPoints.Count;
+            meetingEntities.TotalParticipants = meetingEntities.ParticipantList.Count;
+            meetingEntities.TotalActionItems = meetingEntities.ActionItems.Count;
+            meetingEntities.TotalAttachments = meetingEntities.AttachedFiles.Count;
+            meetingEntities.LastUpdatedTime = DateTime.Now;
+            if (meetingDuration > 0 && actualMeetingStartTime != DateTime.MinValue)
+                meetingEntities.EndDateTime = actualMeetingStartTime.AddSeconds(meetingDuration);
+        }
+
+        /// <summary>Saves the meeting and opens a mail to its participants with its agenda, key points, action items and notes.</summary>
+        public void SendUpdate()
+        {
+            if (!SaveMeeting() || !General.EnsureRunningPIM())
+                return;
+            try
+            {
+                IPIMAdapter adapter = OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetAdapter();
+                IPIMMailItem mail = adapter.GetMailItemObject();
+                string to = string.Empty;
+                foreach (Participant participant in meetingEntities.ParticipantList)
+                {
+                    if (enumDBStatus.Removed != participant.DBStatus && Utils.IsValidEmail(participant.Email))
+                        to += participant.Email + CommonDefines.EMAIL_DELIMITER;
+                }
+                mail.To = to;
+                mail.Subject = meetingEntities.Subject;
+                StringBuilder body = new StringBuilder("<html><body><h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
+                AppendList(body, "label_PodAgenda", meetingEntities.Agenda);
+                AppendList(body, "label_PodKeyPoints", meetingEntities.Summary);
+                StringBuilder items = new StringBuilder();
+                foreach (ActionEntities ae in meetingEntities.ActionItems)
+                {
+                    if (enumDBStatus.Deleted != ae.DBStatus)
+                        items.Append(ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString()).Append(CommonDefines.DELIMITER);
+                }
+                AppendList(body, "label_PodActionItems", items.ToString());
+                AppendList(body, "label_PodNotes", notes.Minutes.TextData);
+                mail.HTMLBody = body.Append("</body></html>").ToString();
+                adapter.DisplayNewMailWindow(this, mail);
+            }
+            catch (Exception ex)
+            {
+                logger.Error("SendUpdate", ex);
+            }
+        }
+
+        private static void AppendList(StringBuilder body, string captionKey, string lines)
+        {
+            if (lines == null || lines.Trim() == string.Empty)
+                return;
+            body.Append("<h3>" + WebUtility.HtmlEncode(Utils.GetApplicationResourceString(captionKey)) + "</h3><ul>");
+            foreach (string line in lines.Split(CommonDefines.DELIMITER))
+            {
+                if (line.Trim() != string.Empty)
+                    body.Append("<li>" + WebUtility.HtmlEncode(line.Trim()) + "</li>");
+            }
+            body.Append("</ul>");
+        }
+
+        #endregion
+
+        #region Meeting files
+
+        private void RefreshFilesList()
+        {
+            filesList.Items.Clear();
+            foreach (MeetingFiles file in meetingEntities.AttachedFiles)
+            {
+                if (enumDBStatus.Deleted == file.DBStatus)
+                    continue;
+                ListViewItem item = new ListViewItem(new string[] { file.FileName, CommonDefines.GetSizeInKiloBytes(file.FileSizeNumber) });
+                item.Tag = file;
+                filesList.Items.Add(item);
+            }
+        }
+
+        private void AddFileWithDialog()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Multiselect = true;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    foreach (string fileName in dialog.FileNames)
+                        AddMeetingFile(fileName);
+                }
+            }
+        }
+
+        /// <summary>Adds a file to the meeting: a copy in the meeting's files folder.</summary>
+        public MeetingFiles AddMeetingFile(string filePath)
+        {
+            string folder = FileManager.GetFolder(MeetingComponent.MeetingFile, meetingEntities.MeetingId);
+            string copy = folder + Path.GetFileName(filePath.Replace('\\', '/'));
+            if (Path.GetFullPath(filePath) != Path.GetFullPath(copy))
+                File.Copy(filePath, copy, true);
+            MeetingFiles file = new MeetingFiles();
+            file.FileName = Path.GetFileName(copy.Replace('\\', '/'));
+            file.FilePath = copy;
+            file.FileSizeNumber = (int)new FileInfo(copy).Length;
+            file.FileIndex = meetingEntities.AttachedFiles.Count;
+            file.DBStatus = enumDBStatus.New;
+            meetingEntities.AttachedFiles.Add(file);
+            RefreshFilesList();
+            hasDataChanged = true;
+            return file;
+        }
+
+        private void OpenSelectedFile()
+        {
+            if (filesList.SelectedItems.Count == 1)
+                ShowFileInCollaborationPod((MeetingFiles)filesList.SelectedItems[0].Tag);
+        }
+
+        /// <summary>Opens the file in a tab of the presentation pod, which is shown for it.</summary>
+        public void ShowFileInCollaborationPod(MeetingFiles file)
+        {
+            ShowPod(POD_PRESENTATION, true);
+            presentation.OpenDocument(file.FilePath);
+        }
+
+        private void RemoveSelectedFiles()
+        {
+            foreach (ListViewItem item in filesList.SelectedItems)
+            {
+                MeetingFiles file = (MeetingFiles)item.Tag;
+                presentation.CloseFile(file.FileName, true);
+                meetingEntities.AttachedFiles.Remove(file);
+            }
+            RefreshFilesList();
+            hasDataChanged = true;
+        }
+
+        /// <summary>Opens the meeting's files in the presentation pod when the layout shows it.</summary>
+        public void ShowFilesInCollaborationPod()
+        {
+            if (!IsPodVisible(POD_PRESENTATION))
+                return;
+            foreach (MeetingFiles file in meetingEntities.AttachedFiles)
+            {
+                if (enumDBStatus.Deleted != file.DBStatus && File.Exists(file.FilePath))
+                    presentation.OpenDocument(file.FilePath);
+            }
+        }
+
+        #endregion
+
+        #region Pods and layouts
+
+        public bool IsPodVisible(string podName)
+        {
+            Control pod = pods[podName] as Control;
+            return pod != null && pod.Visible;
+        }
+
+        public void ShowPod(string podName, bool visible)
+        {
+            Control pod = pods[podName] as Control;
+            if (pod == null)
+                return;
+            pod.Visible = visible;
+            ArrangePods();
+        }
+
+        /// <summary>Shares each column's height among its shown pods, and the width among the columns that show any.</summary>
+        private void ArrangePods()
+        {
+            int[] shown = new int[COLUMNS.Length];
+            for (int c = 0; c < COLUMNS.Length; c++)
+            {
+                columnPanels[c].RowStyles.Clear();
+                foreach (string podName in COLUMNS[c])
+                {
+                    if (((Control)pods[podName]).Visible)
+                        shown[c]++;
+                }
+                foreach (string podName in COLUMNS[c])
+                {
+                    columnPanels[c].RowStyles.Add(((Control)pods[podName]).Visible
+                        ? new RowStyle(SizeType.Percent, 100f / shown[c]) : new RowStyle(SizeType.Absolute, 0));
+                }
+                columnsPanel.ColumnStyles[c] = shown[c] == 0 ? new ColumnStyle(SizeType.Absolute, 0)
+                    : new ColumnStyle(SizeType.Percent, c == 1 ? 50 : 25);
+            }
+        }
+
+        /// <summary>The pods each built-in layout shows.</summary>
+        private static string[] GetLayoutPods(MeetingRoomLayout layout)
+        {
+            switch (layout)
+            {
+                case MeetingRoomLayout.Audio:
+                    return new string[] { POD_AUDIO, POD_PARTICIPANTS, POD_AGENDA, POD_NOTES };
+                case MeetingRoomLayout.Basic:
+                    return new string[] { POD_AGENDA, POD_NOTES, POD_ACTION_ITEMS };
+                case MeetingRoomLayout.Discussion:
+                    return new string[] { POD_PARTICIPANTS, POD_AGENDA, POD_KEY_POINTS, POD_NOTES, POD_ACTION_ITEMS };
+                case MeetingRoomLayout.NoteTaker:
+                    return new string[] { POD_PARTICIPANTS, POD_AGENDA, POD_KEY_POINTS, POD_NOTES, POD_ACTION_ITEMS, POD_FILES };
+                case MeetingRoomLayout.Presenter:
+                    return new string[] { POD_PARTICIPANTS, POD_AGENDA, POD_PRESENTATION, POD_NOTES, POD_ACTION_ITEMS, POD_FILES };
+                default:
+                    return new string[] { POD_PARTICIPANTS, POD_AGENDA, POD_KEY_POINTS, POD_PAST_MEETINGS, POD_NOTES, POD_ACTION_ITEMS, POD_FILES, POD_AUDIO };
+            }
+        }
+
+        /// <summary>The layout the preferences name for new rooms (Presenter when none).</summary>
+        private static MeetingRoomLayout DefaultLayout
+        {
+            get
+            {
+                int value;
+                return int.TryParse(Preferences.GetValue("DefaultLayout", "4"), out value) ? (MeetingRoomLayout)value : MeetingRoomLayout.Presenter;
+            }
+        }
+
+        private static string GetLayoutFile(string layoutName)
+        {
+            return FileManager.GetFolder(MeetingComponent.CustomTemplates, 0) + layoutName + ".xml";
+        }
+
+        /// <summary>Shows a built-in layout, or the custom layout file of that name.</summary>
+        public void ChangeLayout(MeetingRoomLayout layout, string layoutName)
+        {
+            ApplyLayout(layout, layoutName);
+        }
+
+        private void ApplyLayout(MeetingRoomLayout layout, string layoutName)
+        {
+            ArrayList shown = new ArrayList(GetLayoutPods(layout));
+            if (MeetingRoomLayout.Custom == layout)
+            {
+                try
+                {
+                    XmlDocument doc = new XmlDocument();
+                    doc.Load(GetLayoutFile(layoutName));
+                    shown.Clear();
+                    foreach (XmlNode pod in doc.DocumentElement.SelectNodes("Pod"))
+                    {
+                        if (bool.Parse(pod.Attributes["visible"].Value))
+                            shown.Add(pod.Attributes["name"].Value);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("ApplyLayout: custom layout " + layoutName, ex);
+                    shown = new ArrayList(GetLayoutPods(MeetingRoomLayout.Standard));
+                }
+            }
+            foreach (DictionaryEntry pod in pods)
+                ((Control)pod.Value).Visible = shown.Contains(pod.Key);
+            ArrangePods();
+        }
+
+        /// <summary>Saves the pods shown now as the custom layout of that name.</summary>
+        public void SaveLayout(string layoutName)
+        {
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.OmitXmlDeclaration = true;
+            settings.Indent = true;
+            using (XmlWriter writer = XmlWriter.Create(GetLayoutFile(layoutName), settings))
+            {
+                writer.WriteStartElement("MeetingRoomLayout");
+                writer.WriteAttributeString("version", "1");
+                writer.WriteAttributeString("name", layoutName);
+                foreach (string[] column in COLUMNS)
+                {
+                    foreach (string podName in column)
+                    {
+                        writer.WriteStartElement("Pod");
+                        writer.WriteAttributeString("name", podName);
+                        writer.WriteAttributeString("visible", IsPodVisible(podName).ToString());
+                        writer.WriteEndElement();
+                    }
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        #endregion
+
+        #region Editing
+
+        /// <summary>The text box that has the focus in the room, if any.</summary>
+        private TextBoxBase FocusedTextBox
+        {
+            get
+            {
+                Control control = this.ActiveControl;
+                while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+                    control = ((ContainerControl)control).ActiveControl;
+                return control as TextBoxBase;
+            }
+        }
+
+        public void Cut()
+        {
+            if (FocusedTextBox != null) FocusedTextBox.Cut();
+        }
+
+        public void Copy()
+        {
+            if (FocusedTextBox != null) FocusedTextBox.Copy();
+        }
+
+        public void Paste()
+        {
+            if (FocusedTextBox != null) FocusedTextBox.Paste();
+        }
+
+        public void CheckSpelling()
+        {
+            notes.CheckSpelling();
+        }
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                reminderTimer.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OblaVan.RentaDor.Components;
+using Xunit;
+
+namespace RentaDor.Tests
+{
+    public class ComponentsTests
+    {
+        private static string NewFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
+        }
+
+        /// <summary>The WAV file's data length in milliseconds, from its header.</summary>
+        private static double WavMilliseconds(string path)
+        {
+            using (BinaryReader reader = new BinaryReader(File.OpenRead(path)))
+            {
+                reader.BaseStream.Seek(28, SeekOrigin.Begin);
+                int byteRate = reader.ReadInt32();
+                reader.BaseStream.Seek(40, SeekOrigin.Begin);
+                return reader.ReadInt32() * 1000.0 / byteRate;
+            }
+        }
+
+        private static void WriteSilentWav(string path, int seconds)
+        {
+            using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
+            {
+                int rate = 8000, length = rate * 2 * seconds;
+                writer.Write("RIFF".ToCharArray()); writer.Write(36 + length);
+                writer.Write("WAVEfmt ".ToCharArray()); writer.Write(16);
+                writer.Write((short)1); writer.Write((short)1); writer.Write(rate); writer.Write(rate * 2);
+                writer.Write((short)2); writer.Write((short)16);
+                writer.Write("data".ToCharArray()); writer.Write(length);
+                writer.Write(new byte[length]);
+            }
+        }
+
+        [Fact]
+        public void MeetingRoomListDataRoundTripsItemsAndDropsEmptyOnes()
+        {
+            MeetingRoomList list = new MeetingRoomList();
+            list.Data = "Agenda\nBudget; staffing, travel\nClose";
+            Assert.Equal(3, list.Count);
+            Assert.Equal("Agenda\nBudget; staffing, travel\nClose", list.Data);
+
+            list.Delimiter = ';';
+            list.Data = "first line\nsecond line;;next;";
+            Assert.Equal(2, list.Count);
+            Assert.Equal("first line\nsecond line;next", list.Data);
+
+            list.Data = "";
+            Assert.Equal(0, list.Count);
+            Assert.Equal("", list.Data);
+        }
+
+        [Fact]
+        public void WordCacheIgnoresCaseAndSpellCheckerSkipsDigitsCachedAndIgnoredWords()
+        {
+            WordCache cache = WordCache.CreateInstance();
+            cache.AddWord(" Quorum ");
+            Assert.True(cache.Exists("QUORUM"));
+            Assert.False(cache.Exists("quora"));
+
+            SpellChecker checker = new SpellChecker();
+            MethodInfo check = typeof(SpellChecker).GetMethod("CheckSpelling", BindingFlags.NonPublic | BindingFlags.Instance);
+            ArrayList ignored = (ArrayList)typeof(SpellChecker).GetField("ignoreAllList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(checker);
+            ignored.Add("Xyzzy");
+
+            // Skipped words are answered without asking Word, so they are not cached.
+            Assert.True((bool)check.Invoke(checker, new object[] { "Room42" }));
+            Assert.True((bool)check.Invoke(checker, new object[] { "Xyzzy" }));
+            Assert.False(cache.Exists("room42"));
+            Assert.False(cache.Exists("xyzzy"));
+
+            // A word Word accepts is cached; a whole text without errors needs no dialog.
+            Assert.True(checker.CheckString(null, "Agenda", "Minutes approved"));
+            Assert.True(cache.Exists("minutes"));
+            checker.Dispose();
+        }
+
+        [Fact]
+        public void FileManagerGivesCreatedFoldersAndCopiesFolderTrees()
+        {
+            string meeting = FileManager.GetFolder(MeetingComponent.Meetings, 7);
+            Assert.True(Directory.Exists(meeting));
+            Assert.EndsWith("\\", meeting);
+            Assert.Equal(meeting, FileManager.GetFolder(MeetingComponent.None, 7));
+            string files = FileManager.GetFolder(MeetingComponent.MeetingFile, 7);
+            Assert.StartsWith(meeting, files);
+            Assert.True(Directory.Exists(files));
+
+            string temp = FileManager.TemporaryFile;
+            Assert.True(File.Exists(temp));
+            Assert.StartsWith(FileManager.TemporaryFolder, temp);
+
+            File.WriteAllText(meeting + "7.html", "<p>notes</p>");
+            File.WriteAllText(files + "plan.txt", "plan");
+            string copy = FileManager.TemporaryFolder + "copy";
+            FileManager.FileCopy(meeting, copy, true);
+            Assert.Equal("<p>notes</p>", FileManager.ReadNotesFile(copy + "\\7.html"));
+            Assert.Equal("plan", File.ReadAllText(copy + "\\MeetingAttachments\\plan.txt"));
+
+            Assert.Throws<FileManagerException>(() => FileManager.ReadNotesFile(meeting + "missing.html"));
+        }
+
+        [Fact]
+        public void AudioCapturerRecordsAFileOfTheCapturedLength()
+        {
+            AudioCapturer capturer = new AudioCapturer();
+            Assert.Throws<AudioControlException>(() => capturer.StartCapture());
+            Assert.Throws<AudioControlException>(() => capturer.SetProfile("No such profile"));
+            Assert.True(capturer.NotStarted);
+
+            string file = NewFile(".wma");
+            capturer.SetOutputFilePath(file);
+            capturer.StartCapture();
+            Assert.True(capturer.Capturing);
+            Thread.Sleep(400);
+            capturer.PauseCapture();
+            Assert.True(capturer.Paused);
+            TimeSpan paused = capturer.Time;
+            Thread.Sleep(300);
+            Assert.Equal(paused, capturer.Time);
+            capturer.ResumeCapture();
+            Assert.False(capturer.Paused);
+            Thread.Sleep(400);
+            capturer.StopCapture();
+
+            Assert.False(capturer.Capturing);
+            Assert.False(capturer.NotStarted);
+            Assert.InRange(capturer.Time.TotalMilliseconds, 750, 1100);
+            Assert.InRange(WavMilliseconds(file), capturer.Time.TotalMilliseconds - 5, capturer.Time.TotalMilliseconds);
+        }
+
+        [Fact]
+        public void AudioPlayerPositionAdvancesAndPlaybackStopsAtTheEnd()
+        {
+            string file = NewFile(".wma");
+            WriteSilentWav(file, 2);
+            AudioPlayer player = new AudioPlayer();
+            player.Open(file);
+            Assert.Equal(2, player.Duration);
+            Assert.Equal(0, player.Position);
+
+            player.Play();
+            Thread.Sleep(1100);
+            Assert.Equal(1, player.Position);
+            player.Pause();
+            Assert.Equal("paused", player.GetStatus());
+            player.Resume();
+
+            DateTime deadline = DateTime.Now.AddSeconds(5);
+            while (player.Running && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.False(player.Running);
+            Assert.Equal(0, player.Position);
+            player.Close();
+            Assert.False(player.FileIsOpen);
+        }
+    }
+}

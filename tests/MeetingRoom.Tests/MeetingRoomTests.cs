@@ -1,0 +1,221 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CoreObjects.C3.Services;
+using CoreObjects.C3.Utils;
+using OblaVan.RentaDor.Common;
+using OblaVan.RentaDor.Components;
+using OblaVan.RentaDor.DataManager;
+using OblaVan.RentaDor.MeetingRoom;
+using OblaVan.RentaDor.MeetingRoom.Controls;
+using Xunit;
+
+namespace RentaDor.Tests
+{
+    /// <summary>The configuration and the user's database, with the remove confirmations answered once and for all.</summary>
+    public class MeetingRoomSetup
+    {
+        public MeetingRoomSetup()
+        {
+            string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
+            File.Copy(Utils.GetApplicationPath() + "RentaDor.config", config);
+            ServiceManager.Initialize(config);
+            Preferences.SetValue("DoNotShowMeAgainPartcipantRemoveAlert", "true");
+            Preferences.SetValue("DoNotShowMeAgainActionItemRemoveAlert", "true");
+        }
+    }
+
+    public class MeetingRoomTests : IClassFixture<MeetingRoomSetup>
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Any).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        private static Participant Person(string name, string email, bool organizer)
+        {
+            Participant p = new Participant();
+            p.Name = name;
+            p.Email = email;
+            p.IsOrganizer = organizer;
+            return p;
+        }
+
+        private static MeetingParticipants ParticipantsPod(params Participant[] people)
+        {
+            MeetingParticipants pod = new MeetingParticipants();
+            new Form().Controls.Add(pod);
+            pod.AddParticipants(new ArrayList(people));
+            return pod;
+        }
+
+        private static void Select(ListView list, int index)
+        {
+            foreach (ListViewItem item in list.Items) item.Selected = false;
+            list.Items[index].Selected = true;
+        }
+
+        [Fact]
+        public void ActionItemWithTwoOwnersIsSplitIntoOnePerOwner()
+        {
+            ActionItems pod = new ActionItems();
+            pod.MeetingParticipantsPod = ParticipantsPod(Person("Ann Lee", "ann@example.com", true), Person("Bo Chan", "bo@example.com", false));
+            ActionEntities entered = new ActionEntities();
+            entered.Title = "Draft budget";
+            entered.Owner = "Ann Lee;Bo Chan";
+            entered.DueDateTime = DateTime.Today.AddDays(7);
+
+            Call(pod, "AddActionItemForEachOwner", entered, string.Empty);
+
+            Assert.Equal(2, pod.ActionItemData.Count);
+            ActionEntities first = (ActionEntities)pod.ActionItemData[0], second = (ActionEntities)pod.ActionItemData[1];
+            Assert.Equal("Ann Lee", first.Owner);
+            Assert.Equal("ann@example.com", first.OwnerEmail);
+            Assert.Equal("bo@example.com", second.OwnerEmail);
+            Assert.Equal(enumDBStatus.NEW, second.DBStatus);
+        }
+
+        [Fact]
+        public void AttendanceToggleMarksExistingParticipantEdited()
+        {
+            MeetingParticipants pod = ParticipantsPod(Person("Ann Lee", "ann@example.com", true), Person("Bo Chan", "bo@example.com", false));
+            ListView list = Field<ListView>(pod, "lstParticipants");
+            Select(list, 1);
+
+            Call(pod, "mnuItmRoleCall_Click", null, EventArgs.Empty);
+
+            Participant bo = (Participant)pod.GetParticipants()[1];
+            Assert.True(bo.IsAbsent);
+            Assert.Equal(enumDBStatus.Edited, bo.DBStatus);
+            Assert.Equal(0, list.Items[1].ImageIndex);
+        }
+
+        [Fact]
+        public void QuickAddRefusesEmptyTextAndDuplicateAndAddsNewAddress()
+        {
+            MeetingParticipants pod = ParticipantsPod(Person("Ann Lee", "ann@example.com", true));
+            TextBox text = Field<TextBox>(pod, "txtQuickAddParticipant");
+
+            text.Text = "   ";
+            Call(pod, "QuickAddParticipant");
+            text.Text = "ANN@example.com";
+            Call(pod, "QuickAddParticipant");
+            Assert.Equal(1, pod.GetParticipants().Count);
+
+            text.Text = "cy@example.com";
+            Call(pod, "QuickAddParticipant");
+            Assert.Equal(2, pod.GetParticipants().Count);
+            Assert.Equal(enumDBStatus.AddedNew, ((Participant)pod.GetParticipants()[1]).DBStatus);
+        }
+
+        [Fact]
+        public void OrganizerIsNotRemovedButOthersAre()
+        {
+            MeetingParticipants pod = ParticipantsPod(Person("Ann Lee", "ann@example.com", true), Person("Bo Chan", "bo@example.com", false));
+            ListView list = Field<ListView>(pod, "lstParticipants");
+
+            Select(list, 0);
+            Call(pod, "RemoveParticipant");
+            Assert.Equal(2, list.Items.Count);
+
+            Select(list, 1);
+            Call(pod, "RemoveParticipant");
+            Assert.Equal(1, list.Items.Count);
+            Assert.Equal(enumDBStatus.Removed, ((Participant)pod.GetParticipants()[1]).DBStatus);
+        }
+
+        [Fact]
+        public void SavedMeetingRoomComesBackFromTheDatabaseWhole()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Budget review";
+            meeting.GlobalUniqueId = Guid.NewGuid().ToString();
+            meeting.ScheduledStartDateTime = DateTime.Today.AddHours(10);
+            meeting.ScheduledEndDateTime = meeting.ScheduledStartDateTime.AddHours(1);
+            meeting.Agenda = "Figures\nRisks";
+            meeting.ParticipantList.Add(Person("Ann Lee", "ann@example.com", true));
+            ActionEntities item = new ActionEntities();
+            item.Title = "Send figures";
+            item.Owner = "Ann Lee";
+            item.OwnerEmail = "ann@example.com";
+            item.DueDateTime = DateTime.Today.AddDays(3);
+            item.DBStatus = enumDBStatus.NEW;
+            meeting.ActionItems.Add(item);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(file, "the figures");
+
+            MeetingRoom room = new MeetingRoom("room1", true, meeting);
+            room.AddMeetingFile(file);
+            MeetingNotesWebBrowser notes = Field<MeetingNotesWebBrowser>(room, "notes");
+            notes.Minutes.RichTextBox.Text = "Costs are up.";
+            NotesTableElement table = notes.InsertTable(2, 3);
+            table.style.width = "50%";
+            Assert.True(room.SaveMeeting());
+            Assert.NotEqual(0ul, room.MeetingId);
+
+            MeetingEntities stored = new MeetingEntities();
+            stored.MeetingId = room.MeetingId;
+            MeetingRoom reopened = new MeetingRoom("room2", stored, enumMeetingRoomMode.Edit);
+            Assert.True(reopened.LoadMeeting());
+            MeetingEntities back = reopened.MeetingEntities;
+            Assert.Equal("Budget review", back.Subject);
+            Assert.Equal("Figures\nRisks", back.Agenda);
+            Assert.Equal("ann@example.com", ((Participant)back.ParticipantList[0]).Email);
+            Assert.Equal("Send figures", ((ActionEntities)back.ActionItems[0]).Title);
+            Assert.Equal(Path.GetFileName(file), ((MeetingFiles)back.AttachedFiles[0]).FileName);
+            MeetingNotesWebBrowser notesBack = Field<MeetingNotesWebBrowser>(reopened, "notes");
+            Assert.Contains("Costs are up.", notesBack.Minutes.TextData);
+            Assert.Equal("50%", ((NotesTableElement)notesBack.Tables[0]).style.width);
+        }
+
+        [Fact]
+        public void LoadingAMeetingThatIsGoneFails()
+        {
+            MeetingEntities gone = new MeetingEntities();
+            gone.MeetingId = 987654;
+            Assert.False(new MeetingRoom("gone", false, gone).LoadMeeting());
+        }
+
+        [Fact]
+        public void LayoutsSwitchPodsAndCustomLayoutComesBack()
+        {
+            MeetingRoom room = new MeetingRoom("room3", true, new MeetingEntities());
+            room.Show();
+            room.ChangeLayout(MeetingRoomLayout.Basic, "Basic");
+            Assert.True(room.IsPodVisible(MeetingRoom.POD_NOTES));
+            Assert.False(room.IsPodVisible(MeetingRoom.POD_PARTICIPANTS));
+
+            room.ShowPod(MeetingRoom.POD_AUDIO, true);
+            room.SaveLayout("Mine");
+            room.ChangeLayout(MeetingRoomLayout.Presenter, "Presenter");
+            Assert.True(room.IsPodVisible(MeetingRoom.POD_PRESENTATION));
+            room.ChangeLayout(MeetingRoomLayout.Custom, "Mine");
+            Assert.True(room.IsPodVisible(MeetingRoom.POD_AUDIO));
+            Assert.False(room.IsPodVisible(MeetingRoom.POD_PRESENTATION));
+            room.Close();
+        }
+
+        [Fact]
+        public void TablePropertiesNormalisesLengthAndWritesTheTable()
+        {
+            MeetingNotesWebBrowser notes = new MeetingNotesWebBrowser();
+            NotesTableElement table = notes.InsertTable(1, 2);
+            TableProperties dialog = new TableProperties();
+            Assert.True(dialog.Init((mshtml.IHTMLElement)((NotesTableElement)table.Children[0]).Children[0]));
+            TextBox width = Field<TextBox>(dialog, "textBoxTableWidth");
+            width.Text = " 12.5 PX ";
+            Assert.True((bool)Call(dialog, "ValidateValue"));
+            Call(dialog, "ApplyChanges");
+            Assert.Contains("<table border=\"1\" bordercolor=\"#000000\" style=\"width:12.5PX;\">", notes.NotesHtml);
+        }
+    }
+}
