@@ -63,9 +63,10 @@ namespace OblaVan.RentaDor.MeetingRoom
         private ArrayList pastMeetings = new ArrayList();
         private Timer reminderTimer = new Timer();
 
-        private TableLayoutPanel columnsPanel = new TableLayoutPanel();
-        private TableLayoutPanel[] columnPanels = new TableLayoutPanel[3];
+        private Panel columnsPanel = new Panel();
         private Hashtable pods = new Hashtable();
+        /// <summary>Whether the layout shows each pod (a control reads as hidden while its form is).</summary>
+        private Hashtable podShown = new Hashtable();
 
         private MeetingParticipants participants = new MeetingParticipants();
         private MeetingRoomList agenda = new MeetingRoomList();
@@ -110,19 +111,7 @@ namespace OblaVan.RentaDor.MeetingRoom
             this.ShowInTaskbar = false;
 
             columnsPanel.Dock = DockStyle.Fill;
-            columnsPanel.ColumnCount = 3;
-            columnsPanel.RowCount = 1;
-            columnsPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
-            for (int c = 0; c < 3; c++)
-            {
-                columnsPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, c == 1 ? 50 : 25));
-                columnPanels[c] = new TableLayoutPanel();
-                columnPanels[c].Dock = DockStyle.Fill;
-                columnPanels[c].Margin = new Padding(0);
-                columnPanels[c].ColumnCount = 1;
-                columnPanels[c].RowCount = COLUMNS[c].Length;
-                columnsPanel.Controls.Add(columnPanels[c], c, 0);
-            }
+            columnsPanel.Resize += delegate { ArrangePods(); };
 
             pastMeetingsList.View = View.Details;
             pastMeetingsList.FullRowSelect = true;
@@ -170,8 +159,6 @@ namespace OblaVan.RentaDor.MeetingRoom
         {
             Panel pod = new Panel();
             pod.Name = podName;
-            pod.Dock = DockStyle.Fill;
-            pod.Margin = new Padding(2);
             pod.BorderStyle = BorderStyle.FixedSingle;
             Label caption = new Label();
             caption.Text = Utils.GetApplicationResourceString(captionKey);
@@ -185,12 +172,7 @@ namespace OblaVan.RentaDor.MeetingRoom
             pod.Controls.Add(content);
             pod.Controls.Add(caption);
             pods[podName] = pod;
-            for (int c = 0; c < COLUMNS.Length; c++)
-            {
-                int row = Array.IndexOf(COLUMNS[c], podName);
-                if (row >= 0)
-                    columnPanels[c].Controls.Add(pod, 0, row);
-            }
+            columnsPanel.Controls.Add(pod);
         }
 
         #region The meeting
@@ -654,8 +636,7 @@ namespace OblaVan.RentaDor.MeetingRoom
 
         public bool IsPodVisible(string podName)
         {
-            Control pod = pods[podName] as Control;
-            return pod != null && pod.Visible;
+            return podShown[podName] is bool && (bool)podShown[podName];
         }
 
         public void ShowPod(string podName, bool visible)
@@ -664,28 +645,44 @@ namespace OblaVan.RentaDor.MeetingRoom
             if (pod == null)
                 return;
             pod.Visible = visible;
+            podShown[podName] = visible;
             ArrangePods();
         }
 
-        /// <summary>Shares each column's height among its shown pods, and the width among the columns that show any.</summary>
+        /// <summary>
+        /// Shares the width among the columns that show a pod (the middle one twice as wide as a
+        /// side one) and each column's height among its shown pods.
+        /// </summary>
         private void ArrangePods()
         {
-            int[] shown = new int[COLUMNS.Length];
+            int[] weight = new int[COLUMNS.Length];
+            int totalWeight = 0;
             for (int c = 0; c < COLUMNS.Length; c++)
             {
-                columnPanels[c].RowStyles.Clear();
                 foreach (string podName in COLUMNS[c])
                 {
-                    if (((Control)pods[podName]).Visible)
-                        shown[c]++;
+                    if (IsPodVisible(podName))
+                        weight[c] = c == 1 ? 2 : 1;
                 }
+                totalWeight += weight[c];
+            }
+            Size area = columnsPanel.ClientSize;
+            int x = 0;
+            for (int c = 0; c < COLUMNS.Length && totalWeight > 0; c++)
+            {
+                int width = area.Width * weight[c] / totalWeight;
+                ArrayList shown = new ArrayList();
                 foreach (string podName in COLUMNS[c])
                 {
-                    columnPanels[c].RowStyles.Add(((Control)pods[podName]).Visible
-                        ? new RowStyle(SizeType.Percent, 100f / shown[c]) : new RowStyle(SizeType.Absolute, 0));
+                    if (IsPodVisible(podName))
+                        shown.Add(pods[podName]);
                 }
-                columnsPanel.ColumnStyles[c] = shown[c] == 0 ? new ColumnStyle(SizeType.Absolute, 0)
-                    : new ColumnStyle(SizeType.Percent, c == 1 ? 50 : 25);
+                for (int r = 0; r < shown.Count; r++)
+                {
+                    int top = area.Height * r / shown.Count, bottom = area.Height * (r + 1) / shown.Count;
+                    ((Control)shown[r]).Bounds = new Rectangle(x + 1, top + 1, width - 2, bottom - top - 2);
+                }
+                x += width;
             }
         }
 
@@ -753,7 +750,10 @@ namespace OblaVan.RentaDor.MeetingRoom
                 }
             }
             foreach (DictionaryEntry pod in pods)
+            {
                 ((Control)pod.Value).Visible = shown.Contains(pod.Key);
+                podShown[pod.Key] = shown.Contains(pod.Key);
+            }
             ArrangePods();
         }
 

@@ -53,7 +53,9 @@ namespace RentaDor.Tests
         private static MeetingParticipants ParticipantsPod(params Participant[] people)
         {
             MeetingParticipants pod = new MeetingParticipants();
-            new Form().Controls.Add(pod);
+            Form form = new Form();
+            form.Controls.Add(pod);
+            form.Show();
             pod.AddParticipants(new ArrayList(people));
             return pod;
         }
