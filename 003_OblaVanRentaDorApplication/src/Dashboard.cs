@@ -17,6 +17,7 @@ using OblaVan.RentaDor.Components;
 
 namespace OblaVan.RentaDor.Application
 {
+    using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
 	/// <summary>
 	/// The Dashboard class represents the default form of the RentaDor application
 	/// and provides a means to navigate through the various functions available in the

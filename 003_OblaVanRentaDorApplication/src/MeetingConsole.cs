@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using OblaVan.RentaDor.Common;
-using OblaVan.RentaDor.Common.Interfaces;
 using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.MeetingRoom;
 using CoreObjects.C3.Utils;

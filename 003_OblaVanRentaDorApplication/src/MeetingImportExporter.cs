@@ -15,6 +15,7 @@ using OblaVan.RentaDor.DataManager;
 using Utils = CoreObjects.C3.Utils.Utils;
 
 namespace OblaVan.RentaDor.Application{
+    using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
 	/// <summary>
 	/// Contains methods for importing and exporting meeting information into a .msx file
 	/// </summary>
@@ -346,7 +347,7 @@ namespace OblaVan.RentaDor.Application{
 				meetingExportData.MeetingEntities = meetingEntity;
 				meetingExportData.Version = CommonDefines.CURRENT_DATABASE_VERSION;
 				meetingExportData.MeetingSize = exportInfo.MeetingSize;
-				string fileName = exportInfo.ExportFileName.Substring(exportInfo.ExportFileName.LastIndexOf("\\") + 1);
+				string fileName = Path.GetFileName(exportInfo.ExportFileName);
 				string exportType = tempFolder + "\\" + fileName + "_";
 				Stream stream = File.Open(exportType, FileMode.Create);
 				binaryFormatter.Serialize(stream, meetingExportData);

@@ -6,23 +6,11 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Win32;
-using C3.ComponentUIObjects;
-using C3.Utils;
-using C3.Services;
 using OblaVan.RentaDor.Common;
 using OblaVan.RentaDor.Components;
 using DevComponents.DotNetBar;
-using OblaVan.Dashboard;
-using OblaVan.MeetingRoom;
-using OblaVan.RentaDor.Components.Data;
-using OblaVan.RentaDor.Components.MeetingFiles;
-using OblaVan.Common;
-using OblaVan.Dashboard.Components.ActionItems;
-using OblaVan.Dashboard.Components.Master;
 using OblaVan;
-using OblaVan.PIMSync;
 using DotNetBarXP;
-using OblaVan.RentaDor.Application.Dialogs;
 
 
 namespace OblaVan.RentaDor.Application

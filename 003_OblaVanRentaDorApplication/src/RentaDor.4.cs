@@ -4,23 +4,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using CoreObjects;
-using CoreObjects.Security;
 using ICSharpCode.SharpZipLib.Zip;
 
 using OblaVan.RentaDor.Common;
-using OblaVan.RentaDor.Common.Notification;
 using OblaVan.RentaDor.PIMManager;
 using OblaVan.RentaDor.Components;
-using OblaVan.RentaDor.Components.ComponentInvoke;
-using OblaVan.RentaDor.Components.Conventions;
-using OblaVan.RentaDor.Security;
 using OblaVan.RentaDor.DataManager;
-using OblaVan.RentaDor.DataBase;
-using OblaVan.RentaDor.Audio;
 using OblaVan.RentaDor.PIMAdapter;
 using Dashboard = OblaVan.RentaDor.Dashboard;
-using Announcement = OblaVan.RentaDor.Dashboard.Announcement;
-using Registration = OblaVan.RentaDor.Registration;
 
 using OblaVan.RentaDor.MeetingRoom;
 using DevComponents.DotNetBar;

@@ -16,12 +16,11 @@ using OblaVan.RentaDor.Dashboard;
 using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.MeetingRoom;
 using AB = OblaVan.RentaDor.Application.ActionItem;
-using OblaVan.RentaDor.Extensibility;
 using OblaVan.RentaDor.PIMAdapter;
-using MOZILLACONTROLLib;
 
 namespace OblaVan.RentaDor.Application
 {
+    using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
 	public partial class RentaDor : System.Windows.Forms.Form
 	{
 		#region Private Methods
@@ -448,6 +447,7 @@ namespace OblaVan.RentaDor.Application
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void RentaDor_Load(object sender, System.EventArgs e)
         {
+            StartMessageListener();
             try
             {
                 logger.Debug("InitializeApplication: Set the application window handle");
@@ -504,7 +504,7 @@ namespace OblaVan.RentaDor.Application
             dashboard = new Dashboard();
             dashboard.MdiParent = this;
             dashboard.Dock = DockStyle.Fill;
-            dashboard.OpenMeeting += new OblaVan.RentaDor.Dashboard.Dashboard.OpenMeetingHandler(dashboard_OpenMeeting);
+            dashboard.OpenMeeting += new OblaVan.RentaDor.Application.Dashboard.OpenMeetingHandler(dashboard_OpenMeeting);
             dashboard.DashboardExportMeeting += new Dashboard.DashboardExportMeetingHandler(ExportMeeting);
         }
 

@@ -19,6 +19,7 @@ using OblaVan.RentaDor.Components;
 
 namespace OblaVan.RentaDor.Application
 {
+    using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
     public partial class RentaDor : Form
     {
         #region Event Handlers

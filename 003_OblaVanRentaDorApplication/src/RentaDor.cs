@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using C3.ActiveX;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
@@ -9,12 +8,8 @@ using Microsoft.Win32;
 using OblaVan.RentaDor.Common;
 using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.Dashboard;
-using OblaVan.RentaDor.DataManager.RemotingSupport;
-using OblaVan.RentaDor.DataManager.MeetingData;
 using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.MeetingRoom;
-using OblaVan.RentaDor.MeetingRoom.RecordingMeeting;
-using OblaVan.RentaDor.MeetingRoom.PlayMeeting;
 using OblaVan.RentaDor.PIMManager;
 using OblaVan.RentaDor.PIMAdapter;  
 

@@ -376,6 +376,7 @@ namespace OblaVan.RentaDor.DataManager
                 meetingFile.MeetingDateTime = me.StartDateTime;
                 meetingFile.ParentMeeting = me;
                 me.AttachedFiles.Add(meetingFile);
+                me.Attachments.Add(meetingFile.FileName);
             }
             return me;
         }

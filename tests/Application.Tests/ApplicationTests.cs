@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using OblaVan.RentaDor.Application;
+using OblaVan.RentaDor.Common;
+using OblaVan.RentaDor.Dashboard;
+using OblaVan.RentaDor.DataManager;
+using Xunit;
+using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
+
+namespace RentaDor.Tests
+{
+    /// <summary>
+    /// The program's jobs from its start (RentaDor.Start, as Main joins the classes) on the user's
+    /// copy of the shipped database. One class: the program and the data caches are static.
+    /// </summary>
+    public class ApplicationTests
+    {
+        private static OblaVan.RentaDor.Application.RentaDor app;
+
+        public ApplicationTests()
+        {
+            if (app == null)
+                app = OblaVan.RentaDor.Application.RentaDor.Start(new string[] { "dashboard" });
+        }
+
+        /// <summary>Runs a menu item's handler, as its Click does.</summary>
+        private static void Click(string handler)
+        {
+            typeof(OblaVan.RentaDor.Application.RentaDor).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(app, new object[] { app, EventArgs.Empty });
+        }
+
+        /// <summary>Answers the modal windows (dialogs, message boxes) in turn, the topmost first.</summary>
+        private static List<string> Answer(params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            List<string> seen = new List<string>();
+            int wait = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null || wait-- > 0) return;
+                wait = 4;
+                seen.Add(dialog.GetType().Name + ": " + dialog.Text);
+                Action<Form> answer = queue.Dequeue();
+                if (queue.Count == 0) timer.Dispose();
+                dialog.BeginInvoke((MethodInvoker)delegate { answer(dialog); });
+            };
+            timer.Start();
+            return seen;
+        }
+
+        private static void Close(Form dialog) { dialog.Close(); }
+
+        private static void Ok(Form dialog) { dialog.DialogResult = DialogResult.OK; }
+
+        [Fact]
+        public void StartsOnTheDashboard()
+        {
+            Assert.True(app.dashboard.Visible);
+            Assert.Equal("RentaDor - Dashboard", app.Text);
+            // A trial (nothing sets a licence) offers Buy.
+            Assert.True(app.btnDashboardBuyNow.Visible);
+        }
+
+        [Fact]
+        public void QuickMeetingRefusesAnEmptyTitle()
+        {
+            using (QuickMeetingForm form = new QuickMeetingForm())
+            {
+                form.Show();
+                List<string> seen = Answer(Close);
+                ((Button)form.AcceptButton).PerformClick();
+                Assert.Single(seen);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void QuickMeetingOpensARoomTabAndStartsOneMeetingOnly()
+        {
+            Answer(dialog => { ((QuickMeetingForm)dialog).MeetingTitle = "Stand-up"; ((Button)dialog.AcceptButton).PerformClick(); });
+            Click("mnuDashboardFileQuickMeeting_Click");
+
+            Assert.Equal(1, app.meetingRooms.Count);
+            Assert.Equal("Stand-up", app.tabStrip.SelectedTab.Text);
+            Assert.IsType<MeetingRoom>(app.ActiveMdiChild);
+
+            // Start the meeting; a second start while it runs is refused with a message.
+            Click("mnuFileStartMeeting_Click");
+            Assert.Equal(enumMeetingRoomMode.Record, ((MeetingRoom)app.ActiveMdiChild).MeetingMode);
+            List<string> seen = Answer(Close);
+            Click("mnuFileStartMeeting_Click");
+            Assert.Single(seen);
+
+            Click("btnDashboard_Click");
+            Assert.Equal("RentaDor - Dashboard", app.Text);
+            MeetingRoom room = (MeetingRoom)app.meetingRooms.Values.Cast<object>().Single();
+            if (room.MeetingId != 0)
+                DataManager.GetDataManager().DeleteMeetingFromDatabase(room.MeetingId);
+        }
+
+        [Fact]
+        public void AnExportedMeetingImportsBack()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Export round trip";
+            meeting.GlobalUniqueId = Guid.NewGuid().ToString();
+            meeting.IsQuickMeeting = true;
+            meeting.ScheduledStartDateTime = meeting.StartDateTime = DateTime.Today.AddDays(-1).AddHours(10);
+            meeting.ScheduledEndDateTime = meeting.EndDateTime = meeting.StartDateTime.AddHours(1);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
+            ExportInfo exportInfo = new ExportInfo();
+            exportInfo.ExportFileName = file;
+
+            Answer(Close);
+            MeetingImportExporter.ExportMeetingToFile(app, meeting, exportInfo);
+            Assert.True(File.Exists(file));
+
+            List<string> seen = Answer(Ok, Close);
+            Assert.True(MeetingImportExporter.ImportMeetingFromFile(app, app.meetingRooms, file));
+            Assert.StartsWith("MeetingImport", seen[0]);
+            MeetingEntities imported = DataCollection.previousMeetingsCollection.Cast<MeetingEntities>().Single(m => m.GlobalUniqueId == meeting.GlobalUniqueId);
+            Assert.Equal("Export round trip", imported.Subject);
+            DataManager.GetDataManager().DeleteMeetingFromDatabase(imported.MeetingId);
+        }
+
+        [Fact]
+        public void AFileFromANewerVersionIsNotImported()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "From the future";
+            meeting.IsQuickMeeting = true;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
+            ExportInfo exportInfo = new ExportInfo();
+            exportInfo.ExportFileName = file;
+            float version = CommonDefines.CURRENT_DATABASE_VERSION;
+            CommonDefines.CURRENT_DATABASE_VERSION = version + 1;
+            Answer(Close);
+            try { MeetingImportExporter.ExportMeetingToFile(app, meeting, exportInfo); }
+            finally { CommonDefines.CURRENT_DATABASE_VERSION = version; }
+
+            Exception e = Record.Exception(() => MeetingImportExporter.ImportMeetingFromFile(app, app.meetingRooms, file));
+            ImportException importException = (e as ImportException) ?? (e.InnerException as ImportException);
+            Assert.Equal(enumImportException.Future_Version_Support, importException.ImportExceptionType);
+        }
+
+        [Fact]
+        public void ExportToExcelWritesTheListRows()
+        {
+            Click("mnuDashboardViewMeetingsAll_Click");
+            ListView list = app.dashboard.ActiveListView;
+            Assert.NotNull(list);
+            Assert.True(app.mnuDashboardExportToExcel.Enabled);
+
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            ExcelWriter writer = new ExcelWriter(list, app.dashboard.CurrentView);
+            writer.WriteListViewData();
+            // SaveExcelFile asks the file name in a dialog; the worksheet it saves is saved here.
+            object sheet = typeof(ExcelWriter).GetField("xlWorksheet", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(writer);
+            object missing = Missing.Value;
+            ((excel2000._Worksheet)sheet).SaveAs(file, missing, missing, missing, false, missing, missing, missing, missing);
+
+            string saved = File.ReadAllText(file);
+            foreach (ListViewItem item in list.Items)
+                Assert.Contains(item.SubItems[1].Text, saved);
+        }
+
+        [Fact]
+        public void ASavedCustomLayoutIsListedAndDeletedAgain()
+        {
+            string layoutFile = Path.Combine(OblaVan.RentaDor.Components.FileManager.GetFolder(OblaVan.RentaDor.Components.MeetingComponent.CustomTemplates, 0), "Board.xml");
+            File.WriteAllText(layoutFile, "<layout version=\"1\" />");
+            app.LoadCustomTemplates();
+            Assert.Contains("Board", app.CustomTemplates.Cast<string>());
+
+            app.SetDefaultTemplate("Board");
+            Assert.Equal(((int)MeetingRoomLayout.Custom).ToString(), CoreObjects.C3.Utils.Preferences.GetValue("DefaultLayout", ""));
+
+            app.DeletCustomTemplates(new System.Collections.ArrayList { "Board" });
+            Assert.DoesNotContain("Board", app.CustomTemplates.Cast<string>());
+            Assert.False(File.Exists(layoutFile));
+        }
+
+        [Fact]
+        public void MessagesFromTheAddInReachTheProgram()
+        {
+            DataCollection.previousMeetingsCollection = null;
+            app.OnAddInMessage("meetingchange 040000008200E000 00000000ABCD");
+            Assert.NotNull(DataCollection.previousMeetingsCollection);
+        }
+    }
+}
