@@ -96,9 +96,10 @@ namespace OblaVan.RentaDor.Components
 					if (thread.IsAlive)
 					{
 						progressForm.StopProgress();
-						// Setting the result closes the modal dialog, which returns from Run and
-						// ends the thread.
-						progressForm.DialogResult = DialogResult.OK;
+						// Setting the result on the dialog's own thread closes the modal dialog,
+						// which returns from Run, disposes the form there and ends the thread.
+						progressForm.Invoke(new MethodInvoker(delegate { progressForm.DialogResult = DialogResult.OK; }));
+						thread.Join();
 					}
 				}
 			}
@@ -187,6 +188,9 @@ namespace OblaVan.RentaDor.Components
 			try
 			{
 				progressForm.ShowDialog();
+				// A window is destroyed on the thread that made it: under Mono's X11 driver a
+				// dispose from another thread while this one unmaps the window hangs both.
+				progressForm.Dispose();
 			}
 			catch (ThreadAbortException)
 			{
