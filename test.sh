@@ -11,7 +11,7 @@ status=0
 log="$(mktemp)"
 # One Mono process per test assembly, without shadow copies, so that native stand-ins beside the assemblies are found.
 for tests in bin/*.Tests.dll; do
-  xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
+  timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
 done
 awk 'match($0, /Total: *[0-9]+, Errors: *[0-9]+, Failed: *[0-9]+, Skipped: *[0-9]+/) {
        split(substr($0, RSTART, RLENGTH), n, /[^0-9]+/); t += n[2]; e += n[3]; f += n[4]; s += n[5] }
