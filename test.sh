@@ -4,13 +4,13 @@ set -eo pipefail
 cd "$(dirname "$0")"
 dotnet build RentaDor.sln -c Debug -nologo -clp:ErrorsOnly
 export MONO_IOMAP=all
-# Each run gets its own user folder (preferences, the user's data folder) so that tests start clean.
-export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)"
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 status=0
 log="$(mktemp)"
 # One Mono process per test assembly, without shadow copies, so that native stand-ins beside the assemblies are found.
+# Each test assembly gets its own user folder (preferences, the user's data folder) so that it starts clean.
 for tests in bin/*.Tests.dll; do
+  export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)"
   timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
 done
 awk 'match($0, /Total: *[0-9]+, Errors: *[0-9]+, Failed: *[0-9]+, Skipped: *[0-9]+/) {

@@ -196,6 +196,7 @@ namespace OblaVan.RentaDor.Application
                 {
                     DataCollection.LoadAllActionItemsFromDatabase();
                 }
+                DataCollection.FillProjectCollectionFromDatabase();
                 SetAIReminder(true, true);
                 return true;
             }
@@ -296,7 +297,8 @@ namespace OblaVan.RentaDor.Application
         {
             try
             {
-                if (PIMManager.PIMManager.Instance.GetAdapter() != null)
+                IPIMAdapter pimAdapter = PIMManager.PIMManager.Instance.GetAdapter();
+                if (pimAdapter != null && pimAdapter.InitializeAdapter())
                 {
                     General.IsPIMAdapterLoaded = true;
                     return true;
