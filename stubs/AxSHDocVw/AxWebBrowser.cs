@@ -2,11 +2,14 @@
 // Control: it keeps an mshtml document (HTMLDocumentClass) for what is written into it or navigated to, shows that
 // document's text with its links, and raises BeforeNavigate2 (cancellable, also by Stop), NavigateComplete2 and
 // DocumentComplete. A local file shows its text; other addresses give an empty document. No renderer, no script.
+// A local Word, Excel or PowerPoint file is hosted in place as in the browser: the Document is that file opened in the
+// word2000/excel2000 stand-ins or as a HostedPresentation, shown as its text in a text box whose edits change it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using mshtml;
 
@@ -59,7 +62,11 @@ namespace AxSHDocVw
         private readonly Panel view = new Panel();
         private readonly LinkLabel page = new LinkLabel();
         private readonly List<string> history = new List<string>();
+        private readonly TextBox editor = new TextBox();
+        private static word2000.Application word;
+        private static excel2000.Application excel;
         private HTMLDocumentClass document;
+        private object hosted;
         private bool stopped;
 
         public AxWebBrowser()
@@ -74,6 +81,12 @@ namespace AxSHDocVw
             view.Controls.Add(page);
             view.Resize += delegate { LayoutPage(); };
             Controls.Add(view);
+            editor.Multiline = true;
+            editor.ScrollBars = ScrollBars.Both;
+            editor.Dock = DockStyle.Fill;
+            editor.Visible = false;
+            editor.TextChanged += delegate { Edit(); };
+            Controls.Add(editor);
         }
 
         public event DWebBrowserEvents2_BeforeNavigate2EventHandler BeforeNavigate2;
@@ -83,8 +96,8 @@ namespace AxSHDocVw
         public AxHost.State OcxState { get; set; }
         public bool RegisterAsDropTarget { get; set; }
 
-        /// <summary>The shown document (an mshtml IHTMLDocument2); null until the first navigation.</summary>
-        public object Document { get { return document; } }
+        /// <summary>The shown document: the hosted Office document, else an mshtml IHTMLDocument2; null until the first navigation.</summary>
+        public object Document { get { return hosted ?? document; } }
 
         public string LocationURL { get { return document == null ? string.Empty : document.url; } }
 
@@ -128,13 +141,18 @@ namespace AxSHDocVw
         {
             string content = string.Empty;
             string path = url.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(url).LocalPath : url;
+            hosted = null;
             if (!url.StartsWith("about:", StringComparison.OrdinalIgnoreCase) && File.Exists(path))
             {
                 content = File.ReadAllText(path);
+                editor.Text = content;
+                hosted = Host(path);
                 string extension = Path.GetExtension(path).ToLowerInvariant();
                 if (extension != ".htm" && extension != ".html")
                     content = "<pre>" + System.Net.WebUtility.HtmlEncode(content).Replace("\n", "<br>") + "</pre>";
             }
+            editor.Visible = hosted != null;
+            view.Visible = hosted == null;
             document = new HTMLDocumentClass(url, content);
             document.ContentChanged += delegate { ShowDocument(); };
             ShowDocument();
@@ -142,6 +160,48 @@ namespace AxSHDocVw
                 NavigateComplete2(this, new DWebBrowserEvents2_NavigateComplete2Event(this, url));
             if (DocumentComplete != null)
                 DocumentComplete(this, new DWebBrowserEvents2_DocumentCompleteEvent(this, url));
+        }
+
+        /// <summary>Word, Excel and PowerPoint files open in the application that edits them; other files give null.</summary>
+        private static object Host(string path)
+        {
+            object file = path, missing = Missing.Value;
+            switch (Path.GetExtension(path).ToLowerInvariant())
+            {
+                case ".doc": case ".docx": case ".rtf":
+                    if (word == null) word = new word2000.ApplicationClass();
+                    return word.Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing,
+                        ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                case ".xls": case ".xlsx": case ".csv":
+                    if (excel == null) excel = new excel2000.ApplicationClass();
+                    return excel.Workbooks.Open(path);
+                case ".ppt": case ".pptx": case ".pps":
+                    return new HostedPresentation(path);
+            }
+            return null;
+        }
+
+        /// <summary>Typing in a hosted document changes it, which leaves it unsaved.</summary>
+        private void Edit()
+        {
+            if (hosted is word2000.Document)
+                ((word2000.Document)hosted).Content.Text = editor.Text;
+            else if (hosted is HostedPresentation)
+                ((HostedPresentation)hosted).Text = editor.Text;
+            else if (hosted is excel2000.Workbook)
+            {
+                // The text's lines are the rows, as the workbook was opened.
+                excel2000.Range cells = ((excel2000.Worksheet)((excel2000.Workbook)hosted).Worksheets[1]).Cells;
+                cells.ClearContents();
+                char separator = ((excel2000.Workbook)hosted).Name.EndsWith(".csv", StringComparison.OrdinalIgnoreCase) ? ',' : '\t';
+                string[] lines = editor.Text.Split('\n');
+                for (int row = 0; row < lines.Length; row++)
+                {
+                    string[] fields = lines[row].TrimEnd('\r').Split(separator);
+                    for (int column = 0; column < fields.Length; column++)
+                        if (fields[column].Length > 0) cells[row + 1, column + 1] = fields[column];
+                }
+            }
         }
 
         private void ShowDocument()

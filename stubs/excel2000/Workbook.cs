@@ -46,6 +46,7 @@ namespace excel2000
         object this[object RowIndex, object ColumnIndex] { get; set; }
         Font Font { get; }
         object ColumnWidth { set; }
+        void ClearContents();
     }
 
     public interface Font
@@ -60,7 +61,7 @@ namespace excel2000
         private readonly WorkbooksClass owner;
         private readonly List<WorksheetClass> sheets = new List<WorksheetClass>();
         private readonly office2000.CommandBarsClass commandBars = new office2000.CommandBarsClass();
-        private string path;
+        internal string path;
         private string name;
 
         internal WorkbookClass(WorkbooksClass owner, string name)
@@ -235,6 +236,19 @@ namespace excel2000
             workbook.Saved = false;
         }
 
+        // Values go, fonts stay.
+        internal void ClearContents(int top, int left, int bottom, int right)
+        {
+            foreach (KeyValuePair<int, SortedDictionary<int, Cell>> row in rows)
+            {
+                foreach (KeyValuePair<int, Cell> cell in row.Value)
+                {
+                    if (row.Key >= top && row.Key <= bottom && cell.Key >= left && cell.Key <= right) cell.Value.Value = null;
+                }
+            }
+            workbook.Saved = false;
+        }
+
         internal void CollectStyles(List<string> styles)
         {
             foreach (SortedDictionary<int, Cell> cells in rows.Values)
@@ -346,6 +360,11 @@ namespace excel2000
                     sheet.SetColumnWidth(column, Convert.ToDouble(value, CultureInfo.InvariantCulture));
                 }
             }
+        }
+
+        public void ClearContents()
+        {
+            sheet.ClearContents(top, left, bottom, right);
         }
 
         object Font.Bold

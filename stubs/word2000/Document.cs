@@ -1,5 +1,6 @@
 // Stand-in for word2000, the Word 2000 type library: Word's documents. A document keeps the text of the file
-// it was opened from; SaveAs writes it in the format asked (HTML as a plain conversion of the document's text).
+// it was opened from, changed through its Content; SaveAs writes it in the format asked (HTML as a plain conversion
+// of the document's text).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,6 +32,7 @@ namespace word2000
         string Name { get; }
         bool Saved { get; set; }
         office2000.CommandBars CommandBars { get; }
+        Range Content { get; }
         void Save();
         void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
             ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts,
@@ -40,6 +42,11 @@ namespace word2000
 
     public interface Document : _Document
     {
+    }
+
+    public interface Range
+    {
+        string Text { set; }
     }
 
     internal class DocumentsClass : Documents
@@ -84,10 +91,10 @@ namespace word2000
         }
     }
 
-    internal class DocumentClass : Document
+    internal class DocumentClass : Document, Range
     {
         private readonly DocumentsClass owner;
-        private readonly string content;
+        private string content;
         private readonly office2000.CommandBarsClass commandBars = new office2000.CommandBarsClass();
         private string path;
         private string name;
@@ -111,6 +118,17 @@ namespace word2000
         public office2000.CommandBars CommandBars
         {
             get { return commandBars; }
+        }
+
+        public Range Content
+        {
+            get { return this; }
+        }
+
+        // A changed text makes the document unsaved.
+        string Range.Text
+        {
+            set { content = value; Saved = false; }
         }
 
         public void Save()

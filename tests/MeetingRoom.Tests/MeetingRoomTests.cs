@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -64,6 +65,38 @@ namespace RentaDor.Tests
         {
             foreach (ListViewItem item in list.Items) item.Selected = false;
             list.Items[index].Selected = true;
+        }
+
+        /// <summary>Runs the action, pressing the named button of a message box that opens meanwhile; tells whether one opened.</summary>
+        private static bool Answering(string button, Action action)
+        {
+            bool asked = false;
+            EventHandler idle = null;
+            idle = delegate
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms)
+                    foreach (Button control in Buttons(form))
+                        if (control.Text == button)
+                        {
+                            System.Windows.Forms.Application.Idle -= idle;
+                            asked = true;
+                            control.PerformClick();
+                            return;
+                        }
+            };
+            System.Windows.Forms.Application.Idle += idle;
+            action();
+            System.Windows.Forms.Application.Idle -= idle;
+            return asked;
+        }
+
+        private static IEnumerable<Button> Buttons(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is Button) yield return (Button)child;
+                foreach (Button button in Buttons(child)) yield return button;
+            }
         }
 
         [Fact]
@@ -204,6 +237,31 @@ namespace RentaDor.Tests
             Assert.True(room.IsPodVisible(MeetingRoom.POD_AUDIO));
             Assert.False(room.IsPodVisible(MeetingRoom.POD_PRESENTATION));
             room.Close();
+        }
+
+        [Fact]
+        public void ChangedMeetingFileIsSavedOnCloseWhenTheAnswerIsYesAndUnchangedOneClosesUnasked()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".doc");
+            File.WriteAllText(file, "Agreed: budget");
+            DocumentCollaboration pod = new DocumentCollaboration();
+            Form owner = new Form();
+            owner.Controls.Add(pod);
+            owner.Show();
+            DevComponents.DotNetBar.TabControl tabs = Field<DevComponents.DotNetBar.TabControl>(pod, "browserTabControl");
+
+            pod.OpenDocument(file);
+            Control browser = tabs.SelectedTab.AttachedControl.Controls[0];
+            Assert.True(((CustomWebBrowser)browser).Document is word2000.Document);
+            foreach (Control control in browser.Controls)
+                if (control is TextBox) control.Text = "Agreed: budget and dates";
+            Assert.True(Answering("Yes", () => Call(pod, "browserTabControl_TabItemClose", tabs, null)));
+            Assert.Equal("Agreed: budget and dates", File.ReadAllText(file));
+
+            pod.OpenDocument(file);
+            Assert.False(Answering("Yes", () => Call(pod, "browserTabControl_TabItemClose", tabs, null)));
+            Assert.DoesNotContain(tabs.Tabs, tab => tab.Text == file);
+            owner.Close();
         }
 
         [Fact]
