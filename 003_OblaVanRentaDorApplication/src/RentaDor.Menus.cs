@@ -283,7 +283,7 @@ namespace OblaVan.RentaDor.Application
 
         private void mnuDashboardHelpReportIssue_Click(object sender, EventArgs e)
         {
-            InvokeExplorer(ServiceManager.ConfigService.GetValue("RentaDor", "ReportIssueUrl"));
+            OblaVan.RentaDor.Dashboard.Common.SendBetaFeedbackEmail();
         }
 
         private void menuDashboardRecommendMS_Click(object sender, EventArgs e)
@@ -589,7 +589,11 @@ namespace OblaVan.RentaDor.Application
 
         private void mnuHelpF1_Click(object sender, EventArgs e)
         {
-            InvokeExplorer(ServiceManager.ConfigService.GetValue("RentaDor", "HelpUrl"));
+            string helpFile = Utils.GetApplicationPath() + CommonDefines.HELP_FILE_PATH;
+            if (System.IO.File.Exists(helpFile))
+                Utils.OpenFileInDefaultProgram(helpFile);
+            else
+                MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("msgHelpFileNotFound"), MessageBoxIcon.Warning);
         }
 
         private void mnuHelpOnlineSupport_Click(object sender, EventArgs e)
@@ -604,7 +608,7 @@ namespace OblaVan.RentaDor.Application
 
         private void mnuHelpBuyRentaDor_Click(object sender, EventArgs e)
         {
-            InvokeExplorer(ServiceManager.ConfigService.GetValue("RentaDor", "ShopUrl"));
+            InvokeExplorer(ServiceManager.ConfigService.GetValue("ApplicationDefaults", "ShopUrl"));
         }
 
         private void mnuHelpAbout_Click(object sender, EventArgs e)
