@@ -146,46 +146,45 @@ namespace OblaVan.RentaDor.Components
 			form.MaximizeBox = false;
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.CenterParent;
-			form.AutoSize = true;
-			form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			form.Padding = new Padding(12);
 
-			TableLayoutPanel layout = new TableLayoutPanel();
-			layout.AutoSize = true;
-			layout.ColumnCount = 2;
-			layout.RowCount = 3;
-
+			// Icon at the left, the text beside it, the check box below and the buttons at the
+			// bottom right.
+			int left = 12;
+			int bottom = 12;
 			Image iconImage = GetIconImage();
 			if (iconImage != null)
 			{
 				PictureBox picture = new PictureBox();
 				picture.Image = iconImage;
-				picture.SizeMode = PictureBoxSizeMode.AutoSize;
-				picture.Margin = new Padding(0, 0, 12, 12);
-				layout.Controls.Add(picture, 0, 0);
+				picture.Bounds = new Rectangle(12, 12, iconImage.Width, iconImage.Height);
+				form.Controls.Add(picture);
+				left = picture.Right + 12;
+				bottom = picture.Bottom;
 			}
 
 			Label label = new Label();
 			label.Text = text;
-			label.AutoSize = true;
-			label.MaximumSize = new Size(420, 0);
-			label.Margin = new Padding(0, 0, 0, 12);
-			layout.Controls.Add(label, 1, 0);
+			label.Size = label.GetPreferredSize(new Size(420, 0));
+			label.Location = new Point(left, 12);
+			form.Controls.Add(label);
+			bottom = Math.Max(bottom, label.Bottom) + 12;
+			int width = label.Right;
 
 			checkBox = null;
 			if (allowSaveResponse)
 			{
 				checkBox = new CheckBox();
 				checkBox.Text = saveResponseText;
-				checkBox.AutoSize = true;
 				checkBox.Checked = saveResponse;
-				layout.Controls.Add(checkBox, 1, 1);
+				checkBox.Size = new Size(TextRenderer.MeasureText(saveResponseText, checkBox.Font).Width + 24, 24);
+				checkBox.Location = new Point(left, bottom);
+				form.Controls.Add(checkBox);
+				bottom = checkBox.Bottom + 12;
+				width = Math.Max(width, checkBox.Right);
 			}
 
-			FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
-			buttonPanel.AutoSize = true;
-			buttonPanel.FlowDirection = FlowDirection.LeftToRight;
-			buttonPanel.Anchor = AnchorStyles.Right;
+			int buttonsWidth = buttons.Count * 81 - 6;
+			width = Math.Max(width, buttonsWidth + 12);
 			int defaultIndex = GetDefaultButtonIndex();
 			for (int i = 0; i < buttons.Count; i++)
 			{
@@ -194,8 +193,9 @@ namespace OblaVan.RentaDor.Components
 				button.Text = exButton.Text;
 				button.Tag = exButton.Value;
 				button.TabIndex = exButton.TabIndex;
+				button.Bounds = new Rectangle(width - buttonsWidth + i * 81, bottom, 75, 23);
 				button.Click += new EventHandler(button_Click);
-				buttonPanel.Controls.Add(button);
+				form.Controls.Add(button);
 				if (exButton.IsCancelButton)
 				{
 					form.CancelButton = button;
@@ -204,15 +204,13 @@ namespace OblaVan.RentaDor.Components
 				if (i == defaultIndex)
 				{
 					form.AcceptButton = button;
-					// Focused once shown: a control can be made active only when its form is visible.
-					form.Shown += delegate { form.ActiveControl = button; };
+					form.ActiveControl = button;
 				}
 			}
-			layout.Controls.Add(buttonPanel, 1, 2);
+			form.ClientSize = new Size(width + 12, bottom + 23 + 12);
 
 			// Without a cancel button the box can only be closed by one of its buttons.
 			form.ControlBox = form.CancelButton != null;
-			form.Controls.Add(layout);
 			return form;
 		}
 

@@ -444,6 +444,8 @@ namespace OblaVan.RentaDor.MeetingRoom
             try
             {
                 CollectMeeting();
+                // A meeting saved from the room is one of the program's own: it can be exported and deleted.
+                meetingEntities.IsMSMeeting = true;
                 DataManager.DataManager dataManager = DataManager.DataManager.GetDataManager();
                 dataManager.SaveMeeting(meetingEntities);
                 // The notes file is named by the meeting's id, which a new meeting has only now.

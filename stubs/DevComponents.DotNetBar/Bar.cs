@@ -69,10 +69,10 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>Fires the shortcut of one of the bar's visible items; true if one fired.</summary>
-        internal bool ProcessShortcut(Keys keys)
+        internal bool ProcessShortcut(Keys keys, Control invoker)
         {
             foreach (BaseItem item in Items)
-                if (item.Visible && item.ProcessShortcut(keys))
+                if (item.Visible && item.ProcessShortcut(keys, invoker))
                     return true;
             return false;
         }
@@ -305,7 +305,7 @@ namespace DevComponents.DotNetBar
             Keys keys = ((Keys)(int)m.WParam.ToInt64() & Keys.KeyCode) | Control.ModifierKeys;
             foreach (Bar bar in Bars.List.ToArray())
             {
-                if (bar.Shown && bar.ProcessShortcut(keys))
+                if (bar.Shown && bar.ProcessShortcut(keys, targetForm))
                     return !AutoDispatchShortcuts.Contains((eShortcut)keys);
             }
             return false;

@@ -119,11 +119,11 @@ namespace DevComponents.DotNetBar
                 MouseLeave(this, EventArgs.Empty);
         }
 
-        /// <summary>Fires the item's Click when one of its shortcuts is pressed; true if it did.</summary>
-        internal virtual bool ProcessShortcut(Keys keys)
+        /// <summary>Fires the item's Click (through invoker, once the message filter has returned) when one of its shortcuts is pressed; true if it did.</summary>
+        internal virtual bool ProcessShortcut(Keys keys, Control invoker)
         {
             foreach (BaseItem item in SubItems)
-                if (item.Visible && item.ProcessShortcut(keys))
+                if (item.Visible && item.ProcessShortcut(keys, invoker))
                     return true;
             return false;
         }
@@ -327,14 +327,16 @@ namespace DevComponents.DotNetBar
             menuItem.ToolTipText = menuItem.DisplayStyle == ToolStripItemDisplayStyle.Image ? Text : null;
         }
 
-        internal override bool ProcessShortcut(Keys keys)
+        internal override bool ProcessShortcut(Keys keys, Control invoker)
         {
             if (Enabled && Shortcuts.Contains((eShortcut)keys))
             {
-                RaiseClick();
+                // Mono keeps its message filter list locked while a filter runs: a click that waits on another
+                // thread's message loop (a progress window) would hang, so it runs after the filter.
+                invoker.BeginInvoke(new MethodInvoker(RaiseClick));
                 return true;
             }
-            return base.ProcessShortcut(keys);
+            return base.ProcessShortcut(keys, invoker);
         }
 
         private void ShowShortcut()

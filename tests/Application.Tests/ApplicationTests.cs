@@ -101,8 +101,10 @@ namespace RentaDor.Tests
             Click("btnDashboard_Click");
             Assert.Equal("RentaDor - Dashboard", app.Text);
             MeetingRoom room = (MeetingRoom)app.meetingRooms.Values.Cast<object>().Single();
-            if (room.MeetingId != 0)
-                DataManager.GetDataManager().DeleteMeetingFromDatabase(room.MeetingId);
+            // Saved from the room, the meeting is the program's own (export and delete are offered for it).
+            Assert.True(room.SaveMeeting());
+            Assert.True(DataManager.GetDataManager().FetchMeeting((int)room.MeetingId).IsMSMeeting);
+            DataManager.GetDataManager().DeleteMeetingFromDatabase(room.MeetingId);
         }
 
         [Fact]
@@ -182,6 +184,8 @@ namespace RentaDor.Tests
             app.SetDefaultTemplate("Board");
             Assert.Equal(((int)MeetingRoomLayout.Custom).ToString(), CoreObjects.C3.Utils.Preferences.GetValue("DefaultLayout", ""));
 
+            // Manage Layouts' dialog builds (its image list has the images its keys name).
+            new Templates().Dispose();
             app.DeletCustomTemplates(new System.Collections.ArrayList { "Board" });
             Assert.DoesNotContain("Board", app.CustomTemplates.Cast<string>());
             Assert.False(File.Exists(layoutFile));

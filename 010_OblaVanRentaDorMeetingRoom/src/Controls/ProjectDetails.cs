@@ -104,7 +104,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                     newProject.OwnerID = user.UserID;
                     newProject.OwnerName = user.Name;
                 }
-                dataManager.UpdateProjects(newProject, Operations.Add);
+                DataCollection.UpdateProjects(newProject, Operations.Add);
                 projectEntity = newProject;
                 this.DialogResult = DialogResult.OK;
             }
