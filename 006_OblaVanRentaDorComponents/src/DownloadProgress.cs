@@ -265,6 +265,12 @@ namespace OblaVan.RentaDor.Components
                 }
                 else
                 {
+                    if (this.Modal)
+                    {
+                        // A hidden modal dialog ends with Cancel, as on Windows; Mono gives back the
+                        // windows the dialog disabled (on every thread) only for a set result.
+                        this.DialogResult = DialogResult.Cancel;
+                    }
                     this.Hide();
                 }
             }

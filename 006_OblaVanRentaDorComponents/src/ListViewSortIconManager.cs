@@ -1,16 +1,17 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace OblaVan.RentaDor.Components
 {
 	/// <summary>
-	/// Shows which column a list view is sorted by, and in which direction, as an arrow after the
-	/// column's caption.
+	/// Shows which column a list view is sorted by, and in which direction, as an arrow image in
+	/// the column's header; the caption stays as it is (the export reads it).
 	/// </summary>
 	public class ListViewSortIconManager
 	{
-		private const string ASCENDING_MARK = " \u25B2";
-		private const string DESCENDING_MARK = " \u25BC";
+		private const string ASCENDING_KEY = "SortAscending";
+		private const string DESCENDING_KEY = "SortDescending";
 
 		private ListViewSortIconManager()
 		{
@@ -26,22 +27,36 @@ namespace OblaVan.RentaDor.Components
 				return;
 			}
 
-			ColumnHeader header = listView.Columns[column];
-			string text = header.Text;
-			if (text.EndsWith(ASCENDING_MARK) || text.EndsWith(DESCENDING_MARK))
+			if (sortOrder == SortOrder.None)
 			{
-				text = text.Substring(0, text.Length - ASCENDING_MARK.Length);
+				listView.Columns[column].ImageKey = string.Empty;
+				return;
 			}
+			if (listView.SmallImageList == null)
+			{
+				listView.SmallImageList = new ImageList();
+			}
+			// The arrows go after the list's own images, so the indexes its items use stay.
+			ImageList images = listView.SmallImageList;
+			if (!images.Images.ContainsKey(ASCENDING_KEY))
+			{
+				images.Images.Add(ASCENDING_KEY, CreateArrow(images.ImageSize, true));
+				images.Images.Add(DESCENDING_KEY, CreateArrow(images.ImageSize, false));
+			}
+			listView.Columns[column].ImageKey = (sortOrder == SortOrder.Ascending) ? ASCENDING_KEY : DESCENDING_KEY;
+		}
 
-			if (sortOrder == SortOrder.Ascending)
+		private static Bitmap CreateArrow(Size size, bool ascending)
+		{
+			Bitmap arrow = new Bitmap(size.Width, size.Height);
+			int middle = size.Width / 2, top = size.Height / 2 - 3, bottom = size.Height / 2 + 2;
+			using (Graphics graphics = Graphics.FromImage(arrow))
 			{
-				text += ASCENDING_MARK;
+				graphics.FillPolygon(Brushes.DimGray, ascending
+					? new Point[] { new Point(middle - 4, bottom), new Point(middle + 4, bottom), new Point(middle, top) }
+					: new Point[] { new Point(middle - 4, top), new Point(middle + 4, top), new Point(middle, bottom) });
 			}
-			else if (sortOrder == SortOrder.Descending)
-			{
-				text += DESCENDING_MARK;
-			}
-			header.Text = text;
+			return arrow;
 		}
 	}
 }

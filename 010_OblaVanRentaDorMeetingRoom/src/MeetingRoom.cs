@@ -152,6 +152,21 @@ namespace OblaVan.RentaDor.MeetingRoom
             keyPoints.TextChanged += changed;
             participants.Leave += changed;
             actionItems.Leave += changed;
+            TakeFocusOnClick(columnsPanel);
+        }
+
+        /// <summary>
+        /// After a dialog a text box or list can stay its container's active control without the
+        /// keyboard focus, and selecting the active control again does not focus it: a click does.
+        /// </summary>
+        private static void TakeFocusOnClick(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is TextBoxBase || control is ListView)
+                    control.MouseDown += delegate { control.Focus(); };
+                TakeFocusOnClick(control);
+            }
         }
 
         /// <summary>A pod: its caption over its control.</summary>
@@ -257,6 +272,12 @@ namespace OblaVan.RentaDor.MeetingRoom
         {
             isLoading = true;
             this.Text = meetingEntities.Subject;
+            // A conducted meeting shows its recorded start and length (the edit toolbar's meeting time).
+            if (meetingEntities.StartDateTime != DateTime.MinValue && meetingEntities.EndDateTime > meetingEntities.StartDateTime)
+            {
+                actualMeetingStartTime = meetingEntities.StartDateTime;
+                meetingDuration = (int)meetingEntities.EndDateTime.Subtract(actualMeetingStartTime).TotalSeconds;
+            }
             participants.AddParticipants(meetingEntities.ParticipantList);
             actionItems.ActionItemData = meetingEntities.ActionItems;
             actionItems.SetCurrentProject(meetingEntities.Project);
@@ -496,9 +517,11 @@ namespace OblaVan.RentaDor.MeetingRoom
                 meetingEntities.EndDateTime = actualMeetingStartTime.AddSeconds(meetingDuration);
         }
 
-        /// <summary>Saves the meeting and opens a mail to its participants with its agenda, key points, action items and notes.</summary>
+        /// <summary>Checks the notes' spelling when the preferences ask it, saves the meeting and opens the summary mail to its participants.</summary>
         public void SendUpdate()
         {
+            if (Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_CHECK_SPELLING, PreferenceConstants.VALUE_CHECK_SPELLING)))
+                CheckSpelling();
             if (!SaveMeeting() || !General.EnsureRunningPIM())
                 return;
             try
@@ -513,24 +536,55 @@ namespace OblaVan.RentaDor.MeetingRoom
                 }
                 mail.To = to;
                 mail.Subject = meetingEntities.Subject;
-                StringBuilder body = new StringBuilder("<html><body><h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
-                AppendList(body, "label_PodAgenda", meetingEntities.Agenda);
-                AppendList(body, "label_PodKeyPoints", meetingEntities.Summary);
-                StringBuilder items = new StringBuilder();
-                foreach (ActionEntities ae in meetingEntities.ActionItems)
-                {
-                    if (enumDBStatus.Deleted != ae.DBStatus)
-                        items.Append(ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString()).Append(CommonDefines.DELIMITER);
-                }
-                AppendList(body, "label_PodActionItems", items.ToString());
-                AppendList(body, "label_PodNotes", notes.Minutes.TextData);
-                mail.HTMLBody = body.Append("</body></html>").ToString();
+                mail.HTMLBody = GetSummaryMailHtml();
                 adapter.DisplayNewMailWindow(this, mail);
             }
             catch (Exception ex)
             {
                 logger.Error("SendUpdate", ex);
             }
+        }
+
+        /// <summary>
+        /// The summary mail: its sections in the order the preferences give; Meeting Details carries the
+        /// logo (linked when asked) when the email design puts it into summary mails.
+        /// </summary>
+        public string GetSummaryMailHtml()
+        {
+            StringBuilder body = new StringBuilder("<html><body>");
+            string order = Preferences.GetValue(PreferenceConstants.KEY_SUMMARY_EMAIL_POD_ORDER, PreferenceConstants.VALUE_SUMMARY_EMAIL_POD_ORDER);
+            foreach (string section in order.Split(PreferenceConstants.POD_DELIMITER[0]))
+            {
+                if (PreferenceConstants.MEETING_DETAILS == section)
+                {
+                    if (Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED)))
+                    {
+                        bool linked = Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK_CHECKED));
+                        body.Append(Utils.GetApplicationResourceString("Dashbord_Email_Logo_Html")
+                            .Replace("{IMAGE_SOURCE}", Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LOGO, PreferenceConstants.VALUE_EMAIL_OUTPUT_LOGO))
+                            .Replace("ANCHOR_BEGIN", linked ? "<a href = '" + Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK) + "'>" : string.Empty)
+                            .Replace("ANCHOR_END", linked ? "</a>" : string.Empty));
+                    }
+                    body.Append("<h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
+                }
+                else if (PreferenceConstants.MEETING_AGENDA == section)
+                    AppendList(body, "label_PodAgenda", meetingEntities.Agenda);
+                else if (PreferenceConstants.MEETING_SUMMARY_POINTS == section)
+                    AppendList(body, "label_PodKeyPoints", meetingEntities.Summary);
+                else if (PreferenceConstants.MEETING_MINUTES == section)
+                    AppendList(body, "label_PodNotes", notes.Minutes.TextData);
+                else if (PreferenceConstants.MEETING_ACTION_ITEMS == section)
+                {
+                    StringBuilder items = new StringBuilder();
+                    foreach (ActionEntities ae in meetingEntities.ActionItems)
+                    {
+                        if (enumDBStatus.Deleted != ae.DBStatus)
+                            items.Append(ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString()).Append(CommonDefines.DELIMITER);
+                    }
+                    AppendList(body, "label_PodActionItems", items.ToString());
+                }
+            }
+            return body.Append("</body></html>").ToString();
         }
 
         private static void AppendList(StringBuilder body, string captionKey, string lines)

@@ -42,7 +42,9 @@ namespace System.Data.OleDb
             }
             foreach (OleDbParameter parameter in parameters)
             {
-                command.Parameters.Add(new SqliteParameter(parameter.ParameterName, parameter.Value));
+                // Jet's Date/Time keeps whole seconds.
+                object value = parameter.Value is DateTime ? (object)new DateTime(((DateTime)parameter.Value).Ticks / TimeSpan.TicksPerSecond * TimeSpan.TicksPerSecond) : parameter.Value;
+                command.Parameters.Add(new SqliteParameter(parameter.ParameterName, value));
             }
             return command;
         }

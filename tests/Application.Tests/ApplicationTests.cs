@@ -129,6 +129,13 @@ namespace RentaDor.Tests
             Assert.StartsWith("MeetingImport", seen[0]);
             MeetingEntities imported = DataCollection.previousMeetingsCollection.Cast<MeetingEntities>().Single(m => m.GlobalUniqueId == meeting.GlobalUniqueId);
             Assert.Equal("Export round trip", imported.Subject);
+
+            // Imported again, it is overwritten on Yes (the progress window is hidden for the
+            // question); afterwards the main window takes clicks again.
+            seen = Answer(Ok, dialog => ((Button)dialog.AcceptButton).PerformClick(), Close);
+            Assert.True(MeetingImportExporter.ImportMeetingFromFile(app, app.meetingRooms, file));
+            Assert.Equal(3, seen.Count);
+            Assert.True(app.Enabled);
             DataManager.GetDataManager().DeleteMeetingFromDatabase(imported.MeetingId);
         }
 
@@ -171,6 +178,34 @@ namespace RentaDor.Tests
             string saved = File.ReadAllText(file);
             foreach (ListViewItem item in list.Items)
                 Assert.Contains(item.SubItems[1].Text, saved);
+            // The list is sorted by date: its header shows the arrow, yet the sheet's header is the caption alone.
+            Assert.Contains(">" + CoreObjects.C3.Utils.Utils.GetApplicationResourceString("MeetingDateTimeColumn") + "</", saved);
+        }
+
+        [Fact]
+        public void AConductedMeetingShowsItsLengthAndItsSummaryMailFollowsThePreferences()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Review";
+            meeting.Agenda = "Budget";
+            meeting.StartDateTime = DateTime.Today.AddHours(9);
+            meeting.EndDateTime = meeting.StartDateTime.AddMinutes(30);
+            CoreObjects.C3.Utils.Preferences.SetValue("SummaryEmailPodOrder", "Agenda#Meeting Details");
+            try
+            {
+                using (MeetingRoom room = new MeetingRoom("Review", meeting, enumMeetingRoomMode.Edit))
+                {
+                    Assert.Equal(meeting.StartDateTime, room.ActualMeetingStartTime);
+                    Assert.Equal(1800, room.MeetingDuration);
+                    string mail = room.GetSummaryMailHtml();
+                    Assert.True(mail.IndexOf("Budget") < mail.IndexOf("<h2>Review"));
+                    Assert.Contains("<img src=", mail);
+                }
+            }
+            finally
+            {
+                CoreObjects.C3.Utils.Preferences.SetValue("SummaryEmailPodOrder", PreferenceConstants.VALUE_SUMMARY_EMAIL_POD_ORDER);
+            }
         }
 
         [Fact]

@@ -277,5 +277,16 @@ namespace RentaDor.Tests
             Call(dialog, "ApplyChanges");
             Assert.Contains("<table border=\"1\" bordercolor=\"#000000\" style=\"width:12.5PX;\">", notes.NotesHtml);
         }
+
+        [Fact]
+        public void PredefinedNotesTemplateIsInsertedAtTheCaret()
+        {
+            MeetingNotesWebBrowser notes = new MeetingNotesWebBrowser();
+            notes.Minutes.RichTextBox.Text = "Notes: ";
+            notes.Minutes.RichTextBox.SelectionStart = 7;
+            notes.InsertTemplate(CommonDefines.NOTES_TEMPLATE_VOTING);
+            Assert.StartsWith("Notes: Motion", notes.Minutes.TextData);
+            Assert.Contains("Result", notes.Minutes.TextData);
+        }
     }
 }

@@ -166,6 +166,15 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_AIMandatoryFields"), MessageBoxIcon.Warning);
                 return;
             }
+            // ActionItems finds an owner's e-mail by the owner's name unless the owner is an address.
+            foreach (string entry in owner.Split(CommonDefines.EMAIL_DELIMITER))
+            {
+                if (entry.Trim() != string.Empty && !Utils.IsValidEmail(entry.Trim()) && !ActionItems.AiOwnersDictionary.Contains(entry.Trim()))
+                {
+                    MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_AIUnknownOwner"), MessageBoxIcon.Warning);
+                    return;
+                }
+            }
 
             ActionEntities values = original == null ? new ActionEntities() : new ActionEntities(original);
             values.Title = title;
