@@ -517,7 +517,11 @@ namespace OblaVan.RentaDor.MeetingRoom
                 meetingEntities.EndDateTime = actualMeetingStartTime.AddSeconds(meetingDuration);
         }
 
-        /// <summary>Checks the notes' spelling when the preferences ask it, saves the meeting and opens the summary mail to its participants.</summary>
+        /// <summary>
+        /// Checks the notes' spelling when the preferences ask it, saves the meeting and sends the summary mail to its
+        /// participants, then each open action item's mail to its owner, with the item attached as a task when the
+        /// preferences ask it (Attach Outlook Task).
+        /// </summary>
         public void SendUpdate()
         {
             if (Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_CHECK_SPELLING, PreferenceConstants.VALUE_CHECK_SPELLING)))
@@ -537,11 +541,34 @@ namespace OblaVan.RentaDor.MeetingRoom
                 mail.To = to;
                 mail.Subject = meetingEntities.Subject;
                 mail.HTMLBody = GetSummaryMailHtml();
-                adapter.DisplayNewMailWindow(this, mail);
+                bool sent = adapter.SendSummaryMail(mail);
+                bool attachTask = Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_ATTACH_TASK, PreferenceConstants.VALUE_ATTACH_TASK));
+                foreach (ActionEntities ae in meetingEntities.ActionItems)
+                {
+                    if (enumDBStatus.Deleted == ae.DBStatus || ActionItemStatus.Open != ae.Status || !Utils.IsValidEmail(ae.OwnerEmail))
+                        continue;
+                    IPIMTaskItem task = adapter.GetTaskItemObject();
+                    task.Subject = ae.Title;
+                    task.Body = ae.Notes;
+                    task.OwnerName = ae.Owner;
+                    task.OwnerEmail = ae.OwnerEmail;
+                    task.StartDate = ae.StartDateTime;
+                    task.DueDate = ae.DueDateTime;
+                    if (ae.IsReminderActive)
+                        task.ReminderTime = ae.ReminderDateTime;
+                    IPIMMailItem aiMail = adapter.GetMailItemObject();
+                    aiMail.To = ae.OwnerEmail;
+                    aiMail.Subject = Utils.GetApplicationResourceString("ActionItemEmailSubject") + ae.Title;
+                    aiMail.HTMLBody = GetActionItemMailHtml(ae);
+                    sent &= adapter.SendActionItemMail(task, aiMail, attachTask, ae.Title);
+                }
+                if (!sent)
+                    MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_PIMFail"), MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
                 logger.Error("SendUpdate", ex);
+                MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_PIMFail"), MessageBoxIcon.Error);
             }
         }
 
@@ -557,14 +584,7 @@ namespace OblaVan.RentaDor.MeetingRoom
             {
                 if (PreferenceConstants.MEETING_DETAILS == section)
                 {
-                    if (Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED)))
-                    {
-                        bool linked = Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK_CHECKED));
-                        body.Append(Utils.GetApplicationResourceString("Dashbord_Email_Logo_Html")
-                            .Replace("{IMAGE_SOURCE}", Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LOGO, PreferenceConstants.VALUE_EMAIL_OUTPUT_LOGO))
-                            .Replace("ANCHOR_BEGIN", linked ? "<a href = '" + Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK) + "'>" : string.Empty)
-                            .Replace("ANCHOR_END", linked ? "</a>" : string.Empty));
-                    }
+                    AppendLogo(body, PreferenceConstants.KEY_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_SUMMARY_MAIL_CHECKED);
                     body.Append("<h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
                 }
                 else if (PreferenceConstants.MEETING_AGENDA == section)
@@ -585,6 +605,29 @@ namespace OblaVan.RentaDor.MeetingRoom
                 }
             }
             return body.Append("</body></html>").ToString();
+        }
+
+        /// <summary>An action item's mail: the logo when the email design puts it into action item mails, the meeting, the item and its notes.</summary>
+        private string GetActionItemMailHtml(ActionEntities ae)
+        {
+            StringBuilder body = new StringBuilder("<html><body>");
+            AppendLogo(body, PreferenceConstants.KEY_EMAIL_OUTPUT_AI_MAIL_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_AI_MAIL_CHECKED);
+            body.Append("<h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
+            AppendList(body, "label_PodActionItems", ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString());
+            AppendList(body, "label_AINotes", ae.Notes);
+            return body.Append("</body></html>").ToString();
+        }
+
+        /// <summary>The logo (linked when asked) when the email design puts it into this kind of mail.</summary>
+        private static void AppendLogo(StringBuilder body, string checkedKey, string checkedDefault)
+        {
+            if (!Convert.ToBoolean(Preferences.GetValue(checkedKey, checkedDefault)))
+                return;
+            bool linked = Convert.ToBoolean(Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK_CHECKED, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK_CHECKED));
+            body.Append(Utils.GetApplicationResourceString("Dashbord_Email_Logo_Html")
+                .Replace("{IMAGE_SOURCE}", Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LOGO, PreferenceConstants.VALUE_EMAIL_OUTPUT_LOGO))
+                .Replace("ANCHOR_BEGIN", linked ? "<a href = '" + Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK) + "'>" : string.Empty)
+                .Replace("ANCHOR_END", linked ? "</a>" : string.Empty));
         }
 
         private static void AppendList(StringBuilder body, string captionKey, string lines)

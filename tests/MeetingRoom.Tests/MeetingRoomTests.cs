@@ -2,8 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using CoreObjects.C3.Services;
 using CoreObjects.C3.Utils;
 using OblaVan.RentaDor.Common;
@@ -12,6 +14,7 @@ using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.MeetingRoom;
 using OblaVan.RentaDor.MeetingRoom.Controls;
 using Xunit;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace RentaDor.Tests
 {
@@ -276,6 +279,37 @@ namespace RentaDor.Tests
             Assert.True((bool)Call(dialog, "ValidateValue"));
             Call(dialog, "ApplyChanges");
             Assert.Contains("<table border=\"1\" bordercolor=\"#000000\" style=\"width:12.5PX;\">", notes.NotesHtml);
+        }
+
+        [Fact]
+        public void SendUpdateSendsTheSummaryToTheParticipantsAndEachOpenActionItemWithItsTask()
+        {
+            Outlook.MailStore.Path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            new XElement("mailStore", new XElement("currentUser", new XAttribute("name", "Ann Lee"), new XAttribute("address", "ann@example.com"))).Save(Outlook.MailStore.Path);
+            Outlook.Setup.Install(null);
+            Assert.True(OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetAdapter().InitializeAdapter());
+            General.IsPIMAdapterLoaded = true;
+            Preferences.SetValue(PreferenceConstants.KEY_CHECK_SPELLING, "false");
+            Preferences.SetValue(PreferenceConstants.KEY_ATTACH_TASK, "true");
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Launch review";
+            meeting.GlobalUniqueId = Guid.NewGuid().ToString();
+            meeting.ParticipantList.Add(Person("Ann Lee", "ann@example.com", true));
+            meeting.ParticipantList.Add(Person("Bo Chan", "bo@example.com", false));
+            ActionEntities item = new ActionEntities();
+            item.Title = "Book the hall";
+            item.Owner = "Bo Chan";
+            item.OwnerEmail = "bo@example.com";
+            item.DBStatus = enumDBStatus.NEW;
+            meeting.ActionItems.Add(item);
+
+            new MeetingRoom("room3", true, meeting).SendUpdate();
+
+            XElement[] sent = XElement.Load(Outlook.MailStore.Path).Element("sent").Elements("item").ToArray();
+            Assert.Equal("ann@example.com;bo@example.com;", (string)sent.Single(m => (string)m.Attribute("subject") == "Launch review").Attribute("to"));
+            XElement aiMail = sent.Single(m => (string)m.Attribute("to") == "bo@example.com");
+            Assert.Contains("Book the hall", (string)aiMail.Attribute("subject"));
+            Assert.True(File.Exists((string)aiMail.Element("attachment").Attribute("pathName")));
         }
 
         [Fact]
