@@ -184,7 +184,7 @@ namespace OblaVan.RentaDor.Application
         }
 
         /// <summary>
-        /// Opens the database and sets the action item reminders. False when the database can't
+        /// Opens the database, sets the action item reminders and loads the mail client. False when the database can't
         /// be used.
         /// </summary>
         private bool InitializeApplication()
@@ -198,6 +198,8 @@ namespace OblaVan.RentaDor.Application
                 }
                 DataCollection.FillProjectCollectionFromDatabase();
                 SetAIReminder(true, true);
+                // The default mail client's adapter is loaded at start (Lotus Notes asks for its password here).
+                EnsureRunningPIM(false);
                 return true;
             }
             catch (DataManagerException ex)
