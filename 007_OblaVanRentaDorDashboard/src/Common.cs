@@ -128,6 +128,9 @@ namespace OblaVan.RentaDor.Dashboard
 							<Owner>"
 							+ BoxXmlValue(actionItemOwner)
 							+ @"</Owner>
+							<Status>"
+							+ BoxXmlValue(CoreObjects.C3.Utils.Utils.GetApplicationResourceString(actionEntities.Status == ActionItemStatus.Open ? "OpenStatusMsg" : "CompletedStatusMsg"))
+							+ @"</Status>
 							<Notes>"
 							+ BoxXmlValue(actionItemNote)
 							+ @"</Notes>

@@ -77,11 +77,11 @@ namespace CoreObjects.C3.Utils
             return address != null && Regex.IsMatch(address.Trim(), @"^[^@\s;,<>]+@[^@\s;,<>]+\.[^@\s;,<>]+$");
         }
 
-        /// <summary>Opens the file in the program the desktop associates with it.</summary>
+        /// <summary>Opens the file in the program the desktop associates with it (on Unix with '/' separators).</summary>
         public static void OpenFileInDefaultProgram(string filePath)
         {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + filePath + "\"");
+                Process.Start("xdg-open", "\"" + filePath.Replace('\\', '/') + "\"");
             else
                 Process.Start(filePath);
         }

@@ -399,6 +399,8 @@ namespace DevComponents.DotNetBar
             combo.DropDownStyle = ComboBoxStyle.DropDownList;
             Attach(combo, false);
             combo.ComboBox.SelectionChangeCommitted += delegate { RaiseClick(); };
+            // Mono's strip lays itself out while clearing its items, which can leave the box out of the strip it is put back on.
+            combo.OwnerChanged += delegate { if (combo.Owner != null) combo.Owner.Controls.Add(combo.Control); };
         }
 
         public ComboBox.ObjectCollection Items

@@ -1,11 +1,13 @@
 // Stand-in for mshtml.HTMLDocumentClass: a document that keeps the HTML written into it (write/writeln/close/clear),
-// hands out its body's innerHTML and url, turns the markup into plain text with its links for the browser
-// control to show, and prints that text for execCommand("Print"). It binds XML data islands as the browser does
-// (a span's datasrc/datafld shows the field; a bound table repeats its body per record). No renderer and no script.
+// hands out its body's innerHTML (its data bound, as the browser has it) and url, turns the markup into plain text
+// with its links for the browser control to show, and prints that text for execCommand("Print") (to a file when
+// the print dialog says so; with no printer, not at all). It binds XML data islands as the browser does (a span's
+// datasrc/datafld shows the field; a bound table repeats its body per record). No renderer and no script.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -93,7 +95,21 @@ namespace mshtml
                             return false;
                     }
                 }
-                printDocument.Print();
+                // The printer is a device: "Print to file" writes the text to the file chosen, and with no printer
+                // nothing is printed, as the browser does without raising an error.
+                if (printDocument.PrinterSettings.PrintToFile)
+                {
+                    using (SaveFileDialog file = new SaveFileDialog())
+                    {
+                        if (file.ShowDialog() != DialogResult.OK)
+                            return false;
+                        File.WriteAllText(file.FileName, Text);
+                    }
+                }
+                else if (printDocument.PrinterSettings.IsValid)
+                    printDocument.Print();
+                else
+                    return false;
             }
             return true;
         }
@@ -102,8 +118,9 @@ namespace mshtml
         {
             get
             {
-                Match m = Regex.Match(Html, @"<body[^>]*>(.*?)(</body>|$)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                return m.Success ? m.Groups[1].Value : Html;
+                string bound = Bind(Html);
+                Match m = Regex.Match(bound, @"<body[^>]*>(.*?)(</body>|$)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                return m.Success ? m.Groups[1].Value : bound;
             }
         }
 
@@ -210,7 +227,7 @@ namespace mshtml
         public string Href { get; private set; }
     }
 
-    /// <summary>The document's body element: its innerHTML is the markup between the body tags.</summary>
+    /// <summary>The document's body element: its innerHTML is the bound markup between the body tags.</summary>
     public class HTMLBodyElement : IHTMLElement, IHTMLBodyElement
     {
         private readonly HTMLDocumentClass document;

@@ -473,6 +473,43 @@ namespace RentaDor.Tests
 
             Assert.Equal(new[] { "show Design review", "open Design review", "item " + ((ActionEntities)DataCollection.GetActionItems(ActionItemType.FutureActionItems, ViewType.MyRentaDorView).ToArray().OrderByDue()[0]).Title, "item pending" }, followed);
         }
+        private static List<string> Texts<T>(Control parent) where T : Control
+        {
+            List<string> texts = new List<string>();
+            foreach (Control control in Controls(parent))
+                if (control is T)
+                    texts.Add(control.Text);
+            return texts;
+        }
+
+        [Fact]
+        public void AMeetingsMailCarriesTheValuesThePreviewShows()
+        {
+            Click(MeetingView(MeetingType.Prepared).meetingPreview, "btnUpcomingEmail");
+            Form mail = new List<Form>(System.Windows.Forms.Application.OpenForms.Cast()).Find(form => form.Text == "Message - Meeting: Design review");
+            string body = Texts<TextBox>(mail).Find(text => text.Contains("<table"));
+            Assert.Contains(">Design review<", body);
+            Assert.Contains(">Room 4<", body);
+        }
+
+        [Fact]
+        public void TheActionItemPreviewShowsTheItemsStatus()
+        {
+            Assert.Contains("Status:   Completed", Page(ActionItemView(ActionItemType.Closed).actionItemPreview).Text);
+        }
+
+        [Fact]
+        public void MyOpenItemsShowTheStatusBoxOnTheirToolbar()
+        {
+            Assert.Contains("Open", Texts<ComboBox>(ActionItemView(ActionItemType.Open)));
+        }
+
+        [Fact]
+        public void PrintWithoutAPrinterPrintsNothingAndTheProgramGoesOn()
+        {
+            Answer("OK");
+            Click(MeetingView(MeetingType.Conducted).meetingPreview, "btnPrevPrint");
+        }
     }
 
     internal static class Extensions
