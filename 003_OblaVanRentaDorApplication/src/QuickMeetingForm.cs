@@ -111,7 +111,6 @@ namespace OblaVan.RentaDor.Application
 			// 
 			// btnOK
 			// 
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(200, 152);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -196,10 +195,11 @@ namespace OblaVan.RentaDor.Application
 			txtTitle.Text = txtTitle.Text.Trim();
 			if (txtTitle.Text == string.Empty)
 			{
-				DialogResult = DialogResult.None;
 				MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_InvalidMeetingSubject"), MessageBoxIcon.Warning);
 				txtTitle.Focus();
 			}
+			else
+				DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -148,6 +148,10 @@ namespace OblaVan.RentaDor.Application
             if (meetingRoom != null)
             {
                 UpdateWindowTitle(meetingRoom.MeetingTitle, false);
+                // Like the Edit menu's, the toolbars' Cut, Copy and Paste act on the room's last focused text box.
+                btnRecordCut.Enabled = btnRecordCopy.Enabled = btnRecordPaste.Enabled = true;
+                btnRecordingCut.Enabled = btnRecordingCopy.Enabled = btnRecordingPaste.Enabled = true;
+                btnEditCut.Enabled = btnEditCopy.Enabled = btnEditPaste.Enabled = true;
             }
             else if (ActiveMdiChild is Dashboard)
             {

@@ -62,6 +62,7 @@ namespace OblaVan.RentaDor.MeetingRoom
         private bool isLoading;
         private ArrayList pastMeetings = new ArrayList();
         private Timer reminderTimer = new Timer();
+        private TextBoxBase lastTextBox;
 
         private Panel columnsPanel = new Panel();
         private Hashtable pods = new Hashtable();
@@ -94,9 +95,9 @@ namespace OblaVan.RentaDor.MeetingRoom
             this.meetingEntities = meetingEntities;
             this.meetingMode = meetingRoomMode;
             InitializeComponent();
+            audio.Enabled = false;
             ShowMeeting();
             ApplyLayout(DefaultLayout, Preferences.GetValue("LayoutName", CommonDefines.TEMPLATE_PRESENTER));
-            audio.Enabled = false;
             reminderTimer.Interval = 30000;
             reminderTimer.Tick += new EventHandler(reminderTimer_Tick);
             reminderTimer.Start();
@@ -148,23 +149,35 @@ namespace OblaVan.RentaDor.MeetingRoom
             presentation.OnCloseDocument += delegate { };
             EventHandler changed = delegate { if (!isLoading) hasDataChanged = true; };
             notes.NotesChanged += changed;
-            agenda.TextChanged += changed;
-            keyPoints.TextChanged += changed;
+            // The lists raise UpdateEditButtons on their edits (and on mere clicks): the room is changed when their data is.
+            MeetingRoomList.OnUpdateEditButtons listChanged = delegate
+            {
+                if (!isLoading && (agenda.GetData() != (meetingEntities.Agenda ?? string.Empty) || keyPoints.GetData() != (meetingEntities.Summary ?? string.Empty)))
+                    hasDataChanged = true;
+            };
+            agenda.UpdateEditButtons += listChanged;
+            keyPoints.UpdateEditButtons += listChanged;
             participants.Leave += changed;
             actionItems.Leave += changed;
             TakeFocusOnClick(columnsPanel);
+            // The lists' edit boxes join them only when their handles are made.
+            agenda.InternalTextBox.GotFocus += delegate { lastTextBox = agenda.InternalTextBox; };
+            keyPoints.InternalTextBox.GotFocus += delegate { lastTextBox = keyPoints.InternalTextBox; };
         }
 
         /// <summary>
         /// After a dialog a text box or list can stay its container's active control without the
         /// keyboard focus, and selecting the active control again does not focus it: a click does.
+        /// The text box that had the focus last is kept for the toolbar's Cut, Copy and Paste.
         /// </summary>
-        private static void TakeFocusOnClick(Control parent)
+        private void TakeFocusOnClick(Control parent)
         {
             foreach (Control control in parent.Controls)
             {
                 if (control is TextBoxBase || control is ListView)
                     control.MouseDown += delegate { control.Focus(); };
+                if (control is TextBoxBase)
+                    control.GotFocus += delegate { lastTextBox = (TextBoxBase)control; };
                 TakeFocusOnClick(control);
             }
         }
@@ -290,6 +303,7 @@ namespace OblaVan.RentaDor.MeetingRoom
             {
                 audio.SetControlType(AudioControlType.AudioPlayer);
                 audio.SetFilePath(meetingEntities.MeetingAVFile);
+                audio.Enabled = true;
             }
             isLoading = false;
         }
@@ -299,8 +313,12 @@ namespace OblaVan.RentaDor.MeetingRoom
             return FileManager.GetFolder(MeetingComponent.Notes, meetingEntities.MeetingId) + meetingEntities.MeetingId + extension;
         }
 
+        /// <summary>The notes box drops the formatting of notes loaded before it has its handle: they load again once it has one.</summary>
         private void ShowNotes()
         {
+            notes.Minutes.RichTextBox.HandleCreated -= new EventHandler(notesBox_HandleCreated);
+            if (!notes.Minutes.RichTextBox.IsHandleCreated)
+                notes.Minutes.RichTextBox.HandleCreated += new EventHandler(notesBox_HandleCreated);
             if (0 != meetingEntities.MeetingId && File.Exists(NotesFile(".rtf")))
             {
                 notes.Rtf = File.ReadAllText(NotesFile(".rtf"));
@@ -311,6 +329,17 @@ namespace OblaVan.RentaDor.MeetingRoom
             {
                 notes.Minutes.RichTextBox.Text = meetingEntities.MeetingMinutesText;
             }
+        }
+
+        /// <summary>Mono sets the box's text again after its HandleCreated: the notes load after that.</summary>
+        private void notesBox_HandleCreated(object sender, EventArgs e)
+        {
+            notes.Minutes.RichTextBox.BeginInvoke(new MethodInvoker(delegate
+            {
+                isLoading = true;
+                ShowNotes();
+                isLoading = false;
+            }));
         }
 
         public void SetMeetingNotesDefaultFont()
@@ -604,6 +633,8 @@ namespace OblaVan.RentaDor.MeetingRoom
                     AppendList(body, "label_PodActionItems", items.ToString());
                 }
             }
+            if (LicensingInfo.IsTrial)
+                body.Append(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial"));
             return body.Append("</body></html>").ToString();
         }
 
@@ -615,6 +646,8 @@ namespace OblaVan.RentaDor.MeetingRoom
             body.Append("<h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
             AppendList(body, "label_PodActionItems", ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString());
             AppendList(body, "label_AINotes", ae.Notes);
+            if (LicensingInfo.IsTrial)
+                body.Append(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial"));
             return body.Append("</body></html>").ToString();
         }
 
@@ -885,16 +918,10 @@ namespace OblaVan.RentaDor.MeetingRoom
 
         #region Editing
 
-        /// <summary>The text box that has the focus in the room, if any.</summary>
+        /// <summary>The room's text box that had the focus last, if any (clicking the main window's toolbar takes the room's active control).</summary>
         private TextBoxBase FocusedTextBox
         {
-            get
-            {
-                Control control = this.ActiveControl;
-                while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
-                    control = ((ContainerControl)control).ActiveControl;
-                return control as TextBoxBase;
-            }
+            get { return lastTextBox; }
         }
 
         public void Cut()

@@ -73,11 +73,10 @@ namespace RentaDor.Tests
         {
             using (QuickMeetingForm form = new QuickMeetingForm())
             {
-                form.Show();
-                List<string> seen = Answer(Close);
-                ((Button)form.AcceptButton).PerformClick();
-                Assert.Single(seen);
-                Assert.Equal(DialogResult.None, form.DialogResult);
+                Action<Form> ok = dialog => ((Button)dialog.AcceptButton).PerformClick();
+                List<string> seen = Answer(ok, Close, dialog => { ((QuickMeetingForm)dialog).MeetingTitle = "Stand-up"; ok(dialog); });
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal(3, seen.Count);
             }
         }
 

@@ -322,5 +322,47 @@ namespace RentaDor.Tests
             Assert.StartsWith("Notes: Motion", notes.Minutes.TextData);
             Assert.Contains("Result", notes.Minutes.TextData);
         }
+
+        [Fact]
+        public void AnAgendaEditMarksTheRoomChangedAndAMereClickDoesNot()
+        {
+            MeetingRoom room = new MeetingRoom("room4", true, new MeetingEntities());
+            MeetingRoomList agenda = Field<MeetingRoomList>(room, "agenda");
+            Call(agenda, "StartEdit", agenda.Count);
+            Call(agenda, "textbox_GotFocus", null, EventArgs.Empty);
+            Assert.False(room.HasDataChanged);
+            agenda.InternalTextBox.Text = "Budget";
+            Call(agenda, "textbox_Leave", null, EventArgs.Empty);
+            Assert.True(room.HasDataChanged);
+        }
+
+        [Fact]
+        public void TheSummaryMailOfATrialEndsWithTheTrialFooter()
+        {
+            string mail = new MeetingRoom("room5", true, new MeetingEntities()).GetSummaryMailHtml();
+            Assert.EndsWith(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial") + "</body></html>", mail);
+        }
+
+        [Fact]
+        public void OutsideAMeetingTheOwnerIsOneOfTheGivenOwners()
+        {
+            ActionItemDetailsForm form = new ActionItemDetailsForm(new ArrayList { Person("Ann Lee", "ann@example.com", false) }, AIDialogInvokeLocation.InvokedFromOutsideMeeting, null);
+            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
+            Assert.False(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
+            Assert.Equal("Ann Lee", form.EnteredValues.Owner);
+            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
+            Assert.True(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
+        }
+
+        [Fact]
+        public void AnItemSetToCompletedGetsItsCompletedDate()
+        {
+            ActionItemDetailsForm form = new ActionItemDetailsForm(null, AIDialogInvokeLocation.MeetingRoom, null);
+            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
+            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
+            Field<ComboBox>(form, "cmbStatus").SelectedIndex = 1;
+            Call(form, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(DateTime.Today, form.EnteredValues.CompletedDateTime.Date);
+        }
     }
 }

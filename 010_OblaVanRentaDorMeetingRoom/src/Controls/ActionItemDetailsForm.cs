@@ -26,6 +26,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         private Button btnCancel = new Button();
 
         private ArrayList owners;
+        /// <summary>Outside a meeting the caller files the item as its given owner's: the owner is one of the given owners.</summary>
+        private bool givenOwnersOnly;
         private ProjectEntities project;
         private ActionEntities original;
         private ActionEntities enteredValues;
@@ -33,6 +35,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         public ActionItemDetailsForm(ArrayList owners, AIDialogInvokeLocation location, ProjectEntities project)
         {
             this.owners = owners == null ? new ArrayList() : owners;
+            this.givenOwnersOnly = AIDialogInvokeLocation.InvokedFromOutsideMeeting == location && this.owners.Count > 0;
             this.project = project;
             InitializeComponent();
 
@@ -169,7 +172,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             // ActionItems finds an owner's e-mail by the owner's name unless the owner is an address.
             foreach (string entry in owner.Split(CommonDefines.EMAIL_DELIMITER))
             {
-                if (entry.Trim() != string.Empty && !Utils.IsValidEmail(entry.Trim()) && !ActionItems.AiOwnersDictionary.Contains(entry.Trim()))
+                if (entry.Trim() != string.Empty && !cmbOwner.Items.Contains(entry.Trim())
+                    && (givenOwnersOnly || !Utils.IsValidEmail(entry.Trim()) && !ActionItems.AiOwnersDictionary.Contains(entry.Trim())))
                 {
                     MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_AIUnknownOwner"), MessageBoxIcon.Warning);
                     return;
@@ -184,6 +188,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             values.IsReminderActive = chkReminder.Checked;
             values.ReminderDateTime = dtpReminder.Value;
             values.Status = cmbStatus.SelectedIndex == 1 ? ActionItemStatus.Completed : ActionItemStatus.Open;
+            if (ActionItemStatus.Completed == values.Status && (original == null || ActionItemStatus.Completed != original.Status))
+                values.CompletedDateTime = DateTime.Now;
             values.Notes = txtNotes.Text;
             values.Project = project;
             if (original == null)
