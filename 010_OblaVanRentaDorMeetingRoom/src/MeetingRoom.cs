@@ -633,8 +633,7 @@ namespace OblaVan.RentaDor.MeetingRoom
                     AppendList(body, "label_PodActionItems", items.ToString());
                 }
             }
-            if (LicensingInfo.IsTrial)
-                body.Append(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial"));
+            AppendTrialFooter(body);
             return body.Append("</body></html>").ToString();
         }
 
@@ -646,8 +645,7 @@ namespace OblaVan.RentaDor.MeetingRoom
             body.Append("<h2>" + WebUtility.HtmlEncode(meetingEntities.Subject) + "</h2>");
             AppendList(body, "label_PodActionItems", ae.Title + " - " + ae.Owner + " - " + ae.DueDateTime.ToShortDateString());
             AppendList(body, "label_AINotes", ae.Notes);
-            if (LicensingInfo.IsTrial)
-                body.Append(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial"));
+            AppendTrialFooter(body);
             return body.Append("</body></html>").ToString();
         }
 
@@ -661,6 +659,13 @@ namespace OblaVan.RentaDor.MeetingRoom
                 .Replace("{IMAGE_SOURCE}", Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LOGO, PreferenceConstants.VALUE_EMAIL_OUTPUT_LOGO))
                 .Replace("ANCHOR_BEGIN", linked ? "<a href = '" + Preferences.GetValue(PreferenceConstants.KEY_EMAIL_OUTPUT_LINK, PreferenceConstants.VALUE_EMAIL_OUTPUT_LINK) + "'>" : string.Empty)
                 .Replace("ANCHOR_END", linked ? "</a>" : string.Empty));
+        }
+
+        /// <summary>A trial's mails end with the trial footer, naming the user, as the program's other mails do.</summary>
+        private static void AppendTrialFooter(StringBuilder body)
+        {
+            if (LicensingInfo.IsTrial)
+                body.Append(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial").Replace("{CURRENT_USER#PIM}", DataManager.DataManager.GetDataManager().GetCurrentUserEmail()));
         }
 
         private static void AppendList(StringBuilder body, string captionKey, string lines)

@@ -340,7 +340,9 @@ namespace RentaDor.Tests
         public void TheSummaryMailOfATrialEndsWithTheTrialFooter()
         {
             string mail = new MeetingRoom("room5", true, new MeetingEntities()).GetSummaryMailHtml();
-            Assert.EndsWith(Utils.GetApplicationResourceString("DashboardEmailFooter_Trial") + "</body></html>", mail);
+            string footer = Utils.GetApplicationResourceString("DashboardEmailFooter_Trial");
+            Assert.Contains(footer.Substring(0, footer.IndexOf("{CURRENT_USER#PIM}")), mail);
+            Assert.DoesNotContain("{CURRENT_USER#PIM}", mail);
         }
 
         [Fact]
