@@ -149,14 +149,6 @@ namespace OblaVan.RentaDor.MeetingRoom
             presentation.OnCloseDocument += delegate { };
             EventHandler changed = delegate { if (!isLoading) hasDataChanged = true; };
             notes.NotesChanged += changed;
-            // The lists raise UpdateEditButtons on their edits (and on mere clicks): the room is changed when their data is.
-            MeetingRoomList.OnUpdateEditButtons listChanged = delegate
-            {
-                if (!isLoading && (agenda.GetData() != (meetingEntities.Agenda ?? string.Empty) || keyPoints.GetData() != (meetingEntities.Summary ?? string.Empty)))
-                    hasDataChanged = true;
-            };
-            agenda.UpdateEditButtons += listChanged;
-            keyPoints.UpdateEditButtons += listChanged;
             participants.Leave += changed;
             actionItems.Leave += changed;
             TakeFocusOnClick(columnsPanel);
@@ -428,6 +420,9 @@ namespace OblaVan.RentaDor.MeetingRoom
         /// </summary>
         public bool EndMeeting(bool closeMeetingConfirmation, ref ProgressFormManager progressForm)
         {
+            // The agenda and key points raise no change event of their own: their edits show in their data.
+            if (agenda.GetData() != (meetingEntities.Agenda ?? string.Empty) || keyPoints.GetData() != (meetingEntities.Summary ?? string.Empty))
+                hasDataChanged = true;
             if (enumMeetingRoomMode.Record == meetingMode)
             {
                 if (closeMeetingConfirmation && "Yes" != MessageBoxExManager.ShowMessageBox(this,

@@ -324,16 +324,13 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void AnAgendaEditMarksTheRoomChangedAndAMereClickDoesNot()
+        public void ClosingARoomWithOnlyAnAgendaChangeAsksToSave()
         {
             MeetingRoom room = new MeetingRoom("room4", true, new MeetingEntities());
-            MeetingRoomList agenda = Field<MeetingRoomList>(room, "agenda");
-            Call(agenda, "StartEdit", agenda.Count);
-            Call(agenda, "textbox_GotFocus", null, EventArgs.Empty);
-            Assert.False(room.HasDataChanged);
-            agenda.InternalTextBox.Text = "Budget";
-            Call(agenda, "textbox_Leave", null, EventArgs.Empty);
-            Assert.True(room.HasDataChanged);
+            ProgressFormManager progress = null;
+            Assert.True(room.EndMeeting(true, ref progress));
+            Field<MeetingRoomList>(room, "agenda").SetData("Budget");
+            Assert.True(Answering("Cancel", () => Assert.False(room.EndMeeting(true, ref progress))));
         }
 
         [Fact]
