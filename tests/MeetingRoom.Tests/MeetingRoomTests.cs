@@ -322,5 +322,46 @@ namespace RentaDor.Tests
             Assert.StartsWith("Notes: Motion", notes.Minutes.TextData);
             Assert.Contains("Result", notes.Minutes.TextData);
         }
+
+        [Fact]
+        public void ClosingARoomWithOnlyAnAgendaChangeAsksToSave()
+        {
+            MeetingRoom room = new MeetingRoom("room4", true, new MeetingEntities());
+            ProgressFormManager progress = null;
+            Assert.True(room.EndMeeting(true, ref progress));
+            Field<MeetingRoomList>(room, "agenda").SetData("Budget");
+            Assert.True(Answering("Cancel", () => Assert.False(room.EndMeeting(true, ref progress))));
+        }
+
+        [Fact]
+        public void TheSummaryMailOfATrialEndsWithTheTrialFooter()
+        {
+            string mail = new MeetingRoom("room5", true, new MeetingEntities()).GetSummaryMailHtml();
+            string footer = Utils.GetApplicationResourceString("DashboardEmailFooter_Trial");
+            Assert.Contains(footer.Substring(0, footer.IndexOf("{CURRENT_USER#PIM}")), mail);
+            Assert.DoesNotContain("{CURRENT_USER#PIM}", mail);
+        }
+
+        [Fact]
+        public void OutsideAMeetingTheOwnerIsOneOfTheGivenOwners()
+        {
+            ActionItemDetailsForm form = new ActionItemDetailsForm(new ArrayList { Person("Ann Lee", "ann@example.com", false) }, AIDialogInvokeLocation.InvokedFromOutsideMeeting, null);
+            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
+            Assert.False(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
+            Assert.Equal("Ann Lee", form.EnteredValues.Owner);
+            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
+            Assert.True(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
+        }
+
+        [Fact]
+        public void AnItemSetToCompletedGetsItsCompletedDate()
+        {
+            ActionItemDetailsForm form = new ActionItemDetailsForm(null, AIDialogInvokeLocation.MeetingRoom, null);
+            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
+            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
+            Field<ComboBox>(form, "cmbStatus").SelectedIndex = 1;
+            Call(form, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(DateTime.Today, form.EnteredValues.CompletedDateTime.Date);
+        }
     }
 }
