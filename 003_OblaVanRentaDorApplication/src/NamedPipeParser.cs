@@ -31,7 +31,7 @@ namespace OblaVan.RentaDor.Application
                     mode = enumMeetingRoomMode.Active;
                     break;
                 case 2:
-                    mode = enumMeetingRoomMode.Starting;
+                    mode = enumMeetingRoomMode.Prepare;
                     break;
                 default:
                     logger.Error("ParseBytes: Incorrect value for meeting mode - " + nModeValue);

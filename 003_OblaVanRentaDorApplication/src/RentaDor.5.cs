@@ -169,7 +169,7 @@ namespace OblaVan.RentaDor.Application
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                Process proc = System.Diagnostics.Process.Start("http://www.helpdesk.example/support ");
+                Utils.OpenFileInDefaultProgram("http://www.helpdesk.example/support ");
             }
             catch (Exception ex)
             {

@@ -905,7 +905,7 @@ namespace OblaVan.RentaDor.Application
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    Process.Start(url);
+                    Utils.OpenFileInDefaultProgram(url);
                 }
                 catch (Exception ex)
                 {

@@ -9,6 +9,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
+using Microsoft.Win32;
+
 using CoreObjects.C3.Services;
 using CoreObjects.C3.Utils;
 
@@ -44,7 +46,7 @@ namespace OblaVan.RentaDor.Application
         internal static bool isModalDialogVisible;
         internal static bool appLoaded;
 
-        /// <summary>The first launch argument: dashboard, quickmeeting, silent or schedulemeeting.</summary>
+        /// <summary>The first launch argument: dashboard, quickmeeting or silent.</summary>
         private static string commandArg = string.Empty;
         private const string olaCommandDashboard = "dashboard";
         private const string olaCommandQuickMeeting = "quickmeeting";
@@ -79,6 +81,7 @@ namespace OblaVan.RentaDor.Application
 
         private Thread messageListener;
         private delegate void MessageHandler(string message);
+        private delegate void MeetingMessageHandler(MeetingEntities meeting, enumMeetingRoomMode mode);
 
         #endregion
 
@@ -90,15 +93,62 @@ namespace OblaVan.RentaDor.Application
         [STAThread]
         public static void Main(string[] args)
         {
-            System.Windows.Forms.Application.Run(Start(args));
+            RentaDor app = Start(args);
+            if (app == null)
+            {
+                return;
+            }
+            if (isSilent)
+            {
+                // Opacity 0 does not hide a window under X without a compositor: a silent start
+                // only creates the window and listens until a message brings it up.
+                app.RentaDor_Load(app, EventArgs.Empty);
+                System.Windows.Forms.Application.Run();
+            }
+            else
+            {
+                System.Windows.Forms.Application.Run(app);
+            }
+        }
+
+        /// <summary>
+        /// True when a running program answers on its pipe (as AddInUtils.GetRunningMSWinTitle knocks)
+        /// and takes the message.
+        /// </summary>
+        private static bool SendToRunningProgram(string message)
+        {
+            object handle = Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\OblaVan\RentaDor", "Application", null);
+            if (handle == null)
+            {
+                return false;
+            }
+            try
+            {
+                using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "RentaDor" + handle, PipeDirection.Out))
+                {
+                    pipe.Connect(1000);
+                    byte[] bytes = Encoding.UTF8.GetBytes(message);
+                    pipe.Write(bytes, 0, bytes.Length);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>
         /// Creates the program's objects and joins them in the order the code needs; the window
-        /// shows unless the start is silent.
+        /// shows unless the start is silent. Null when a running program took the launch argument.
         /// </summary>
         internal static RentaDor Start(string[] args)
         {
+            string command = (args.Length > 0) ? args[0].ToLower() : olaCommandDashboard;
+            if (SendToRunningProgram(olaCommandSilent == command ? string.Empty : command))
+            {
+                return null;
+            }
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
             ServiceManager.Initialize(Utils.GetApplicationPath() + CommonDefines.APPLICATION_CONFIG_FILE_NAME);
 
@@ -300,6 +350,11 @@ namespace OblaVan.RentaDor.Application
             try
             {
                 IPIMAdapter pimAdapter = PIMManager.PIMManager.Instance.GetAdapter();
+                if (pimAdapter != null)
+                {
+                    // The owner of the adapter's dialogs (the address book).
+                    pimAdapter.ParentWindow = appInstance;
+                }
                 if (pimAdapter != null && pimAdapter.InitializeAdapter())
                 {
                     General.IsPIMAdapterLoaded = true;
@@ -595,7 +650,8 @@ namespace OblaVan.RentaDor.Application
         /// <summary>
         /// The add-in finds the running program through the window handle that RentaDor_Load
         /// writes to HKCU\SOFTWARE\OblaVan\RentaDor "Application", and sends each message as
-        /// UTF-8 text, one message a connection, to the named pipe "RentaDor" + that handle.
+        /// UTF-8 text, one message a connection, to the named pipe "RentaDor" + that handle. A meeting
+        /// message (NamedPipeParser) begins with its mode as an int32, 1 or 2; no text does.
         /// </summary>
         private void StartMessageListener()
         {
@@ -622,13 +678,23 @@ namespace OblaVan.RentaDor.Application
                     pipe.WaitForConnection();
                     // The next instance listens before this one closes, so a message sent meanwhile waits for it.
                     NamedPipeServerStream next = new NamedPipeServerStream((string)pipeName, PipeDirection.In, NamedPipeServerStream.MaxAllowedServerInstances);
-                    string message = new StreamReader(pipe, Encoding.UTF8).ReadToEnd();
+                    MemoryStream received = new MemoryStream();
+                    pipe.CopyTo(received);
+                    byte[] bytes = received.ToArray();
                     pipe.Dispose();
                     pipe = next;
-                    // An empty connection only asks whether the program runs (AddInUtils.GetRunningMSWinTitle).
-                    if (message.Length > 0)
+                    int mode = (bytes.Length < 4) ? 0 : BitConverter.ToInt32(bytes, 0);
+                    if (1 == mode || 2 == mode)
                     {
-                        BeginInvoke(new MessageHandler(OnAddInMessage), new object[] { message });
+                        MeetingEntities meeting;
+                        enumMeetingRoomMode meetingMode;
+                        new NamedPipeParser().MakeEntityFromByteStream(bytes, out meeting, out meetingMode);
+                        BeginInvoke(new MeetingMessageHandler(OnMeetingMessage), new object[] { meeting, meetingMode });
+                    }
+                    // An empty connection only asks whether the program runs (AddInUtils.GetRunningMSWinTitle).
+                    else if (bytes.Length > 0)
+                    {
+                        BeginInvoke(new MessageHandler(OnAddInMessage), new object[] { Encoding.UTF8.GetString(bytes) });
                     }
                 }
                 catch (Exception ex)
@@ -670,6 +736,20 @@ namespace OblaVan.RentaDor.Application
                     logger.Error("Unknown message from the add-in: " + message);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Opens a meeting from the add-in in the meeting room in its mode, as the dashboard's Start
+        /// and Prepare do: the program's own copy when it has one, else the new meeting.
+        /// </summary>
+        private void OnMeetingMessage(MeetingEntities meeting, enumMeetingRoomMode mode)
+        {
+            menuItemOpenRentaDor_Click(this, EventArgs.Empty);
+            // Meetings saved since the dashboard was last shown are not in the cache yet.
+            DataCollection.NullifyAndRefillPreviousMeetingsCache();
+            MeetingEntities cacheMeeting;
+            DataCollection.GetPIMMeetingIfAlreadyExists(meeting, out cacheMeeting);
+            dashboard_OpenMeeting(new OpenMeetingEventArgs(cacheMeeting == null ? meeting : cacheMeeting, mode));
         }
 
         #endregion
