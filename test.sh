@@ -8,10 +8,11 @@ runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.ex
 status=0
 log="$(mktemp)"
 # One Mono process per test assembly, without shadow copies, so that native stand-ins beside the assemblies are found.
-# Each test assembly gets its own user folder (preferences, the user's data folder) and registry, so that it starts
-# clean and leaves the machine's mail-client settings as they were.
+# Each test assembly gets its own user folder (preferences, the user's data folder) and registry (Mono keeps HKCU under
+# $HOME), and its own temporary folder (the named pipes' sockets), so that it starts clean, meets no program running
+# elsewhere and leaves the machine's mail-client settings as they were.
 for tests in bin/*.Tests.dll; do
-  export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)" MONO_REGISTRY_PATH="$(mktemp -d)"
+  export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)" MONO_REGISTRY_PATH="$(mktemp -d)" HOME="$(mktemp -d)" TMPDIR="$(mktemp -d)"
   timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
 done
 awk 'match($0, /Total: *[0-9]+, Errors: *[0-9]+, Failed: *[0-9]+, Skipped: *[0-9]+/) {

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using OblaVan.RentaDor.Application;
 using OblaVan.RentaDor.Common;
@@ -232,6 +234,102 @@ namespace RentaDor.Tests
             DataCollection.previousMeetingsCollection = null;
             app.OnAddInMessage("meetingchange 040000008200E000 00000000ABCD");
             Assert.NotNull(DataCollection.previousMeetingsCollection);
+        }
+
+        /// <summary>Runs the program's messages until the condition holds (at most 10 s).</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void ASecondLaunchHandsItsArgumentToTheRunningProgram()
+        {
+            List<string> seen = Answer(Close);
+            Assert.Null(OblaVan.RentaDor.Application.RentaDor.Start(new string[] { "quickmeeting" }));
+            WaitFor(() => seen.Count > 0);
+            Assert.StartsWith("QuickMeetingForm", seen.Single());
+        }
+
+        /// <summary>Sends a meeting message (mode 2, prepare) as NamedPipeParser reads it; returns the room it opens.</summary>
+        private static MeetingRoom SendMeeting(string globalId, string file)
+        {
+            MemoryStream message = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(message);
+            Action<string> text = value => { byte[] bytes = Encoding.UTF8.GetBytes(value); writer.Write(bytes.Length); writer.Write(bytes); };
+            writer.Write(2);
+            text("Room 4"); text("Ann"); text("Budget");
+            writer.Write(2);
+            text("Bob"); text("bob@example.org"); text("Carol"); text("carol@example.org");
+            writer.Write(0);
+            writer.Write(DateTime.Today.AddHours(14).ToOADate());
+            writer.Write(DateTime.Today.AddHours(15).ToOADate());
+            text("PIM-1"); text(""); text(file); text("Figures");
+            for (int i = 0; i < 7; i++) text("");
+            text(globalId); text(globalId);
+            using (NamedPipeClientStream pipe = new NamedPipeClientStream(".", "RentaDor" + app.Handle.ToInt32(), PipeDirection.Out))
+            {
+                pipe.Connect(1000);
+                pipe.Write(message.ToArray(), 0, (int)message.Length);
+            }
+            WaitFor(() => app.ActiveMdiChild is MeetingRoom && ((MeetingRoom)app.ActiveMdiChild).GlobalUniqueId == globalId);
+            return (MeetingRoom)app.ActiveMdiChild;
+        }
+
+        [Fact]
+        public void AMeetingMessageOpensTheMeetingPreparedAndThenTheProgramsCopy()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(file, "figures");
+            string globalId = Guid.NewGuid().ToString();
+            MeetingRoom room = SendMeeting(globalId, file);
+            Assert.Equal(enumMeetingRoomMode.Prepare, room.MeetingMode);
+            Assert.Equal(2, room.MeetingEntities.ParticipantList.Count);
+            Assert.Equal("Figures", room.MeetingEntities.Agenda);
+            Assert.Equal(Path.GetFileName(file), ((MeetingFiles)room.MeetingEntities.AttachedFiles[0]).FileName);
+
+            Click("mnuFileSaveAndClose_Click");
+            Assert.NotEqual(0UL, room.MeetingId);
+            Assert.Equal(room.MeetingId, SendMeeting(globalId, file).MeetingId);
+            Click("mnuFileSaveAndClose_Click");
+            DataManager.GetDataManager().DeleteMeetingFromDatabase(room.MeetingId);
+        }
+
+        [Fact]
+        public void TheAddressBookShowsOverTheMainWindow()
+        {
+            File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "OblaVan/RentaDor/MailStore.xml"),
+                "<mailStore version=\"12.0\"><addressBook><entry name=\"Bob\" address=\"bob@example.org\"/></addressBook></mailStore>");
+            Microsoft.Office.Interop.Outlook.Setup.Install(null);
+            Assert.True(General.EnsureRunningPIM());
+            List<string> seen = Answer(Ok);
+            Assert.Null(OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetAdapter().DisplayAddressBook(app, null, "Add"));
+            Assert.StartsWith("AddressBookWindow", seen.Single());
+        }
+
+        [Fact]
+        public void OnlineSupportAndBuyOpenTheirAddressesWithXdgOpen()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string opened = Path.Combine(folder, "opened");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + folder + "/xdg-open").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                Click("mnuHelpOnlineSupport_Click");
+                Click("mnuHelpBuyRentaDor_Click");
+                WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2);
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            Assert.Equal(new[] { "http://www.helpdesk.example/support ", CoreObjects.C3.Services.ServiceManager.ConfigService.GetValue("ApplicationDefaults", "ShopUrl") },
+                File.ReadAllLines(opened));
         }
     }
 }
