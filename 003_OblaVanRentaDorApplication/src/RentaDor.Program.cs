@@ -188,7 +188,7 @@ namespace OblaVan.RentaDor.Application
             InitializeComponent();
             appInstance = this;
 
-            // The window stays transparent until LoadUIElements shows it; a silent start never does.
+            // The window stays transparent until LoadUIElements shows it; a silent start never shows it (Main).
             Opacity = 0;
             tabColor = tabStrip.ColorScheme.TabItemBackground;
             normalBounds = Bounds;
@@ -350,14 +350,11 @@ namespace OblaVan.RentaDor.Application
             try
             {
                 IPIMAdapter pimAdapter = PIMManager.PIMManager.Instance.GetAdapter();
-                if (pimAdapter != null)
-                {
-                    // The owner of the adapter's dialogs (the address book).
-                    pimAdapter.ParentWindow = appInstance;
-                }
                 if (pimAdapter != null && pimAdapter.InitializeAdapter())
                 {
                     General.IsPIMAdapterLoaded = true;
+                    // The owner of the adapter's dialogs (the address book).
+                    pimAdapter.ParentWindow = appInstance;
                     return true;
                 }
             }
