@@ -31,7 +31,7 @@ namespace OblaVan.RentaDor.Application
                     mode = enumMeetingRoomMode.Active;
                     break;
                 case 2:
-                    mode = enumMeetingRoomMode.Prepare;
+                    mode = enumMeetingRoomMode.Starting;
                     break;
                 default:
                     logger.Error("ParseBytes: Incorrect value for meeting mode - " + nModeValue);
