@@ -475,9 +475,7 @@ namespace OblaVan.RentaDor.Application
                     return;
                 }
 
-                // If the name has no backslash, LastIndexOf returns -1 and Substring throws. The
-                // general catch then reports an invalid path.
-                string localPath = exportFileName.Substring(0, exportFileName.LastIndexOf(@"\"));
+                string localPath = Path.GetDirectoryName(exportFileName);
                 string appExportPath;
                 if (!Directory.Exists(localPath))
                 {
@@ -566,8 +564,10 @@ namespace OblaVan.RentaDor.Application
 
             txtMeetingSubject.Text = meetingEntity.Subject;
             txtMeetingOrganizer.Text = meetingEntity.Organiser;
-            txtMeetingDate.Text = meetingEntity.StartDateTime.Date.ToString("D");
-            txtMeetingTime.Text = string.Format("{0} - {1}", meetingEntity.StartDateTime.ToString("t"), meetingEntity.EndDateTime.ToString("t"));
+            DateTime meetingStart = meetingEntity.IsConductedInMS ? meetingEntity.StartDateTime : meetingEntity.ScheduledStartDateTime;
+            DateTime meetingEnd = meetingEntity.IsConductedInMS ? meetingEntity.EndDateTime : meetingEntity.ScheduledEndDateTime;
+            txtMeetingDate.Text = meetingStart.Date.ToString("D");
+            txtMeetingTime.Text = string.Format("{0} - {1}", meetingStart.ToString("t"), meetingEnd.ToString("t"));
 
             //If Location is empty then show NA
             if (String.Empty != meetingEntity.Location)

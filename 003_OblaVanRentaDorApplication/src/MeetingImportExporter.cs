@@ -368,7 +368,7 @@ namespace OblaVan.RentaDor.Application{
 					emailBody = emailBody.Replace("{LT}", "&lt;&lt;");
 					emailBody = emailBody.Replace("{GT}", "&gt;&gt;");
 					emailBody = emailBody.Replace("{MEETING_SUBJECT}", meetingEntity.Subject);
-					emailBody = emailBody.Replace("{SHORT_DATE}", meetingEntity.StartDateTime.ToShortDateString());
+					emailBody = emailBody.Replace("{SHORT_DATE}", (meetingEntity.IsConductedInMS ? meetingEntity.StartDateTime : meetingEntity.ScheduledStartDateTime).ToShortDateString());
 					string strOption = string.Empty;
 					Microsoft.Win32.RegistryKey mKey;
 					mKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\OblaVan\\RentaDor", false);

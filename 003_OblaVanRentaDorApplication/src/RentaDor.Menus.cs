@@ -575,12 +575,15 @@ namespace OblaVan.RentaDor.Application
             }
         }
 
-        /// <summary>Manage Projects: a new project through the project dialog.</summary>
+        /// <summary>Manage Projects: the projects are created, renamed and deleted in their dialog; the meetings and
+        /// action items are read again afterwards, so the dashboard shows their projects as they are now.</summary>
         private void mnuManageProjects_Click(object sender, EventArgs e)
         {
-            OblaVan.RentaDor.MeetingRoom.Controls.ProjectDetails projectDetails = new OblaVan.RentaDor.MeetingRoom.Controls.ProjectDetails();
-            projectDetails.ShowDialog(this);
-            projectDetails.Dispose();
+            ManageProjects manageProjects = new ManageProjects();
+            manageProjects.ShowDialog(this);
+            manageProjects.Dispose();
+            DataCollection.NullifyAndRefillPreviousMeetingsCache();
+            DataCollection.NullifyAndRefillActionItemsCache();
         }
 
         #endregion

@@ -99,7 +99,7 @@ namespace MSSupportTool
 				versionStr = "Other Outlook version";
 				verspStr = "";
 			}
-			Marshal.ReleaseComObject(outlookApp);
+			if (Marshal.IsComObject(outlookApp)) Marshal.ReleaseComObject(outlookApp);
 			return versionStr + verspStr + " (" + version + ")";
 		}
 

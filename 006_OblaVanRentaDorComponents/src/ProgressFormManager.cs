@@ -70,8 +70,8 @@ namespace OblaVan.RentaDor.Components
 				// Start the thread.
 				thread.Start();
 				// Polls every 100 ms until the form exists, so later show, hide and end calls
-				// reach a created window.
-				while (!progressForm.Created)
+				// reach a created window (or until Run has disposed a dialog that failed).
+				while (!progressForm.Created && !progressForm.IsDisposed)
 				{
 					logger.Debug(" ***  Progress bar window not created...");
 					Thread.Sleep(100);
@@ -188,9 +188,6 @@ namespace OblaVan.RentaDor.Components
 			try
 			{
 				progressForm.ShowDialog();
-				// A window is destroyed on the thread that made it: under Mono's X11 driver a
-				// dispose from another thread while this one unmaps the window hangs both.
-				progressForm.Dispose();
 			}
 			catch (ThreadAbortException)
 			{
@@ -199,6 +196,14 @@ namespace OblaVan.RentaDor.Components
 			catch (Exception ex)
 			{
 				logger.Error("Run", ex);
+			}
+			finally
+			{
+				// A window is destroyed on the thread that made it: under Mono's X11 driver a
+				// dispose from another thread while this one unmaps the window hangs both. A
+				// dialog whose loop failed is still shown, so it is closed here as well.
+				progressForm.Close();
+				progressForm.Dispose();
 			}
 		}
 		#endregion

@@ -668,7 +668,7 @@ namespace OblaVan.RentaDor.DataManager
 
         /// <summary>
         /// The program's user, row 1 of the users (an action item's OwnerId "1"); while the mail client is loaded
-        /// the row follows the client's current user.
+        /// the row follows the client's current user, unless that one has neither name nor address.
         /// </summary>
         public Participant GetCurrentUser()
         {
@@ -682,7 +682,8 @@ namespace OblaVan.RentaDor.DataManager
                 if (General.IsPIMAdapterLoaded)
                 {
                     IPIMRecipient pimUser = PIMManager.PIMManager.Instance.GetAdapter().GetCurrentUser();
-                    if (pimUser != null && (pimUser.Name != currentUser.Name || pimUser.Address != currentUser.Email))
+                    if (pimUser != null && (!string.IsNullOrEmpty(pimUser.Name) || !string.IsNullOrEmpty(pimUser.Address))
+                        && (pimUser.Name != currentUser.Name || pimUser.Address != currentUser.Email))
                     {
                         currentUser.Name = pimUser.Name;
                         currentUser.Email = pimUser.Address;

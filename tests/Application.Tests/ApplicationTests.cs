@@ -9,6 +9,7 @@ using OblaVan.RentaDor.Common;
 using OblaVan.RentaDor.Dashboard;
 using OblaVan.RentaDor.DataManager;
 using Xunit;
+using ProjectDetails = OblaVan.RentaDor.MeetingRoom.Controls.ProjectDetails;
 using MeetingRoom = OblaVan.RentaDor.MeetingRoom.MeetingRoom;
 
 namespace RentaDor.Tests
@@ -137,6 +138,62 @@ namespace RentaDor.Tests
             Assert.Equal(3, seen.Count);
             Assert.True(app.Enabled);
             DataManager.GetDataManager().DeleteMeetingFromDatabase(imported.MeetingId);
+        }
+
+        [Fact]
+        public void ExportMeetingShowsAPreparedMeetingsScheduleAndTakesAPathWithSlashes()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Prepared export";
+            meeting.ScheduledStartDateTime = new DateTime(2030, 3, 4, 9, 0, 0);
+            meeting.ScheduledEndDateTime = meeting.ScheduledStartDateTime.AddHours(1);
+            string file = Path.GetTempPath() + Guid.NewGuid() + ".msx", shown = null;
+            Answer(dialog =>
+            {
+                shown = dialog.Controls.Find("txtMeetingDate", true)[0].Text + " " + dialog.Controls.Find("txtMeetingTime", true)[0].Text;
+                dialog.Controls.Find("txtFileName", true)[0].Text = file;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }, Close);
+            MeetingImportExporter.ExportMeeting(app, meeting);
+            Assert.Equal(meeting.ScheduledStartDateTime.ToString("D") + " " + meeting.ScheduledStartDateTime.ToString("t") + " - " + meeting.ScheduledEndDateTime.ToString("t"), shown);
+            Assert.True(File.Exists(file));
+        }
+
+        [Fact]
+        public void ManageProjectsRenamesAndDeletesAProjectAndItsMeetingFollows()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Project meeting";
+            meeting.GlobalUniqueId = Guid.NewGuid().ToString();
+            meeting.ScheduledStartDateTime = DateTime.Today.AddDays(2).AddHours(10);
+            meeting.ScheduledEndDateTime = meeting.ScheduledStartDateTime.AddHours(1);
+            DataManager.GetDataManager().SaveMeeting(meeting);
+            ProjectEntities project = new ProjectEntities();
+            project.ProjectName = "Apollo";
+            project.MeetingIDs.Add(meeting.MeetingId);
+            DataCollection.UpdateProjects(project, Operations.Add);
+            Action<Form, string> press = (dialog, button) =>
+            {
+                ListBox list = dialog.Controls.OfType<ListBox>().Single();
+                list.SelectedItem = list.Items.Cast<ProjectEntities>().Single(p => p.ProjectID == project.ProjectID);
+                dialog.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+            };
+            Func<string> projectOfMeeting = () =>
+            {
+                ProjectEntities of = DataCollection.GetPreparedMeetingsCollection().Cast<MeetingEntities>().Single(m => m.MeetingId == meeting.MeetingId).Project;
+                return of == null ? null : of.ProjectName;
+            };
+
+            Answer(dialog => press(dialog, "Rename..."), dialog => { ((ProjectDetails)dialog).ProjectTitle = "Artemis"; ((Button)dialog.AcceptButton).PerformClick(); }, Close);
+            Click("mnuManageProjects_Click");
+            Assert.Equal("Artemis", projectOfMeeting());
+
+            List<string> seen = Answer(dialog => press(dialog, "Delete"), dialog => ((Button)dialog.AcceptButton).PerformClick(), Close);
+            Click("mnuManageProjects_Click");
+            Assert.Equal(3, seen.Count);
+            Assert.Null(projectOfMeeting());
+            Assert.DoesNotContain(DataManager.GetDataManager().LoadProjectsFromDatabase().Cast<ProjectEntities>(), p => p.ProjectID == project.ProjectID);
+            DataManager.GetDataManager().DeleteMeetingFromDatabase(meeting.MeetingId);
         }
 
         [Fact]

@@ -110,6 +110,31 @@ namespace RentaDor.Tests
             Assert.Throws<FileManagerException>(() => FileManager.ReadNotesFile(meeting + "missing.html"));
         }
 
+        /// <summary>Fails the progress window's message loop, as Mono's X11 driver did ("Collection was modified").</summary>
+        private class FailingLoop : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (Thread.CurrentThread.Name == "Progress")
+                    throw new InvalidOperationException("Collection was modified");
+                return false;
+            }
+        }
+
+        [Fact]
+        public void AProgressWindowWhoseLoopFailsIsClosedAndDisposed()
+        {
+            ProgressFormManager progress = new ProgressFormManager("Preparing");
+            FailingLoop failing = new FailingLoop();
+            Application.AddMessageFilter(failing);
+            progress.BeginShowingProgress(null);
+            for (int i = 0; i < 50 && !progress.ProgressForm.IsDisposed; i++)
+                Thread.Sleep(100);
+            Application.RemoveMessageFilter(failing);
+            Assert.True(progress.ProgressForm.IsDisposed);
+            progress.EndShowingProgress();
+        }
+
         [Fact]
         public void AudioCapturerRecordsAFileOfTheCapturedLength()
         {

@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using CoreObjects.C3.Services;
 using CoreObjects.C3.Utils;
 using Microsoft.Win32;
+using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.PIMAdapter;
 using Xunit;
 
@@ -119,6 +120,20 @@ namespace RentaDor.Tests
             Assert.Throws<PIMAdapterException>(() => LotusNotesSetup.SignIn(adapter, "wrong"));
             Assert.True(LotusNotesSetup.SignIn(adapter, "secret"));
             Assert.Equal("Office", adapter.ProfileName);
+        }
+
+        [Fact]
+        public void TheProgramsUserStaysWhenTheAdaptersUserHasNeitherNameNorAddress()
+        {
+            using (DAL dal = new DAL())
+            {
+                dal.InitializeDal();
+                dal.ExecuteTransaction(new ArrayList { "UPDATE Users SET Name = ?, Email = ? WHERE UserId = 1" }, new ArrayList { new object[] { "Ann Lee", "ann@example.com" } });
+            }
+            // As the program's start does once the adapter is initialised.
+            OblaVan.RentaDor.Common.General.IsPIMAdapterLoaded = true;
+            Assert.Equal("ann@example.com", DataManager.GetDataManager().GetCurrentUser().Email);
+            Assert.Equal("Ann Lee", DataManager.GetDataManager().GetCurrentUserName());
         }
 
         [Fact]

@@ -18,6 +18,8 @@ namespace RentaDor.Tests
         public void GoReportsThisMachineTheShippedDatabaseAndTheAddInRegistration()
         {
             // The database check opens RentaDor.mdb from the working folder, as it does when started from bin/.
+            // A mail client's store of its own (its version is Outlook 2003's).
+            Microsoft.Office.Interop.Outlook.MailStore.Path = Path.GetTempFileName() + ".xml";
             string workingFolder = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(FormMain).Assembly.Location));
             try
@@ -32,6 +34,7 @@ namespace RentaDor.Tests
                     ulong memoryKB = ulong.Parse(Regex.Match(File.ReadAllText("/proc/meminfo"), @"MemTotal:\s+(\d+)").Groups[1].Value);
                     Assert.Contains("Size of total physical memory=" + memoryKB.ToString("#,#") + " KB", report);
                     Assert.Contains("[Dial-up Information]\r\nNo RAS connection detected.", report);
+                    Assert.Contains("Outlook Version = Outlook 2003 (11.0.8217.0)", report);
                     Assert.Contains("RentaDor database version: " + CommonDefines.CURRENT_DATABASE_VERSION_STRING + "\r\nMDAC check succeeded!", report);
                     Assert.Contains("COM Add-in status: Absent", report);
                     Assert.Contains("Support tool returned successfully", report);

@@ -10,8 +10,8 @@ using OblaVan.RentaDor.DataManager;
 namespace OblaVan.RentaDor.MeetingRoom.Controls
 {
     /// <summary>
-    /// Creates a project (name and description) owned by the current user, stored through the
-    /// DataManager; after OK, ProjectEntity is the new project and ProjectTitle its name.
+    /// Creates a project (name and description) owned by the current user, or renames a given one,
+    /// stored through the DataManager; after OK, ProjectEntity is the project and ProjectTitle its name.
     /// </summary>
     public class ProjectDetails : System.Windows.Forms.Form
     {
@@ -60,6 +60,15 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             this.Controls.AddRange(new Control[] { lblTitle, lblDescription, txtTitle, txtDescription, btnOK, btnCancel });
         }
 
+        /// <summary>Renames the project (ProjectEdit) instead of creating one.</summary>
+        public ProjectDetails(ProjectEntities project) : this()
+        {
+            projectEntity = project;
+            this.Text = Utils.GetApplicationResourceString("label_RenameProject");
+            txtTitle.Text = project.ProjectName;
+            txtDescription.Text = project.ProjectDescription;
+        }
+
         public ProjectEntities ProjectEntity
         {
             get { return projectEntity; }
@@ -89,11 +98,19 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 DataManager.DataManager dataManager = DataManager.DataManager.GetDataManager();
                 foreach (ProjectEntities project in dataManager.LoadProjectsFromDatabase())
                 {
-                    if (string.Compare(project.ProjectName, ProjectTitle, true) == 0)
+                    if (string.Compare(project.ProjectName, ProjectTitle, true) == 0 && (projectEntity == null || project.ProjectID != projectEntity.ProjectID))
                     {
                         MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_ProjectExists"), MessageBoxIcon.Warning);
                         return;
                     }
+                }
+                if (projectEntity != null)
+                {
+                    projectEntity.ProjectName = ProjectTitle;
+                    projectEntity.ProjectDescription = txtDescription.Text;
+                    DataCollection.UpdateProjects(projectEntity, Operations.ProjectEdit);
+                    this.DialogResult = DialogResult.OK;
+                    return;
                 }
                 ProjectEntities newProject = new ProjectEntities();
                 newProject.ProjectName = ProjectTitle;
