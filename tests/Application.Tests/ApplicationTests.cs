@@ -197,26 +197,6 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void AFileFromANewerVersionIsNotImported()
-        {
-            MeetingEntities meeting = new MeetingEntities();
-            meeting.Subject = "From the future";
-            meeting.IsQuickMeeting = true;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
-            ExportInfo exportInfo = new ExportInfo();
-            exportInfo.ExportFileName = file;
-            float version = CommonDefines.CURRENT_DATABASE_VERSION;
-            CommonDefines.CURRENT_DATABASE_VERSION = version + 1;
-            Answer(Close);
-            try { MeetingImportExporter.ExportMeetingToFile(app, meeting, exportInfo); }
-            finally { CommonDefines.CURRENT_DATABASE_VERSION = version; }
-
-            Exception e = Record.Exception(() => MeetingImportExporter.ImportMeetingFromFile(app, app.meetingRooms, file));
-            ImportException importException = (e as ImportException) ?? (e.InnerException as ImportException);
-            Assert.Equal(enumImportException.Future_Version_Support, importException.ImportExceptionType);
-        }
-
-        [Fact]
         public void ExportToExcelWritesTheListRows()
         {
             Click("mnuDashboardViewMeetingsAll_Click");

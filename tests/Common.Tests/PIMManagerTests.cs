@@ -1,7 +1,4 @@
-using System.IO;
 using CoreObjects.C3.Services;
-using CoreObjects.C3.Utils;
-using Microsoft.Win32;
 using OblaVan.RentaDor.Common;
 using Xunit;
 
@@ -9,26 +6,11 @@ namespace RentaDor.Tests
 {
     public class PIMManagerTests
     {
-        /// <summary>A copy of the shipped configuration, so that what PIMManager saves stays out of bin/.</summary>
-        private static string UseConfigurationCopy()
-        {
-            string copy = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
-            File.Copy(Utils.GetApplicationPath() + "RentaDor.config", copy);
-            ServiceManager.Initialize(copy);
-            return copy;
-        }
-
-        private static void SetDefaultMailClient(string name)
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                key.SetValue("", name);
-        }
-
         [Fact]
         public void AnUnsupportedMailClientGivesNoAdapterAndIsSavedAsOthers()
         {
-            string config = UseConfigurationCopy();
-            SetDefaultMailClient("Thunderbird");
+            string config = MailClientSetup.UseConfigurationCopy();
+            MailClientSetup.SetDefaultMailClient("Thunderbird");
 
             Assert.Null(OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetAdapter());
 
@@ -39,16 +21,16 @@ namespace RentaDor.Tests
         [Fact]
         public void EveryOutlookButExpressCountsAsOutlook()
         {
-            SetDefaultMailClient("Microsoft Outlook 2003");
+            MailClientSetup.SetDefaultMailClient("Microsoft Outlook 2003");
             Assert.Equal("Microsoft Outlook", OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetDefaultMailClient());
-            SetDefaultMailClient("Microsoft Outlook Express");
+            MailClientSetup.SetDefaultMailClient("Microsoft Outlook Express");
             Assert.Equal("Microsoft Outlook Express", OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetDefaultMailClient());
         }
 
         [Fact]
         public void EnsureRunningPIMDoesNotStartAnythingForLotusNotes()
         {
-            UseConfigurationCopy();
+            MailClientSetup.UseConfigurationCopy();
             ServiceManager.ConfigService.SetValue("PIM", "DefaultPIM", "Lotus Notes");
             General.IsPIMAdapterLoaded = false;
             Assert.False(General.EnsureRunningPIM());

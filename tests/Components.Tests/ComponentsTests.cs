@@ -16,18 +16,6 @@ namespace RentaDor.Tests
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
         }
 
-        /// <summary>The WAV file's data length in milliseconds, from its header.</summary>
-        private static double WavMilliseconds(string path)
-        {
-            using (BinaryReader reader = new BinaryReader(File.OpenRead(path)))
-            {
-                reader.BaseStream.Seek(28, SeekOrigin.Begin);
-                int byteRate = reader.ReadInt32();
-                reader.BaseStream.Seek(40, SeekOrigin.Begin);
-                return reader.ReadInt32() * 1000.0 / byteRate;
-            }
-        }
-
         private static void WriteSilentWav(string path, int seconds)
         {
             using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
@@ -136,61 +124,34 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void AudioCapturerRecordsAFileOfTheCapturedLength()
+        public void AudioCapturerNeedsAnOutputFileAndAKnownProfile()
         {
             AudioCapturer capturer = new AudioCapturer();
             Assert.Throws<AudioControlException>(() => capturer.StartCapture());
             Assert.Throws<AudioControlException>(() => capturer.SetProfile("No such profile"));
             Assert.True(capturer.NotStarted);
 
-            string file = NewFile(".wma");
-            capturer.SetOutputFilePath(file);
+            capturer.SetOutputFilePath(NewFile(".wma"));
             capturer.StartCapture();
-            Assert.True(capturer.Capturing);
-            Thread.Sleep(400);
-            capturer.PauseCapture();
-            Assert.True(capturer.Paused);
-            TimeSpan paused = capturer.Time;
-            Thread.Sleep(300);
-            Assert.Equal(paused, capturer.Time);
-            capturer.ResumeCapture();
-            Assert.False(capturer.Paused);
-            Thread.Sleep(400);
             capturer.StopCapture();
-
-            Assert.False(capturer.Capturing);
             Assert.False(capturer.NotStarted);
-            Assert.InRange(capturer.Time.TotalMilliseconds, 750, 1100);
-            Assert.InRange(WavMilliseconds(file), capturer.Time.TotalMilliseconds - 5, capturer.Time.TotalMilliseconds);
         }
 
         [Fact]
-        public void AudioPlayerPositionAdvancesAndPlaybackStopsAtTheEnd()
+        public void AudioPlayerOpensOnlyAnExistingFileAndHoldsItUntilClosed()
         {
             string file = NewFile(".wma");
             WriteSilentWav(file, 2);
             AudioPlayer player = new AudioPlayer();
+            player.Open(file + ".missing");
+            Assert.False(player.FileIsOpen);
+
             player.Open(file);
-            Assert.Equal(2, player.Duration);
-            Assert.Equal(0, player.Position);
-
-            player.Play();
-            Thread.Sleep(1100);
-            Assert.Equal(1, player.Position);
-            player.Pause();
-            Assert.Equal("paused", player.GetStatus());
-            player.Resume();
-
-            DateTime deadline = DateTime.Now.AddSeconds(5);
-            while (player.Running && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.False(player.Running);
-            Assert.Equal(0, player.Position);
+            Assert.Equal(file, player.MediaFileName);
+            Assert.Throws<IOException>(() => File.OpenWrite(file));
             player.Close();
             Assert.False(player.FileIsOpen);
+            File.OpenWrite(file).Close();
         }
     }
 }

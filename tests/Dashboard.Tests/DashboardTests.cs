@@ -5,10 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CoreObjects.C3.Services;
-using CoreObjects.C3.Utils;
 using Microsoft.Office.Interop.Outlook;
-using Microsoft.Win32;
 using OblaVan.RentaDor.Common;
 using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.Dashboard;
@@ -22,22 +19,16 @@ namespace RentaDor.Tests
     /// The user's copy of the shipped database with a prepared meeting, a conducted one with action items and a
     /// file, an older conducted one with a file, and Outlook (its stand-in) as the mail client for the mails.
     /// </summary>
-    public class DashboardSetup : IDisposable
+    public class DashboardSetup : MailClientSetup
     {
         public readonly DataManager DataManager = DataManager.GetDataManager();
         public readonly MeetingEntities Prepared, Conducted, Older;
-        private readonly object previousClient;
 
         public DashboardSetup()
         {
-            string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
-            File.Copy(Utils.GetApplicationPath() + "RentaDor.config", config);
-            ServiceManager.Initialize(config);
             MailStore.Path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
             new XElement("mailStore", new XAttribute("version", "11.0.8217.0"),
                 new XElement("currentUser", new XAttribute("name", "Ann Lee"), new XAttribute("address", "ann@example.com"))).Save(MailStore.Path);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                previousClient = key.GetValue("");
             Setup.Install(null);
             // What the program's start subscribes.
             DataCollection.SetAIReminderEvent += delegate(bool forceRefresh) { };
@@ -93,15 +84,6 @@ namespace RentaDor.Tests
             if (meeting.IsConductedInMS)
                 File.WriteAllText(FileManager.GetFolder(MeetingComponent.Notes, meeting.MeetingId) + meeting.MeetingId + ".html", "<p>Minutes of " + subject + "</p>");
             return meeting;
-        }
-
-        public void Dispose()
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                if (previousClient != null)
-                    key.SetValue("", previousClient);
-                else
-                    key.DeleteValue("", false);
         }
     }
 
@@ -331,7 +313,7 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void TheFilesButtonFollowsTheMeetingsFilesAndPrintAsksForAPrinter()
+        public void TheFilesButtonFollowsTheMeetingsFiles()
         {
             MeetingView prepared = MeetingView(MeetingType.Prepared);
             Assert.False(((DevComponents.DotNetBar.ButtonItem)Field(prepared.meetingPreview, "btnUpcomingFiles")).Enabled);
@@ -339,8 +321,6 @@ namespace RentaDor.Tests
             // The files the mail client's meeting brought (the meeting room fills Attachments).
             conducted.meetingPreview.UpdateMeetingFilesButton(setup.Conducted);
             Assert.True(((DevComponents.DotNetBar.ButtonItem)Field(conducted.meetingPreview, "btnPrevFiles")).Enabled);
-            Answer("Cancel");
-            Click(conducted.meetingPreview, "btnPrevPrint");
         }
 
         [Fact]

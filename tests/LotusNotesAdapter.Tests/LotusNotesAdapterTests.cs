@@ -4,9 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CoreObjects.C3.Services;
-using CoreObjects.C3.Utils;
-using Microsoft.Win32;
 using OblaVan.RentaDor.DataManager;
 using OblaVan.RentaDor.PIMAdapter;
 using Xunit;
@@ -18,22 +15,14 @@ namespace RentaDor.Tests
     /// address book) written here, and the adapter PIMManager loads for it, signed in through its password dialog.
     /// PIMManager keeps one adapter per process, so all tests share it.
     /// </summary>
-    public class LotusNotesSetup : IDisposable
+    public class LotusNotesSetup : MailClientSetup
     {
         public static readonly string Notes = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "OblaVan", "RentaDor", "Notes");
         public readonly IPIMAdapter Adapter;
-        private readonly object previousClient;
 
         public LotusNotesSetup()
         {
-            string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
-            File.Copy(Utils.GetApplicationPath() + "RentaDor.config", config);
-            ServiceManager.Initialize(config);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-            {
-                previousClient = key.GetValue("");
-                key.SetValue("", "Lotus Notes");
-            }
+            SetDefaultMailClient("Lotus Notes");
             Directory.CreateDirectory(Path.Combine(Notes, "mail"));
             Directory.CreateDirectory(Path.Combine(Notes, "Mail01"));
             File.WriteAllLines(Path.Combine(Notes, "notes.ini"), new[] { "[Notes]", "MailServer=CN=Mail01/O=Org",
@@ -92,15 +81,6 @@ namespace RentaDor.Tests
                 timer.Start();
                 return adapter.InitializeAdapter();
             }
-        }
-
-        public void Dispose()
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                if (previousClient != null)
-                    key.SetValue("", previousClient);
-                else
-                    key.DeleteValue("", false);
         }
     }
 

@@ -3,10 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using CoreObjects.C3.Services;
-using CoreObjects.C3.Utils;
 using Microsoft.Office.Interop.Outlook;
-using Microsoft.Win32;
 using OblaVan.RentaDor.PIMAdapter;
 using Xunit;
 
@@ -17,16 +14,12 @@ namespace RentaDor.Tests
     /// meeting sent to a person and a distribution list, and the adapter PIMManager loads for it. PIMManager keeps
     /// one adapter per process, so all tests share it.
     /// </summary>
-    public class OutlookSetup : IDisposable
+    public class OutlookSetup : MailClientSetup
     {
         public readonly IPIMAdapter Adapter;
-        private readonly object previousClient;
 
         public OutlookSetup()
         {
-            string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".config");
-            File.Copy(Utils.GetApplicationPath() + "RentaDor.config", config);
-            ServiceManager.Initialize(config);
             MailStore.Path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
             XElement team = new XElement("list", new XAttribute("name", "Project Team"), Person("member", "Cy Dee", "cy@example.com"), Person("member", "Di Fox", "di@example.com"));
             new XElement("mailStore", new XAttribute("version", "11.0.8217.0"), Person("currentUser", "Ann Lee", "ann@example.com"),
@@ -37,8 +30,6 @@ namespace RentaDor.Tests
                     Item("0B", "Budget", new DateTime(2030, 1, 9, 14, 0, 0), "3", Attendee("Bob Ray")),
                     Item("0D", "Dentist", new DateTime(2030, 1, 10, 8, 0, 0), "0"),
                     Item("0C", "Review", new DateTime(2030, 3, 4, 9, 0, 0), "3", Attendee("Bob Ray")))).Save(MailStore.Path);
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                previousClient = key.GetValue("");
             Setup.Install(null);
             Adapter = OblaVan.RentaDor.PIMManager.PIMManager.Instance.GetAdapter();
             Adapter.InitializeAdapter();
@@ -59,15 +50,6 @@ namespace RentaDor.Tests
             return new XElement("item", new XAttribute("entryID", id + "00"), new XAttribute("globalObjectID", id + "FF"), new XAttribute("subject", subject),
                 new XAttribute("organizer", "Ann Lee"), new XAttribute("start", start), new XAttribute("end", start.AddHours(1)),
                 new XAttribute("meetingStatus", meetingStatus), parts);
-        }
-
-        public void Dispose()
-        {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\Clients\\Mail"))
-                if (previousClient != null)
-                    key.SetValue("", previousClient);
-                else
-                    key.DeleteValue("", false);
         }
     }
 

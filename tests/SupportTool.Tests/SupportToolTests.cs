@@ -52,12 +52,11 @@ namespace RentaDor.Tests
             using (DAL dal = new DAL())
             {
                 dal.InitializeDal();
-                ArrayList queries = new ArrayList();
-                queries.Add("INSERT INTO MS_Configuration ([Key], [Value]) VALUES ('RollbackCheck', '1')");
-                queries.Add("INSERT INTO MS_Configuration ([Key], [Value]) VALUES ('DBVersion', '0')");
+                string insert = "INSERT INTO MS_Configuration ([Key], [Value]) VALUES (?, ?)";
+                ArrayList values = new ArrayList { new object[] { "RollbackCheck", "1" }, new object[] { "DBVersion", "0" } };
 
-                Assert.ThrowsAny<DbException>(() => dal.ExecuteTransaction(queries));
-                Assert.Equal(0, dal.GetData("SELECT [Value] FROM MS_Configuration WHERE [Key] = 'RollbackCheck'").Rows.Count);
+                Assert.ThrowsAny<DbException>(() => dal.ExecuteTransaction(new ArrayList { insert, insert }, values));
+                Assert.Equal(0, dal.GetData("SELECT [Value] FROM MS_Configuration WHERE [Key] = ?", "RollbackCheck").Rows.Count);
             }
         }
     }
