@@ -453,6 +453,7 @@ namespace RentaDor.Tests
 
             Assert.Equal(new[] { "show Design review", "open Design review", "item " + ((ActionEntities)DataCollection.GetActionItems(ActionItemType.FutureActionItems, ViewType.MyRentaDorView).ToArray().OrderByDue()[0]).Title, "item pending" }, followed);
         }
+
         private static List<string> Texts<T>(Control parent) where T : Control
         {
             List<string> texts = new List<string>();
@@ -488,7 +489,7 @@ namespace RentaDor.Tests
         public void PrintWithoutAPrinterPrintsNothingAndTheProgramGoesOn()
         {
             Answer("OK");
-            Click(MeetingView(MeetingType.Conducted).meetingPreview, "btnPrevPrint");
+            Assert.Null(Record.Exception(() => Click(MeetingView(MeetingType.Conducted).meetingPreview, "btnPrevPrint")));
         }
     }
 
