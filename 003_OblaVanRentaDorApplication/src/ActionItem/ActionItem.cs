@@ -294,6 +294,7 @@ namespace OblaVan.RentaDor.Application.ActionItem
 					actionEntities.ReminderDateTime = newActionEntities.ReminderDateTime;
 					actionEntities.IsReminderActive = newActionEntities.IsReminderActive;
 					actionEntities.Status = newActionEntities.Status;
+					actionEntities.CompletedDateTime = newActionEntities.CompletedDateTime;
 					actionEntities.Project = newActionEntities.Project;
 					// Only None is promoted to New. Any other status is kept as it is for the
 					// save.
@@ -444,6 +445,7 @@ namespace OblaVan.RentaDor.Application.ActionItem
 						actionEntities.ReminderDateTime = newActionEntities.ReminderDateTime;
 						actionEntities.IsReminderActive = newActionEntities.IsReminderActive;
 						actionEntities.Status = newActionEntities.Status;
+						actionEntities.CompletedDateTime = newActionEntities.CompletedDateTime;
 
 						// CompletedMeetingID records the meeting only while the item is Completed.
 						// Otherwise it is reset to 0.
