@@ -13,7 +13,24 @@ log="$(mktemp)"
 # elsewhere and leaves the machine's mail-client settings as they were.
 for tests in bin/*.Tests.dll; do
   export XDG_CONFIG_HOME="$(mktemp -d)" XDG_DATA_HOME="$(mktemp -d)" MONO_REGISTRY_PATH="$(mktemp -d)"
-  HOME="$(mktemp -d)" TMPDIR="$(mktemp -d)" timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none | tee -a "$log" || status=$?
+  out="$(mktemp)"
+  HOME="$(mktemp -d)" TMPDIR="$(mktemp -d)" timeout 900 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$tests" -noshadow -parallel none >"$out" 2>&1 &
+  pid=$!
+  # Mono at times spins in its own shutdown (its timer thread aborted) after the runner has printed its summary:
+  # a run still going 60 s after its summary is ended, and the summary's counts stand.
+  for ((after = 0; after < 60; )); do
+    kill -0 $pid 2>/dev/null || break
+    grep -q "TEST EXECUTION SUMMARY" "$out" && after=$((after + 1))
+    sleep 1
+  done
+  hung=false
+  kill -0 $pid 2>/dev/null && { kill $pid; hung=true; }
+  rc=0; wait $pid || rc=$?
+  tee -a "$log" <"$out"
+  if $hung && grep -Eq "Total: *[0-9]+, Errors: 0, Failed: 0," "$out"; then
+    echo "($tests: Mono did not exit after its tests passed; ended)"; rc=0
+  fi
+  [ $rc = 0 ] || status=$rc
 done
 awk 'match($0, /Total: *[0-9]+, Errors: *[0-9]+, Failed: *[0-9]+, Skipped: *[0-9]+/) {
        split(substr($0, RSTART, RLENGTH), n, /[^0-9]+/); t += n[2]; e += n[3]; f += n[4]; s += n[5] }
