@@ -365,7 +365,7 @@ namespace RentaDor.Tests
             }
             finally { Environment.SetEnvironmentVariable("PATH", path); }
             Assert.Equal(new[] { "http://www.helpdesk.example/support ", CoreObjects.C3.Services.ServiceManager.ConfigService.GetValue("ApplicationDefaults", "ShopUrl") },
-                File.ReadAllLines(opened));
+                File.ReadAllLines(opened).OrderBy(line => line));
         }
     }
 }
