@@ -248,8 +248,12 @@ namespace OblaVan.RentaDor.Application
                 }
                 DataCollection.FillProjectCollectionFromDatabase();
                 SetAIReminder(true, true);
-                // The default mail client's adapter is loaded at start (Lotus Notes asks for its password here).
-                EnsureRunningPIM(false);
+                // The default mail client's adapter is loaded at start (Lotus Notes asks for its password here); its user
+                // is the program's user (Users row 1) before a participant of that address can be taken for another.
+                if (EnsureRunningPIM(false))
+                {
+                    DataManager.DataManager.GetDataManager().GetCurrentUser();
+                }
                 return true;
             }
             catch (DataManagerException ex)

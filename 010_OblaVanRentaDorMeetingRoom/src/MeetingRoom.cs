@@ -492,11 +492,23 @@ namespace OblaVan.RentaDor.MeetingRoom
                 // A meeting saved from the room is one of the program's own: it can be exported and deleted.
                 meetingEntities.IsMSMeeting = true;
                 DataManager.DataManager dataManager = DataManager.DataManager.GetDataManager();
+                bool isNew = 0 == meetingEntities.MeetingId;
                 dataManager.SaveMeeting(meetingEntities);
                 // The notes file is named by the meeting's id, which a new meeting has only now.
                 File.WriteAllText(NotesFile(".rtf"), notes.Rtf);
                 File.WriteAllText(NotesFile(".html"), notes.NotesHtml);
-                if (meetingEntities.MeetingMinutesFile != NotesFile(".html"))
+                // So is its files folder: the files it had before move there.
+                foreach (MeetingFiles file in meetingEntities.AttachedFiles)
+                {
+                    if (isNew && File.Exists(file.FilePath))
+                    {
+                        string moved = FileManager.GetFolder(MeetingComponent.MeetingFile, meetingEntities.MeetingId) + file.FileName;
+                        File.Copy(file.FilePath, moved, true);
+                        File.Delete(file.FilePath);
+                        file.FilePath = moved;
+                    }
+                }
+                if (isNew || meetingEntities.MeetingMinutesFile != NotesFile(".html"))
                 {
                     meetingEntities.MeetingMinutesFile = NotesFile(".html");
                     dataManager.SaveMeeting(meetingEntities);
@@ -706,10 +718,12 @@ namespace OblaVan.RentaDor.MeetingRoom
             }
         }
 
-        /// <summary>Adds a file to the meeting: a copy in the meeting's files folder.</summary>
+        /// <summary>Adds a file to the meeting: a copy in the meeting's files folder, for a meeting not saved yet in a temporary folder of its own (SaveMeeting moves it).</summary>
         public MeetingFiles AddMeetingFile(string filePath)
         {
-            string folder = FileManager.GetFolder(MeetingComponent.MeetingFile, meetingEntities.MeetingId);
+            string folder = 0 == meetingEntities.MeetingId ? FileManager.TemporaryFolder + Guid.NewGuid().ToString("N") + "\\"
+                : FileManager.GetFolder(MeetingComponent.MeetingFile, meetingEntities.MeetingId);
+            FileManager.CreateFolder(folder);
             string copy = folder + Path.GetFileName(filePath.Replace('\\', '/'));
             if (Path.GetFullPath(filePath) != Path.GetFullPath(copy))
                 File.Copy(filePath, copy, true);

@@ -216,6 +216,26 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void NewMeetingsKeepTheirOwnFilesOfTheSameNameAfterTheirFirstSave()
+        {
+            MeetingRoom[] rooms = new MeetingRoom[2];
+            for (int i = 0; i < rooms.Length; i++)
+            {
+                string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName, "notes.txt");
+                File.WriteAllText(file, "notes " + i);
+                rooms[i] = new MeetingRoom("files" + i, true, new MeetingEntities());
+                rooms[i].AddMeetingFile(file);
+            }
+            for (int i = 0; i < rooms.Length; i++)
+            {
+                Assert.True(rooms[i].SaveMeeting());
+                string path = FileManager.GetFolder(MeetingComponent.MeetingFile, rooms[i].MeetingId) + "notes.txt";
+                Assert.Equal("notes " + i, File.ReadAllText(path));
+                Assert.Equal(path, ((MeetingFiles)DataManager.GetDataManager().FetchMeeting((int)rooms[i].MeetingId).AttachedFiles[0]).FilePath);
+            }
+        }
+
+        [Fact]
         public void LoadingAMeetingThatIsGoneFails()
         {
             MeetingEntities gone = new MeetingEntities();
