@@ -18,7 +18,7 @@ namespace OblaVan.RentaDor.Application
     {
         private static ILogger logger = ServiceManager.LoggingService.GetLogger(typeof(ManageProjects));
 
-        internal ListBox lstProjects = new ListBox();
+        private ListBox lstProjects = new ListBox();
 
         public ManageProjects()
         {

@@ -115,7 +115,6 @@ namespace OblaVan.RentaDor.Application
 			// 
 			this.btnOK.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnOK.BackColor = System.Drawing.Color.Transparent;
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnOK.Location = new System.Drawing.Point(379, 316);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(73, 21);
@@ -501,9 +500,6 @@ namespace OblaVan.RentaDor.Application
 				// meetings.
 				if(this.txtSubject.Enabled && (this.txtSubject.Text == string.Empty) )
 				{
-					// btnOK carries DialogResult.OK, so setting None here is what keeps the dialog
-					// open for a correction.
-					this.DialogResult = System.Windows.Forms.DialogResult.None;
 					this.txtSubject.Focus();
 					MessageBoxExManager.ShowMessage(this,Utils.GetApplicationResourceString("message_InvalidMeetingSubject"), 
 						System.Windows.Forms.MessageBoxIcon.Warning);
@@ -518,7 +514,6 @@ namespace OblaVan.RentaDor.Application
 					// For meetings conducted in MS, a start time later than now is rejected.
 					if(currentMeetingEntities.IsConductedInMS && (newStartTime.CompareTo(System.DateTime.Now) > 0))
 					{
-						this.DialogResult = System.Windows.Forms.DialogResult.None;
 						MessageBoxExManager.ShowMessage(this, Utils.GetApplicationResourceString("message_StTimeGreaterEndTime"), 
 							System.Windows.Forms.MessageBoxIcon.Warning);
 						dtMeetingStartTime.Focus();
@@ -562,6 +557,7 @@ namespace OblaVan.RentaDor.Application
 						currentMeetingEntities.AudioWebConferenceInfo.Password = txtPassword.Text.Trim();
 
 						currentMeetingEntities.Project = GetSelectedProject();
+						this.DialogResult = System.Windows.Forms.DialogResult.OK;
 					}
 				}
 			}

@@ -199,7 +199,9 @@ namespace OblaVan.RentaDor.Application
 				txtTitle.Focus();
 			}
 			else
+			{
 				DialogResult = DialogResult.OK;
+			}
 		}
 	}
 }

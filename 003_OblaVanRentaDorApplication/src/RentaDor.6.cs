@@ -799,7 +799,6 @@ namespace OblaVan.RentaDor.Application
 
                         OblaVan.RentaDor.Application.ActionItem.ActionItem actionItemPod = new OblaVan.RentaDor.Application.ActionItem.ActionItem();
                         entered.AssignedDateTime = System.DateTime.Now;
-                        entered.CompletedDateTime = System.DateTime.Now;
 
                         entered.MeetingId = 0;
                         entered.OwnerId = "1";

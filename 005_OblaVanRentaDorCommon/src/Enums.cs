@@ -7,10 +7,10 @@ namespace OblaVan.RentaDor.Common
 		Dashboard,
 		Console,
 		ConsolePast,
+		InvokedFromOutsideMeeting,
 		MeetingRoom = Console,
 		PastMeetingRoom = ConsolePast,
 		SingleUser = Dashboard,
-		InvokedFromOutsideMeeting = Dashboard,
 		MeetingRoomActionItems = Console
 	}
 

@@ -421,7 +421,7 @@ namespace OblaVan.RentaDor.MeetingRoom
         public bool EndMeeting(bool closeMeetingConfirmation, ref ProgressFormManager progressForm)
         {
             // The agenda and key points raise no change event of their own: their edits show in their data.
-            if (agenda.GetData() != (meetingEntities.Agenda ?? string.Empty) || keyPoints.GetData() != (meetingEntities.Summary ?? string.Empty))
+            if (agenda.GetData() != (meetingEntities.Agenda == null ? string.Empty : meetingEntities.Agenda) || keyPoints.GetData() != (meetingEntities.Summary == null ? string.Empty : meetingEntities.Summary))
                 hasDataChanged = true;
             if (enumMeetingRoomMode.Record == meetingMode)
             {

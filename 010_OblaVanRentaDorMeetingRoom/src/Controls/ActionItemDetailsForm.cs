@@ -35,15 +35,15 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         public ActionItemDetailsForm(ArrayList owners, AIDialogInvokeLocation location, ProjectEntities project)
         {
             this.owners = owners == null ? new ArrayList() : owners;
-            this.givenOwnersOnly = AIDialogInvokeLocation.InvokedFromOutsideMeeting == location && this.owners.Count > 0;
             this.project = project;
             InitializeComponent();
 
             foreach (Participant participant in this.owners)
             {
-                if (participant != null && participant.Name != null && !cmbOwner.Items.Contains(participant.Name))
+                if (participant != null && participant.Name != null && participant.Name != string.Empty && !cmbOwner.Items.Contains(participant.Name))
                     cmbOwner.Items.Add(participant.Name);
             }
+            this.givenOwnersOnly = AIDialogInvokeLocation.InvokedFromOutsideMeeting == location && cmbOwner.Items.Count > 0;
             foreach (string entry in ActionItems.AutoCompleteList)
                 cmbOwner.AutoCompleteCustomSource.Add(entry);
 

@@ -572,6 +572,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                         aetiemEntities.ReminderDateTime = actionEntities.ReminderDateTime;
 
                         aetiemEntities.Status = actionEntities.Status;
+                        aetiemEntities.CompletedDateTime = actionEntities.CompletedDateTime;
                         // A completed task records its own MeetingId as the meeting where it was
                         // completed. Any other status resets this to 0.
                         if (ActionItemStatus.Completed == aetiemEntities.Status)
@@ -817,6 +818,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                             actionEntities.ReminderDateTime = updatedActionEntities.ReminderDateTime;
                             actionEntities.IsReminderActive = updatedActionEntities.IsReminderActive;
                             actionEntities.Status = updatedActionEntities.Status;
+                            actionEntities.CompletedDateTime = updatedActionEntities.CompletedDateTime;
                             if (ActionItemStatus.Completed == actionEntities.Status)
                                 actionEntities.CompletedMeetingID = (ulong)actionEntities.MeetingId;
                             else
