@@ -247,6 +247,46 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void ADashboardEditKeepsAParticipantOwnerAndNewActionItemTakesGivenOwnersOnlyFromANamedUser()
+        {
+            DataManager data = DataManager.GetDataManager();
+            object dal = typeof(DataManager).GetField("dal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
+            Action<string> user = name => dal.GetType().GetMethod("ExecuteTransaction", new[] { typeof(System.Collections.ArrayList), typeof(System.Collections.ArrayList) }).Invoke(dal, new object[] {
+                new System.Collections.ArrayList { "UPDATE Users SET Name = ?, Email = ? WHERE UserId = 1" }, new System.Collections.ArrayList { new object[] { name, name == string.Empty ? string.Empty : "ann@example.com" } } });
+            Action<Form, string> enter = (dialog, owner) =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = "Call the caterer";
+                dialog.Controls.OfType<ComboBox>().First().Text = owner;
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            user("Ann Lee");
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Owners";
+            meeting.GlobalUniqueId = Guid.NewGuid().ToString();
+            meeting.ScheduledStartDateTime = meeting.StartDateTime = DateTime.Today.AddHours(9);
+            meeting.ScheduledEndDateTime = meeting.EndDateTime = meeting.StartDateTime.AddHours(1);
+            meeting.ActionItems.Add(new ActionEntities { Title = "Book the hall", Owner = "Bo Chan", OwnerEmail = "bo@example.com", DueDateTime = DateTime.Today });
+            data.SaveMeeting(meeting);
+            // The dashboard's Edit of a participant's item, its owner unchanged.
+            List<string> seen = Answer(dialog => enter(dialog, "Bo Chan"));
+            typeof(OblaVan.RentaDor.Application.RentaDor).GetMethod("ActionItemPreview_EditActionItemEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(app, new object[] { data.FetchActionItemsByDueDate(DateTime.Today).Cast<ActionEntities>().Single(a => a.Owner == "Bo Chan") });
+            Assert.Single(seen);
+            Assert.Equal("Call the caterer", ((ActionEntities)data.FetchMeeting((int)meeting.MeetingId).ActionItems[0]).Title);
+            data.DeleteMeetingFromDatabase(meeting.MeetingId);
+
+            // File > New Action Item: a named user's items are the user's; a user without a name takes a typed address.
+            seen = Answer(dialog => enter(dialog, "cy@example.com"), Close, Close);
+            Click("mnuDashboardFileNewActionItem_Click");
+            Assert.Equal(3, seen.Count);
+            user(string.Empty);
+            seen = Answer(dialog => enter(dialog, "cy@example.com"));
+            Click("mnuDashboardFileNewActionItem_Click");
+            Assert.Single(seen);
+            data.DeleteActionItemsData((uint)data.FetchActionItemsByDueDate(DateTime.Today).Cast<ActionEntities>().Single(a => a.Owner == "cy@example.com").ActionId);
+        }
+
+        [Fact]
         public void ASavedCustomLayoutIsListedAndDeletedAgain()
         {
             string layoutFile = Path.Combine(OblaVan.RentaDor.Components.FileManager.GetFolder(OblaVan.RentaDor.Components.MeetingComponent.CustomTemplates, 0), "Board.xml");

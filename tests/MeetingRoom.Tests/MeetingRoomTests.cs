@@ -343,25 +343,32 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void OutsideAMeetingTheOwnerIsOneOfTheGivenOwners()
+        public void ItemsCompletedInTheRoomKeepTheirCompletedDate()
         {
-            ActionItemDetailsForm form = new ActionItemDetailsForm(new ArrayList { Person("Ann Lee", "ann@example.com", false) }, AIDialogInvokeLocation.InvokedFromOutsideMeeting, null);
-            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
-            Assert.False(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
-            Assert.Equal("Ann Lee", form.EnteredValues.Owner);
-            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
-            Assert.True(Answering("OK", () => Call(form, "btnOK_Click", null, EventArgs.Empty)));
-        }
-
-        [Fact]
-        public void AnItemSetToCompletedGetsItsCompletedDate()
-        {
-            ActionItemDetailsForm form = new ActionItemDetailsForm(null, AIDialogInvokeLocation.MeetingRoom, null);
-            Field<TextBox>(form, "txtTitle").Text = "Book the hall";
-            Field<ComboBox>(form, "cmbOwner").Text = "bo@example.com";
-            Field<ComboBox>(form, "cmbStatus").SelectedIndex = 1;
-            Call(form, "btnOK_Click", null, EventArgs.Empty);
-            Assert.Equal(DateTime.Today, form.EnteredValues.CompletedDateTime.Date);
+            ActionItems pod = new ActionItems();
+            pod.MeetingParticipantsPod = ParticipantsPod(Person("Ann Lee", "ann@example.com", true));
+            Action<Action, int> enter = (open, status) =>
+            {
+                EventHandler idle = null;
+                idle = delegate
+                {
+                    ActionItemDetailsForm form = System.Windows.Forms.Application.OpenForms.OfType<ActionItemDetailsForm>().FirstOrDefault();
+                    if (form == null) return;
+                    System.Windows.Forms.Application.Idle -= idle;
+                    Field<TextBox>(form, "txtTitle").Text = "Book the hall";
+                    Field<ComboBox>(form, "cmbOwner").Text = "Ann Lee";
+                    Field<ComboBox>(form, "cmbStatus").SelectedIndex = status;
+                    Call(form, "btnOK_Click", null, EventArgs.Empty);
+                };
+                System.Windows.Forms.Application.Idle += idle;
+                open();
+            };
+            // A new item added as completed, and an open one edited to completed.
+            enter(pod.ShowActionItemsDetailsForm, 1);
+            enter(pod.ShowActionItemsDetailsForm, 0);
+            foreach (ListViewItem row in Field<ListView>(pod, "lstActionItems").Items) row.Selected = (int)row.Tag == 1;
+            enter(() => Call(pod, "EditItem"), 1);
+            Assert.All(pod.ActionItemData.Cast<ActionEntities>(), item => Assert.Equal(DateTime.Today, item.CompletedDateTime.Date));
         }
     }
 }
