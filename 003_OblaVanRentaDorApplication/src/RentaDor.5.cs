@@ -573,7 +573,7 @@ namespace OblaVan.RentaDor.Application
                 Exception ex = e.ExceptionObject as Exception;
 
                 // A thread abort is not treated as fatal. Any other unhandled exception is logged,
-                // shown, and ends the UI thread.
+                // shown, and ends the process (ending the UI thread ends only the innermost message loop).
                 if (!(ex is System.Threading.ThreadAbortException))
                 {
                     // try to exit the application
@@ -581,7 +581,7 @@ namespace OblaVan.RentaDor.Application
                     logger.Fatal(exitingMessage, ex);
 
                     MessageBoxExManager.ShowMessage(appInstance, exitingMessage, MessageBoxIcon.Error);
-                    System.Windows.Forms.Application.ExitThread();
+                    Environment.Exit(1);
                 }
             }
             catch (Exception ex1)

@@ -150,6 +150,9 @@ namespace OblaVan.RentaDor.Application
                 return null;
             }
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
+            // Mono's WinForms handles an exception from a window's event itself (Application.Exit, whose quit
+            // ends only the innermost message loop): the program's handler takes it instead.
+            System.Windows.Forms.Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { CurrentDomain_UnhandledException(sender, new UnhandledExceptionEventArgs(e.Exception, true)); };
             ServiceManager.Initialize(Utils.GetApplicationPath() + CommonDefines.APPLICATION_CONFIG_FILE_NAME);
 
             if (args.Length > 0)
