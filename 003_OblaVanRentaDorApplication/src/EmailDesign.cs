@@ -323,7 +323,7 @@ namespace OblaVan.RentaDor.Application
 
                 if ((linkVal != null) && (linkVal.StartsWith("http://")))
                 {
-                    Process.Start(linkVal);
+                    Utils.OpenFileInDefaultProgram(linkVal);
                 }
             }
             catch (Exception)
