@@ -481,8 +481,9 @@ namespace OblaVan.RentaDor.Application
                 {
                     appExportPath = Utils.GetApplicationPath() + "Export";
                     // The application's own Export folder is created without asking. Any other
-                    // missing folder needs the user's consent first.
-                    if (!appExportPath.Equals(localPath) && "No" == Components.MessageBoxExManager.ShowMessageBox(this, Utils.GetApplicationResourceString("message_CreateExportFolder"), Utils.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                    // missing folder needs the user's consent first. An empty folder part (as of an
+                    // empty name) is not asked for: creating it fails and the general catch reports it.
+                    if (!appExportPath.Equals(localPath) && string.Empty != localPath && "No" == Components.MessageBoxExManager.ShowMessageBox(this, Utils.GetApplicationResourceString("message_CreateExportFolder"), Utils.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                     {
                         return;
                     }

@@ -161,6 +161,21 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void ExportMeetingWithAnEmptyNameReportsAnInvalidPath()
+        {
+            MeetingEntities meeting = new MeetingEntities();
+            meeting.Subject = "Unnamed export";
+            string shown = null;
+            Answer(dialog =>
+            {
+                dialog.Controls.Find("txtFileName", true)[0].Text = string.Empty;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }, dialog => { shown = string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)); Close(dialog); });
+            MeetingImportExporter.ExportMeeting(app, meeting);
+            Assert.Contains(string.Format(CoreObjects.C3.Utils.Utils.GetApplicationResourceString("message_InvalidExportPath"), ".msx"), shown);
+        }
+
+        [Fact]
         public void ManageProjectsRenamesAndDeletesAProjectAndItsMeetingFollows()
         {
             MeetingEntities meeting = new MeetingEntities();
