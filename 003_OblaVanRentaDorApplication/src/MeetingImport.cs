@@ -27,7 +27,7 @@ namespace OblaVan.RentaDor.Application
 			AddDetail("Location", meeting.Location);
 			AddDetail("Organizer", meeting.Organiser);
 			AddDetail("Action items", meeting.ActionItems.Count.ToString());
-			AddDetail("Size", meetingExportData.MeetingSize.ToString("0.##") + " KB");
+			AddDetail("Size", CommonDefines.GetSizeInKiloBytes((int)meetingExportData.MeetingSize));
 			AddDetail("Version", meetingExportData.Version.ToString("0.0"));
 		}
 
