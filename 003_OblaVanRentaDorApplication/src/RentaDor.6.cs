@@ -460,22 +460,22 @@ namespace OblaVan.RentaDor.Application
         /// </summary>
         private void CreateImagesFromResource()
         {
-            string ImagesDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\OblaVan\RentaDor\Images";
-            string imageClip = ImagesDirectory + @"\clip.gif";
-            string imageHeader = ImagesDirectory + @"\capetown_header.jpg";
-            string imageHeaderBG = ImagesDirectory + @"\capetown_header_bg.jpg";
-            string imageHeadeLEFT = ImagesDirectory + @"\capetown_header_left.jpg";
-            string imageHeaderRIGHT = ImagesDirectory + @"\capetown_header_right.jpg";
-            string imageMidBarBG = ImagesDirectory + @"\capetown_midbar_bg.JPG";
-            string imageMidBarLEFT = ImagesDirectory + @"\capetown_midbar_left.JPG";
-            string imageMidBarRight = ImagesDirectory + @"\capetown_midbar_right.JPG";
-            string imageSectionHeader = ImagesDirectory + @"\cp_section_header.gif";
-            string imageDrillInArrow = ImagesDirectory + @"\redarrow.gif";
-            string imageLockUpURL = ImagesDirectory + @"\presenterhelper_mslockup.gif";
-            string imageActiveX = ImagesDirectory + @"\activex.gif";
-            string imageBtmbarBG = ImagesDirectory + @"\capetown_btmbar_bg.JPG";
-            string imageBtmbarLEFT = ImagesDirectory + @"\capetown_btmbar_left.JPG";
-            string imageBtmbarRIGHT = ImagesDirectory + @"\capetown_btmbar_right.JPG";
+            string ImagesDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"/OblaVan/RentaDor/Images";
+            string imageClip = ImagesDirectory + @"/clip.gif";
+            string imageHeader = ImagesDirectory + @"/capetown_header.jpg";
+            string imageHeaderBG = ImagesDirectory + @"/capetown_header_bg.jpg";
+            string imageHeadeLEFT = ImagesDirectory + @"/capetown_header_left.jpg";
+            string imageHeaderRIGHT = ImagesDirectory + @"/capetown_header_right.jpg";
+            string imageMidBarBG = ImagesDirectory + @"/capetown_midbar_bg.JPG";
+            string imageMidBarLEFT = ImagesDirectory + @"/capetown_midbar_left.JPG";
+            string imageMidBarRight = ImagesDirectory + @"/capetown_midbar_right.JPG";
+            string imageSectionHeader = ImagesDirectory + @"/cp_section_header.gif";
+            string imageDrillInArrow = ImagesDirectory + @"/redarrow.gif";
+            string imageLockUpURL = ImagesDirectory + @"/presenterhelper_mslockup.gif";
+            string imageActiveX = ImagesDirectory + @"/activex.gif";
+            string imageBtmbarBG = ImagesDirectory + @"/capetown_btmbar_bg.JPG";
+            string imageBtmbarLEFT = ImagesDirectory + @"/capetown_btmbar_left.JPG";
+            string imageBtmbarRIGHT = ImagesDirectory + @"/capetown_btmbar_right.JPG";
             try
             {
                 // A new directory gets every image. For an existing one, all images are written
