@@ -1419,10 +1419,10 @@ namespace OblaVan.RentaDor.PIMAdapter
                             }
                         }
                         currentUser.Name = rdoAddressEntry.Name;
+                        logger.Debug(@"Current user name:" + currentUser.Name + " Email:" + 
+                            currentUser.Address +" rdoAddressEntry.Type:" + 
+                            rdoAddressEntry.Type + " rdoAddress.Address:" + rdoAddressEntry.Address);
                     }
-                    logger.Debug(@"Current user name:" + currentUser.Name + " Email:" + 
-                        currentUser.Address +" rdoAddressEntry.Type:" + 
-                        rdoAddressEntry.Type + " rdoAddress.Address:" + rdoAddressEntry.Address);
 
                 }
             }
