@@ -193,6 +193,7 @@ namespace OblaVan.RentaDor.Dashboard.Controls
 			this.Controls.Add(this.panelEx);
 			this.Name = "MyCapeTownView";
 			this.Size = new System.Drawing.Size(584, 504);
+			this.Dock = System.Windows.Forms.DockStyle.Fill;
 			((System.ComponentModel.ISupportInitialize)(this.axWebBrowser)).EndInit();
 			this.ResumeLayout(false);
 		}
