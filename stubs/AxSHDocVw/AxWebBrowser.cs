@@ -60,7 +60,7 @@ namespace AxSHDocVw
     public class AxWebBrowser : Control, ISupportInitialize, SHDocVw.WebBrowser
     {
         private readonly Panel view = new Panel();
-        private readonly LinkLabel page = new LinkLabel();
+        private readonly Panel page = new Panel();
         private readonly List<string> history = new List<string>();
         private readonly TextBox editor = new TextBox();
         private static word2000.Application word;
@@ -74,10 +74,7 @@ namespace AxSHDocVw
             view.Dock = DockStyle.Fill;
             view.AutoScroll = true;
             view.BackColor = SystemColors.Window;
-            page.AutoSize = false;
-            page.UseMnemonic = false;
             page.Location = new Point(4, 4);
-            page.LinkClicked += delegate(object sender, LinkLabelLinkClickedEventArgs e) { FollowLink((string)e.Link.LinkData); };
             view.Controls.Add(page);
             view.Resize += delegate { LayoutPage(); };
             Controls.Add(view);
@@ -204,20 +201,69 @@ namespace AxSHDocVw
             }
         }
 
+        /// <summary>
+        /// Mono's LinkLabel measures all its pieces (the lines, split where links begin and end) at once, and GDI+ measures
+        /// no more than 32: the text is shown in labels of up to 32 pieces each, cut at a line's end where one is reached.
+        /// </summary>
         private void ShowDocument()
         {
-            page.Links.Clear();
-            page.Text = document.Text;
-            foreach (HTMLLink link in document.Links)
-                page.Links.Add(link.Start, link.Length, link.Href);
+            while (page.Controls.Count > 0)
+                page.Controls[0].Dispose();
+            string text = document.Text;
+            for (int start = 0, end; start < text.Length; start = end)
+            {
+                int lineEnd = start, pieces = 0;
+                for (end = start; end < text.Length && pieces < 32; pieces++)
+                {
+                    end = PieceEnd(text, end);
+                    if (text[end - 1] == '\n')
+                        lineEnd = end;
+                }
+                if (end < text.Length && lineEnd > start)
+                    end = lineEnd;
+                LinkLabel label = new LinkLabel();
+                label.AutoSize = false;
+                label.UseMnemonic = false;
+                label.Links.Clear();
+                label.Text = text.Substring(start, text[end - 1] == '\n' ? end - 1 - start : end - start);
+                foreach (HTMLLink link in document.Links)
+                {
+                    int from = Math.Max(link.Start, start), to = Math.Min(link.Start + link.Length, start + label.Text.Length);
+                    if (from < to)
+                        label.Links.Add(from - start, to - from, link.Href);
+                }
+                label.LinkClicked += delegate(object sender, LinkLabelLinkClickedEventArgs e) { FollowLink((string)e.Link.LinkData); };
+                page.Controls.Add(label);
+            }
             LayoutPage();
+        }
+
+        /// <summary>Where the piece that begins at start ends: after its line's end, or where a link begins or ends.</summary>
+        private int PieceEnd(string text, int start)
+        {
+            int end = text.IndexOf('\n', start);
+            end = end < 0 ? text.Length : end + 1;
+            foreach (HTMLLink link in document.Links)
+            {
+                if (link.Start > start && link.Start < end)
+                    end = link.Start;
+                if (link.Start + link.Length > start && link.Start + link.Length < end)
+                    end = link.Start + link.Length;
+            }
+            return end;
         }
 
         private void LayoutPage()
         {
             int width = Math.Max(50, view.ClientSize.Width - 8 - SystemInformation.VerticalScrollBarWidth);
-            Size size = TextRenderer.MeasureText(page.Text + " ", page.Font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak);
-            page.Size = new Size(width, size.Height + 8);
+            int top = 0;
+            foreach (Control label in page.Controls)
+            {
+                Size size = TextRenderer.MeasureText(label.Text + " ", label.Font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak);
+                label.SetBounds(0, top, width, size.Height);
+                top += size.Height;
+            }
+            page.Size = new Size(width, top + 8);
         }
 
         /// <summary>A link without a scheme is taken relative to the current address, as "about:blank" + href.</summary>
