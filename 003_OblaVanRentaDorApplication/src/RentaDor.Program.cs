@@ -164,6 +164,7 @@ namespace OblaVan.RentaDor.Application
             appInstance.CreateImagesFromResource();
 
             DataCollection.RefreshViewEvent += new DataCollection.RefreshView(appInstance.DataCollection_RefreshViewEvent);
+            DataCollection.RefreshViewImmediatelyEvent += new DataCollection.RefreshViewImmediately(appInstance.DataCollection_RefreshViewEvent);
             DataCollection.SetAIReminderEvent += new DataCollection.SetAIReminder(appInstance.DataCollection_SetAIReminderEvent);
             AB.ActionItem.RefreshActiveActionItemViewEvent += new AB.ActionItem.RefreshActiveActionItemViewHandler(appInstance.ActionItem_RefreshActiveActionItemViewEvent);
             ActionItemPreview.EditActionItemEvent += new ActionItemPreview.EditActionItemHandler(appInstance.ActionItemPreview_EditActionItemEvent);

@@ -221,6 +221,20 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void ANewActionItemShowsAtOnceInTheOpenItemsList()
+        {
+            // The new item's owner is the mail client's user.
+            File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "OblaVan/RentaDor/MailStore.xml"),
+                "<mailStore version=\"12.0\"><currentUser name=\"Ann Lee\" address=\"ann@example.org\"/></mailStore>");
+            Microsoft.Office.Interop.Outlook.Setup.Install(null);
+            Assert.True(General.EnsureRunningPIM());
+            Click("mnuDashboardViewActionOpen_Click");
+            Answer(dialog => { dialog.Controls.OfType<TextBox>().First().Text = "Order chairs"; ((Button)dialog.AcceptButton).PerformClick(); });
+            Click("mnuDashboardFileNewActionItem_Click");
+            Assert.Contains("Order chairs", app.dashboard.ActiveListView.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+        }
+
+        [Fact]
         public void AConductedMeetingShowsItsLengthAndItsSummaryMailFollowsThePreferences()
         {
             MeetingEntities meeting = new MeetingEntities();
