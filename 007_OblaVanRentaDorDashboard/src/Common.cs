@@ -81,7 +81,8 @@ namespace OblaVan.RentaDor.Dashboard
 
 			if(meetingEntities != null)
 			{
-				meetingSchedule = meetingEntities.StartDateTime.ToLongDateString() + ", "+ meetingEntities.StartDateTime.ToShortTimeString();
+				DateTime meetingStart = meetingEntities.IsConductedInMS ? meetingEntities.StartDateTime : meetingEntities.ScheduledStartDateTime;
+				meetingSchedule = meetingStart.ToLongDateString() + ", "+ meetingStart.ToShortTimeString();
 				meetSubject = meetingEntities.Subject;
 				if(meetSubject == string.Empty) 
 					meetSubject = CoreObjects.C3.Utils.Utils.GetApplicationResourceString("NotApplicableString");
