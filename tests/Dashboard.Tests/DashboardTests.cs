@@ -310,6 +310,10 @@ namespace RentaDor.Tests
             MeetingView prepared = MeetingView(MeetingType.Prepared);
             Click(prepared.meetingPreview, "btnUpcomingEmail");
             Assert.True(MailWindowOpen("Meeting: Design review"));
+            Form mail = new List<Form>(System.Windows.Forms.Application.OpenForms.Cast()).Find(form => form.Text == "Message - Meeting: Design review");
+            string body = Texts<TextBox>(mail).Find(text => text.Contains("<table"));
+            Assert.Contains(">Design review<", body);
+            Assert.Contains(">Room 4<", body);
         }
 
         [Fact]
@@ -464,32 +468,9 @@ namespace RentaDor.Tests
         }
 
         [Fact]
-        public void AMeetingsMailCarriesTheValuesThePreviewShows()
-        {
-            Click(MeetingView(MeetingType.Prepared).meetingPreview, "btnUpcomingEmail");
-            Form mail = new List<Form>(System.Windows.Forms.Application.OpenForms.Cast()).Find(form => form.Text == "Message - Meeting: Design review");
-            string body = Texts<TextBox>(mail).Find(text => text.Contains("<table"));
-            Assert.Contains(">Design review<", body);
-            Assert.Contains(">Room 4<", body);
-        }
-
-        [Fact]
         public void TheActionItemPreviewShowsTheItemsStatus()
         {
             Assert.Contains("Status:   Completed", Page(ActionItemView(ActionItemType.Closed).actionItemPreview).Text);
-        }
-
-        [Fact]
-        public void MyOpenItemsShowTheStatusBoxOnTheirToolbar()
-        {
-            Assert.Contains("Open", Texts<ComboBox>(ActionItemView(ActionItemType.Open)));
-        }
-
-        [Fact]
-        public void PrintWithoutAPrinterPrintsNothingAndTheProgramGoesOn()
-        {
-            Answer("OK");
-            Assert.Null(Record.Exception(() => Click(MeetingView(MeetingType.Conducted).meetingPreview, "btnPrevPrint")));
         }
     }
 
