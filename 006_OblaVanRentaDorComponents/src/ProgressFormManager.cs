@@ -95,10 +95,11 @@ namespace OblaVan.RentaDor.Components
 				{
 					if (thread.IsAlive)
 					{
-						progressForm.StopProgress();
-						// Setting the result on the dialog's own thread closes the modal dialog,
-						// which returns from Run, disposes the form there and ends the thread.
-						progressForm.Invoke(new MethodInvoker(delegate { progressForm.DialogResult = DialogResult.OK; }));
+						// Stopping and setting the result on the dialog's own thread closes the modal
+						// dialog, which returns from Run, disposes the form there and ends the thread.
+						// BeginInvoke does not wait: a dialog whose loop has already ended (hidden, or
+						// ended by an error in Mono's loop) never runs it, and its thread ends anyway.
+						progressForm.BeginInvoke(new MethodInvoker(delegate { progressForm.StopProgress(); progressForm.DialogResult = DialogResult.OK; }));
 						thread.Join();
 					}
 				}
