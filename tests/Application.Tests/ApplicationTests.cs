@@ -37,6 +37,14 @@ namespace RentaDor.Tests
                 .Invoke(app, new object[] { app, EventArgs.Empty });
         }
 
+        /// <summary>Sets the program's user (Users row 1); an empty name leaves it without name and address.</summary>
+        private static void SetProgramUser(string name)
+        {
+            object dal = typeof(DataManager).GetField("dal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DataManager.GetDataManager());
+            dal.GetType().GetMethod("ExecuteTransaction", new[] { typeof(System.Collections.ArrayList), typeof(System.Collections.ArrayList) }).Invoke(dal, new object[] {
+                new System.Collections.ArrayList { "UPDATE Users SET Name = ?, Email = ? WHERE UserId = 1" }, new System.Collections.ArrayList { new object[] { name, name == string.Empty ? string.Empty : "ann@example.com" } } });
+        }
+
         /// <summary>Answers the modal windows (dialogs, message boxes) in turn, the topmost first.</summary>
         private static List<string> Answer(params Action<Form>[] answers)
         {
@@ -238,11 +246,8 @@ namespace RentaDor.Tests
         [Fact]
         public void ANewActionItemShowsAtOnceInTheOpenItemsList()
         {
-            // The new item's owner is the mail client's user.
-            File.WriteAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "OblaVan/RentaDor/MailStore.xml"),
-                "<mailStore version=\"12.0\"><currentUser name=\"Ann Lee\" address=\"ann@example.org\"/></mailStore>");
-            Microsoft.Office.Interop.Outlook.Setup.Install(null);
-            Assert.True(General.EnsureRunningPIM());
+            // The new item's owner is the program's user.
+            SetProgramUser("Ann Lee");
             Click("mnuDashboardViewActionOpen_Click");
             Answer(dialog => { dialog.Controls.OfType<TextBox>().First().Text = "Order chairs"; ((Button)dialog.AcceptButton).PerformClick(); });
             Click("mnuDashboardFileNewActionItem_Click");
@@ -279,16 +284,13 @@ namespace RentaDor.Tests
         public void ADashboardEditKeepsAParticipantOwnerAndNewActionItemTakesGivenOwnersOnlyFromANamedUser()
         {
             DataManager data = DataManager.GetDataManager();
-            object dal = typeof(DataManager).GetField("dal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
-            Action<string> user = name => dal.GetType().GetMethod("ExecuteTransaction", new[] { typeof(System.Collections.ArrayList), typeof(System.Collections.ArrayList) }).Invoke(dal, new object[] {
-                new System.Collections.ArrayList { "UPDATE Users SET Name = ?, Email = ? WHERE UserId = 1" }, new System.Collections.ArrayList { new object[] { name, name == string.Empty ? string.Empty : "ann@example.com" } } });
             Action<Form, string> enter = (dialog, owner) =>
             {
                 dialog.Controls.OfType<TextBox>().First().Text = "Call the caterer";
                 dialog.Controls.OfType<ComboBox>().First().Text = owner;
                 ((Button)dialog.AcceptButton).PerformClick();
             };
-            user("Ann Lee");
+            SetProgramUser("Ann Lee");
             MeetingEntities meeting = new MeetingEntities();
             meeting.Subject = "Owners";
             meeting.GlobalUniqueId = Guid.NewGuid().ToString();
@@ -308,7 +310,7 @@ namespace RentaDor.Tests
             seen = Answer(dialog => enter(dialog, "cy@example.com"), Close, Close);
             Click("mnuDashboardFileNewActionItem_Click");
             Assert.Equal(3, seen.Count);
-            user(string.Empty);
+            SetProgramUser(string.Empty);
             seen = Answer(dialog => enter(dialog, "cy@example.com"));
             Click("mnuDashboardFileNewActionItem_Click");
             Assert.Single(seen);
