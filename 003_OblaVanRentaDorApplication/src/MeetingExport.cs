@@ -676,7 +676,7 @@ namespace OblaVan.RentaDor.Application
                     foreach (FileInfo fileInfo in fileInfoList)
                     {
                         //skip the audio file unless audio is exported
-                        if(fileInfo.FullName==audioFilePath && !chkExportAudioData.Checked)
+                        if(fileInfo.FullName.Replace('\\', '/')==audioFilePath.Replace('\\', '/') && !chkExportAudioData.Checked)
                         {
                             continue;
                         }

@@ -97,7 +97,7 @@ namespace OblaVan.RentaDor.DataManager
             currentMeetingFile.FileSize = fileSize;
             currentMeetingFile.FileType = fileType;
             currentMeetingFile.MeetingName = meetingEntity.Subject;
-            currentMeetingFile.MeetingDateTime = meetingEntity.StartDateTime;
+            currentMeetingFile.MeetingDateTime = meetingEntity.IsConductedInMS ? meetingEntity.StartDateTime : meetingEntity.ScheduledStartDateTime;
             currentMeetingFile.ParentMeeting = meetingEntity;
 
             // When the file is in use, the open failed and file is null, so closing is skipped.

@@ -6,6 +6,7 @@ using System.Data;
 using CoreObjects.C3.Services;
 using CoreObjects.C3.Utils;
 using OblaVan.RentaDor.Common;
+using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.PIMAdapter;
 #endregion
 
@@ -253,7 +254,7 @@ namespace OblaVan.RentaDor.DataManager
 
         /// <summary>
         /// The statements that write the meeting under the given id with its participants, action items (all as new
-        /// ones for an import), files and project link.
+        /// ones for an import), files (an import's in the meeting's files folder) and project link.
         /// </summary>
         private void AddMeeting(ArrayList queries, ArrayList values, MeetingEntities me, ulong meetingId, bool isNew, bool isImport)
         {
@@ -289,6 +290,8 @@ namespace OblaVan.RentaDor.DataManager
             Add(queries, values, "DELETE FROM MeetingFiles WHERE MeetingId = ?", (long)meetingId);
             foreach (MeetingFiles meetingFile in me.AttachedFiles)
             {
+                if (isImport)
+                    meetingFile.FilePath = FileManager.GetFolder(MeetingComponent.MeetingFile, meetingId) + meetingFile.FileName;
                 if (meetingFile.DBStatus != enumDBStatus.Deleted)
                     Add(queries, values, INSERT_MEETING_FILE, (long)meetingId, meetingFile.FileName, meetingFile.FilePath,
                         meetingFile.FileSizeNumber, meetingFile.FileIndex);
@@ -373,7 +376,7 @@ namespace OblaVan.RentaDor.DataManager
             {
                 MeetingFiles meetingFile = ReadFile(f);
                 meetingFile.MeetingName = me.Subject;
-                meetingFile.MeetingDateTime = me.StartDateTime;
+                meetingFile.MeetingDateTime = me.IsConductedInMS ? me.StartDateTime : me.ScheduledStartDateTime;
                 meetingFile.ParentMeeting = me;
                 me.AttachedFiles.Add(meetingFile);
                 me.Attachments.Add(meetingFile.FileName);
@@ -587,7 +590,7 @@ namespace OblaVan.RentaDor.DataManager
 
         /// <summary>
         /// The statements that write one action item of the meeting by its DBStatus (or as a new one when isNew);
-        /// a new item takes nextActionId as its id.
+        /// a new item takes nextActionId as its id. An item outside any meeting (0) is the program user's (OwnerId 1).
         /// </summary>
         private void AddActionItem(ArrayList queries, ArrayList values, ActionEntities ae, ulong meetingId, DateTime dateTime,
             bool isNew, bool withAttachments, ref ulong nextActionId)
@@ -601,7 +604,7 @@ namespace OblaVan.RentaDor.DataManager
             if (isNew)
                 ae.ActionId = nextActionId++;
             ae.MeetingId = (long)meetingId;
-            ae.OwnerId = GetUserId(ae.Owner, ae.OwnerEmail).ToString();
+            ae.OwnerId = (0 == meetingId ? 1 : GetUserId(ae.Owner, ae.OwnerEmail)).ToString();
             ae.LastUpdatedTime = dateTime;
             object[] action = { (long)ae.ActionId, (long)meetingId, ae.Title, Convert.ToInt64(ae.OwnerId), ae.Owner, ae.OwnerEmail,
                 ae.AssignedDateTime, ae.StartDateTime, ae.DueDateTime, ae.CompletedDateTime, ae.Notes, (int)ae.Status,

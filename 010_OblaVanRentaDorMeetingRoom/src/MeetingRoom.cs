@@ -508,7 +508,7 @@ namespace OblaVan.RentaDor.MeetingRoom
                         file.FilePath = moved;
                     }
                 }
-                if (isNew || meetingEntities.MeetingMinutesFile != NotesFile(".html"))
+                if (meetingEntities.MeetingMinutesFile != NotesFile(".html"))
                 {
                     meetingEntities.MeetingMinutesFile = NotesFile(".html");
                     dataManager.SaveMeeting(meetingEntities);
@@ -718,10 +718,10 @@ namespace OblaVan.RentaDor.MeetingRoom
             }
         }
 
-        /// <summary>Adds a file to the meeting: a copy in the meeting's files folder, for a meeting not saved yet in a temporary folder of its own (SaveMeeting moves it).</summary>
+        /// <summary>Adds a file to the meeting: a copy in the meeting's files folder, for a meeting not saved yet in a folder of its own under meeting 0's files folder (SaveMeeting moves it).</summary>
         public MeetingFiles AddMeetingFile(string filePath)
         {
-            string folder = 0 == meetingEntities.MeetingId ? FileManager.TemporaryFolder + Guid.NewGuid().ToString("N") + "\\"
+            string folder = 0 == meetingEntities.MeetingId ? FileManager.GetFolder(MeetingComponent.MeetingFile, 0) + Guid.NewGuid().ToString("N") + "\\"
                 : FileManager.GetFolder(MeetingComponent.MeetingFile, meetingEntities.MeetingId);
             FileManager.CreateFolder(folder);
             string copy = folder + Path.GetFileName(filePath.Replace('\\', '/'));

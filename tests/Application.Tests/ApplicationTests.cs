@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using OblaVan.RentaDor.Application;
 using OblaVan.RentaDor.Common;
+using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.Dashboard;
 using OblaVan.RentaDor.DataManager;
 using Xunit;
@@ -126,19 +127,31 @@ namespace RentaDor.Tests
             meeting.IsQuickMeeting = true;
             meeting.ScheduledStartDateTime = meeting.StartDateTime = DateTime.Today.AddDays(-1).AddHours(10);
             meeting.ScheduledEndDateTime = meeting.EndDateTime = meeting.StartDateTime.AddHours(1);
+            meeting.MeetingId = 987654;
+            MeetingFiles attached = new MeetingFiles();
+            attached.FileName = "agenda.txt";
+            attached.FilePath = FileManager.GetFolder(MeetingComponent.MeetingFile, meeting.MeetingId) + attached.FileName;
+            File.WriteAllText(attached.FilePath, "agenda");
+            meeting.AttachedFiles.Add(attached);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
             ExportInfo exportInfo = new ExportInfo();
             exportInfo.ExportFileName = file;
+            exportInfo.ExportAttachments = true;
 
             Answer(Close);
             MeetingImportExporter.ExportMeetingToFile(app, meeting, exportInfo);
             Assert.True(File.Exists(file));
+            // The exporting user's files are gone: the imported row points at the copy in the new meeting's folder.
+            Directory.Delete(FileManager.GetFolder(MeetingComponent.None, meeting.MeetingId), true);
 
             List<string> seen = Answer(Ok, Close);
             Assert.True(MeetingImportExporter.ImportMeetingFromFile(app, app.meetingRooms, file));
             Assert.StartsWith("MeetingImport", seen[0]);
             MeetingEntities imported = DataCollection.previousMeetingsCollection.Cast<MeetingEntities>().Single(m => m.GlobalUniqueId == meeting.GlobalUniqueId);
             Assert.Equal("Export round trip", imported.Subject);
+            string copy = ((MeetingFiles)DataManager.GetDataManager().FetchMeeting((int)imported.MeetingId).AttachedFiles[0]).FilePath;
+            Assert.Equal(FileManager.GetFolder(MeetingComponent.MeetingFile, imported.MeetingId) + "agenda.txt", copy);
+            Assert.Equal("agenda", File.ReadAllText(copy));
 
             // Imported again, it is overwritten on Yes (the progress window is hidden for the
             // question); afterwards the main window takes clicks again.

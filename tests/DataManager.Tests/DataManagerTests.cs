@@ -115,9 +115,10 @@ namespace RentaDor.Tests
             ActionEntities open = NewActionItem("Open", DateTime.Today.AddDays(5), true);
             ActionEntities completed = NewActionItem("Completed", DateTime.Today.AddDays(5), true);
             completed.Status = ActionItemStatus.Completed;
-            ActionEntities others = NewActionItem("Someone else's", DateTime.Today.AddDays(5), false);
+            // Outside any meeting an item is the program user's, whoever was typed as its owner.
+            ActionEntities typed = NewActionItem("Typed for someone else", DateTime.Today.AddDays(5), false);
             ActionEntities longAgo = NewActionItem("Long ago", DateTime.Today.AddYears(-2), true);
-            foreach (ActionEntities actionItem in new ActionEntities[] { open, completed, others, longAgo })
+            foreach (ActionEntities actionItem in new ActionEntities[] { open, completed, typed, longAgo })
                 dataManager.InsertActionItemsData(0, actionItem, DateTime.Now);
             MeetingEntities meeting = NewMeeting("Planning", DateTime.Today);
             meeting.ActionItems.Add(NewActionItem("From the meeting", DateTime.Today.AddDays(5), false));
@@ -127,11 +128,11 @@ namespace RentaDor.Tests
             Assert.False(HasItem(dataManager.FetchActionItemsByDueDate(DateTime.Today.AddYears(-1)), longAgo.ActionId));
             DataCollection.LoadAllActionItemsFromDatabase();
             ArrayList future = DataCollection.GetActionItems(ActionItemType.FutureActionItems, ViewType.ActiveItemView);
-            Assert.True(HasItem(future, open.ActionId));
-            Assert.False(HasItem(future, completed.ActionId) || HasItem(future, others.ActionId));
+            Assert.True(HasItem(future, open.ActionId) && HasItem(future, typed.ActionId));
+            Assert.False(HasItem(future, completed.ActionId) || HasItem(future, meetingItem));
             Assert.True(HasItem(DataCollection.GetActionItems(ActionItemType.CompletedItems, ViewType.ActiveItemView), completed.ActionId));
             ArrayList all = DataCollection.GetActionItems(ActionItemType.AllItems, ViewType.ActiveItemView);
-            Assert.True(HasItem(all, open.ActionId) && HasItem(all, completed.ActionId) && !HasItem(all, others.ActionId));
+            Assert.True(HasItem(all, open.ActionId) && HasItem(all, completed.ActionId) && !HasItem(all, meetingItem));
             ArrayList ofMeetings = DataCollection.GetActionItems(ActionItemType.MyActionItems, ViewType.ActiveItemView);
             Assert.True(HasItem(ofMeetings, meetingItem) && !HasItem(ofMeetings, open.ActionId));
         }

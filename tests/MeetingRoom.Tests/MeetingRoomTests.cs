@@ -226,6 +226,14 @@ namespace RentaDor.Tests
                 rooms[i] = new MeetingRoom("files" + i, true, new MeetingEntities());
                 rooms[i].AddMeetingFile(file);
             }
+            // Another meeting's export, which clears the program's temporary folder, comes before their first save.
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate { Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired); if (box != null) box.Close(); };
+            answer.Start();
+            OblaVan.RentaDor.Application.ExportInfo exportInfo = new OblaVan.RentaDor.Application.ExportInfo();
+            exportInfo.ExportFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
+            OblaVan.RentaDor.Application.MeetingImportExporter.ExportMeetingToFile(null, new MeetingEntities(), exportInfo);
+            answer.Dispose();
             for (int i = 0; i < rooms.Length; i++)
             {
                 Assert.True(rooms[i].SaveMeeting());

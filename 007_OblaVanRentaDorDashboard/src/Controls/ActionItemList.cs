@@ -358,7 +358,8 @@ namespace OblaVan.RentaDor.Dashboard.Controls
                 if (meetingEntities != null)
                 {
                     // Unlike FormatDateTime, this keeps the time, as in "Thu 17/02/2005 09:30".
-                    meetingDate = meetingEntities.StartDateTime.DayOfWeek.ToString().Remove(3, meetingEntities.StartDateTime.DayOfWeek.ToString().Length - 3) + " " + meetingEntities.StartDateTime.ToShortDateString() + " " + meetingEntities.StartDateTime.ToShortTimeString();
+                    DateTime meetingStart = meetingEntities.IsConductedInMS ? meetingEntities.StartDateTime : meetingEntities.ScheduledStartDateTime;
+                    meetingDate = meetingStart.DayOfWeek.ToString().Remove(3, meetingStart.DayOfWeek.ToString().Length - 3) + " " + meetingStart.ToShortDateString() + " " + meetingStart.ToShortTimeString();
                     meetingName = meetingEntities.Subject;
                 }
 				else

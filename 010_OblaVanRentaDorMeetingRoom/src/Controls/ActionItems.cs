@@ -1233,6 +1233,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 {
                     actionEntities.Status = ActionItemStatus.Completed;
                     actionEntities.CompletedMeetingID = (ulong) actionEntities.MeetingId;
+                    actionEntities.CompletedDateTime = DateTime.Now;
                     if (enumDBStatus.READONLY == actionEntities.DBStatus)
                         actionEntities.DBStatus = enumDBStatus.WRITABLE;
 
