@@ -254,10 +254,12 @@ namespace OblaVan.RentaDor.DataManager
 
         /// <summary>
         /// The statements that write the meeting under the given id with its participants, action items (all as new
-        /// ones for an import), files (an import's in the meeting's files folder) and project link.
+        /// ones for an import), files and audio (an import's in the meeting's folder) and project link.
         /// </summary>
         private void AddMeeting(ArrayList queries, ArrayList values, MeetingEntities me, ulong meetingId, bool isNew, bool isImport)
         {
+            if (isImport && !string.IsNullOrEmpty(me.MeetingAVFile))
+                me.MeetingAVFile = FileManager.GetFolder(MeetingComponent.Meetings, meetingId) + meetingId + CommonDefines.AUDIO_EXTENSION;
             AudioWebConferenceInfo conference = me.AudioWebConferenceInfo;
             object[] meeting = { (long)meetingId, (long)me.PrevMeetingId, (long)me.ServerMeetingId, me.PimItemId, me.PIMType,
                 me.OwnerId, me.Subject, me.Location, me.Notes, me.ScheduledStartDateTime, me.ScheduledEndDateTime,
