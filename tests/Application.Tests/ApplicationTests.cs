@@ -133,10 +133,11 @@ namespace RentaDor.Tests
             attached.FilePath = FileManager.GetFolder(MeetingComponent.MeetingFile, meeting.MeetingId) + attached.FileName;
             File.WriteAllText(attached.FilePath, "agenda");
             meeting.AttachedFiles.Add(attached);
+            meeting.MeetingAVFile = FileManager.GetFolder(MeetingComponent.Meetings, meeting.MeetingId) + "987654.wma";
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".msx");
             ExportInfo exportInfo = new ExportInfo();
             exportInfo.ExportFileName = file;
-            exportInfo.ExportAttachments = true;
+            exportInfo.ExportAttachments = exportInfo.ExportAudioData = true;
 
             Answer(Close);
             MeetingImportExporter.ExportMeetingToFile(app, meeting, exportInfo);
@@ -149,7 +150,9 @@ namespace RentaDor.Tests
             Assert.StartsWith("MeetingImport", seen[0]);
             MeetingEntities imported = DataCollection.previousMeetingsCollection.Cast<MeetingEntities>().Single(m => m.GlobalUniqueId == meeting.GlobalUniqueId);
             Assert.Equal("Export round trip", imported.Subject);
-            string copy = ((MeetingFiles)DataManager.GetDataManager().FetchMeeting((int)imported.MeetingId).AttachedFiles[0]).FilePath;
+            MeetingEntities stored = DataManager.GetDataManager().FetchMeeting((int)imported.MeetingId);
+            Assert.Equal(FileManager.GetFolder(MeetingComponent.Meetings, imported.MeetingId) + imported.MeetingId + ".wma", stored.MeetingAVFile);
+            string copy = ((MeetingFiles)stored.AttachedFiles[0]).FilePath;
             Assert.Equal(FileManager.GetFolder(MeetingComponent.MeetingFile, imported.MeetingId) + "agenda.txt", copy);
             Assert.Equal("agenda", File.ReadAllText(copy));
 
