@@ -459,7 +459,7 @@ namespace OblaVan.RentaDor.DataManager
 
         /// <summary>
         /// The action items due on or after the date, each with its attachments, project and (for a meeting's item)
-        /// a parent meeting holding the meeting's id, subject, start and project.
+        /// a parent meeting holding the meeting's id, subject, start, whether it was conducted here and its project.
         /// </summary>
         public ArrayList FetchActionItemsByDueDate(DateTime dueDate)
         {
@@ -467,7 +467,7 @@ namespace OblaVan.RentaDor.DataManager
             {
                 ArrayList actionItems = new ArrayList();
                 ArrayList projects = LoadProjects();
-                DataTable rows = dal.GetData("SELECT a.*, m.Subject AS MeetingSubject, m.ScheduledStartDateTime AS MeetingScheduledStart, m.StartDateTime AS MeetingStart " +
+                DataTable rows = dal.GetData("SELECT a.*, m.Subject AS MeetingSubject, m.ScheduledStartDateTime AS MeetingScheduledStart, m.StartDateTime AS MeetingStart, m.IsConductedInMS AS MeetingConducted " +
                     "FROM ActionItems a LEFT JOIN Meetings m ON a.MeetingId = m.MeetingId WHERE a.DueDateTime >= ? ORDER BY a.DueDateTime", dueDate);
                 foreach (DataRow row in rows.Rows)
                 {
@@ -479,6 +479,7 @@ namespace OblaVan.RentaDor.DataManager
                         parentMeeting.Subject = ToText(row["MeetingSubject"]);
                         parentMeeting.ScheduledStartDateTime = ToDate(row["MeetingScheduledStart"]);
                         parentMeeting.StartDateTime = ToDate(row["MeetingStart"]);
+                        parentMeeting.IsConductedInMS = ToFlag(row["MeetingConducted"]);
                         parentMeeting.Project = FindProject(projects, true, parentMeeting.MeetingId);
                     }
                     actionItems.Add(ReadActionItem(row, parentMeeting, projects));

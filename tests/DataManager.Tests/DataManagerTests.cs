@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using OblaVan.RentaDor.Common;
 using OblaVan.RentaDor.Components;
 using OblaVan.RentaDor.DataManager;
@@ -121,11 +122,15 @@ namespace RentaDor.Tests
             foreach (ActionEntities actionItem in new ActionEntities[] { open, completed, typed, longAgo })
                 dataManager.InsertActionItemsData(0, actionItem, DateTime.Now);
             MeetingEntities meeting = NewMeeting("Planning", DateTime.Today);
+            meeting.IsConductedInMS = true;
             meeting.ActionItems.Add(NewActionItem("From the meeting", DateTime.Today.AddDays(5), false));
             dataManager.SaveMeeting(meeting);
             ulong meetingItem = ((ActionEntities)meeting.ActionItems[0]).ActionId;
 
-            Assert.False(HasItem(dataManager.FetchActionItemsByDueDate(DateTime.Today.AddYears(-1)), longAgo.ActionId));
+            ArrayList byDueDate = dataManager.FetchActionItemsByDueDate(DateTime.Today.AddYears(-1));
+            Assert.False(HasItem(byDueDate, longAgo.ActionId));
+            // Action Items by Meeting shows a held meeting's real start: its parent meeting says it was held.
+            Assert.Contains(byDueDate.Cast<ActionEntities>(), a => a.ActionId == meetingItem && a.ParentMeeting.IsConductedInMS);
             DataCollection.LoadAllActionItemsFromDatabase();
             ArrayList future = DataCollection.GetActionItems(ActionItemType.FutureActionItems, ViewType.ActiveItemView);
             Assert.True(HasItem(future, open.ActionId) && HasItem(future, typed.ActionId));
