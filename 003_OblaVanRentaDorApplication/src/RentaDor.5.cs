@@ -908,7 +908,7 @@ namespace OblaVan.RentaDor.Application
                 {
                     SetToolbar(enumMeetingRoomMode.MRMM_Dashboard);
                     dashboard.BringToFront();
-                    dashboard.Activate();
+                    dashboard.RefreshView();
                 }
                 else
                 {

@@ -119,6 +119,31 @@ namespace RentaDor.Tests
         }
 
         [Fact]
+        public void ASaveInARoomReachedAgainShowsOnTheNextReturnToTheDashboard()
+        {
+            Answer(dialog => { ((QuickMeetingForm)dialog).MeetingTitle = "Kiln check"; ((Button)dialog.AcceptButton).PerformClick(); });
+            Click("mnuDashboardFileQuickMeeting_Click");
+            MeetingRoom room = (MeetingRoom)app.ActiveMdiChild;
+            Click("btnDashboard_Click");
+            Click("mnuDashboardViewMeetingsAll_Click");
+
+            try
+            {
+                // Back in the room by its tab, saved there, then back on the dashboard.
+                app.ShowMeetingRoom(room);
+                Assert.True(room.SaveMeeting());
+                Click("btnDashboard_Click");
+                Assert.Contains("Kiln check", app.dashboard.ActiveListView.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
+            }
+            finally
+            {
+                app.ShowMeetingRoom(room);
+                Click("mnuFileSaveAndClose_Click");
+                DataManager.GetDataManager().DeleteMeetingFromDatabase(room.MeetingId);
+            }
+        }
+
+        [Fact]
         public void AnExportedMeetingImportsBack()
         {
             MeetingEntities meeting = new MeetingEntities();
