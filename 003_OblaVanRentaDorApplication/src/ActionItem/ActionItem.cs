@@ -138,7 +138,14 @@ namespace OblaVan.RentaDor.Application.ActionItem
 							currentOwner += ";";
 						}
 						actionOwnerCopy += currentOwner;
-						ownerEmailCopy += OblaVan.RentaDor.MeetingRoom.Controls.ActionItems.AiOwnersDictionary[currentOwnerTested].ToString();
+						if(OblaVan.RentaDor.MeetingRoom.Controls.ActionItems.AiOwnersDictionary.Contains(currentOwnerTested))
+						{
+							ownerEmailCopy += OblaVan.RentaDor.MeetingRoom.Controls.ActionItems.AiOwnersDictionary[currentOwnerTested].ToString();
+						}
+						else
+						{
+							ownerEmailCopy += currentOwnerTested;
+						}
 						if(!ownerEmailCopy.EndsWith(";"))
 						{
 							ownerEmailCopy += ";";
@@ -216,6 +223,7 @@ namespace OblaVan.RentaDor.Application.ActionItem
 						
 						// All copies keep the source ActionId.
 						newActionEntities.ActionId = actionEntities.ActionId;
+						newActionEntities.MeetingId = actionEntities.MeetingId;
 						
 						newActionEntities.IsReminderActive = actionEntities.IsReminderActive;
 						newActionEntities.ReminderDateTime = actionEntities.ReminderDateTime;
