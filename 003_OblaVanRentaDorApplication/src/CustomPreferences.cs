@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Security.Principal;
+using System.Globalization;
 using CoreObjects.C3.Utils;
 using CoreObjects.C3.Services;
 using OblaVan.RentaDor.DataManager;
@@ -599,7 +600,14 @@ namespace OblaVan.RentaDor.Application
 			meetingConsole.DefaultNotesFont = (Font)converter.ConvertFromString(Preferences.GetValue("MeetingNotesDefaultFont", "Times New Roman, 12pt"));
 			// Color.FromName does not throw on an unknown name; it returns a colour with that
 			// name.
-			meetingConsole.DefaultNotesColor = Color.FromName(Preferences.GetValue("MeetingNotesDefaultFontColor", "Black"));
+			string notesColorName = Preferences.GetValue("MeetingNotesDefaultFontColor", "Black");
+			Color notesColor = Color.FromName(notesColorName);
+			int notesArgb;
+			if (!notesColor.IsKnownColor && int.TryParse(notesColorName, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out notesArgb))
+			{
+				notesColor = Color.FromArgb(notesArgb);
+			}
+			meetingConsole.DefaultNotesColor = notesColor;
 
 
 			// The list of profiles is assigned before the current profile name, so the name is set
