@@ -339,6 +339,8 @@ namespace OblaVan.RentaDor.Application
                         RenderMeetingView(preparedMeetingsView, MeetingType.Prepared, meetingEntities, false);
                     }
                     navigationPane.CheckSelectedButton(Navigate.PreparedMeetings);
+                    currentView = Navigate.PreparedMeetings;
+                    ((RentaDor)ParentForm).ChangeExportToExcelControlStatus(Navigate.PreparedMeetings);
                 }
                 else //Else conducted state irrespective of whether is cached (i.e. an ongoing meeting) or not.
                 {
@@ -353,6 +355,8 @@ namespace OblaVan.RentaDor.Application
                         RenderMeetingView(allMeetingsView, MeetingType.All, meetingEntities, false);
                     }
                     navigationPane.CheckSelectedButton(Navigate.AllMeetings);
+                    currentView = Navigate.AllMeetings;
+                    ((RentaDor)ParentForm).ChangeExportToExcelControlStatus(Navigate.AllMeetings);
                 }
             }
 		}
