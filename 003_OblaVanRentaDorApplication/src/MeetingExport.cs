@@ -713,9 +713,8 @@ namespace OblaVan.RentaDor.Application
             FileInfo[] fileInfoList = drInfo.GetFiles();
             foreach (FileInfo fileInfo in fileInfoList)
             {
-                // Integer division is applied per file before adding. For example, a 1500-byte
-                // file adds 1 and a 900-byte file adds 0.
-                size += (fileInfo.Length / 1024);
+                // Bytes, as for the files directly in the meeting folder.
+                size += fileInfo.Length;
             }
 
             return size;
