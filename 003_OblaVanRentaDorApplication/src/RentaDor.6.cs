@@ -710,7 +710,7 @@ namespace OblaVan.RentaDor.Application
                     {
                         XmlDocument doc = new XmlDocument();
                         doc.Load(allCustomLayouts[0]);
-                        XmlNode docVersion = doc.FirstChild.Attributes.GetNamedItem("version");
+                        XmlNode docVersion = doc.DocumentElement.Attributes.GetNamedItem("version");
                         if (docVersion == null)
                         {
                             foundLegacy = true;
