@@ -43,7 +43,13 @@ namespace OblaVan.RentaDor.Application
 			InitializeComponent();
 
 			this.Text = Utils.GetApplicationResourceString("label_SummaryMailPreviewTitle");
-			this.SetBrowserHtml(previewHtml);
+			this.previewHtml = previewHtml;
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			this.SetBrowserHtml(this.previewHtml);
 		}
 		#region Common
 
@@ -136,11 +142,21 @@ namespace OblaVan.RentaDor.Application
 			// With drops disabled, a file dropped on the preview cannot navigate away from the
 			// summary.
 			this.axWebBrowser.RegisterAsDropTarget = false;
+			this.previewHtml = previewHtml;
+			this.axWebBrowser.DocumentComplete += new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.axWebBrowser_DocumentComplete);
 			this.axWebBrowser.Navigate("about:blank", ref this.missing, ref this.missing, ref this.missing, ref this.missing);
-			
+		}
+
+		private void axWebBrowser_DocumentComplete(object sender, AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEvent e)
+		{
 			mshtml.IHTMLDocument2 htmlDocument2 = this.axWebBrowser.Document as mshtml.IHTMLDocument2;
+			if (htmlDocument2 == null)
+			{
+				return;
+			}
+			this.axWebBrowser.DocumentComplete -= new AxSHDocVw.DWebBrowserEvents2_DocumentCompleteEventHandler(this.axWebBrowser_DocumentComplete);
 			htmlDocument2.clear();
-			htmlDocument2.writeln(previewHtml); 
+			htmlDocument2.writeln(this.previewHtml); 
 			htmlDocument2.close();
 		}
 		#endregion
