@@ -100,6 +100,10 @@ namespace MSSupportTool
                 {
                     File.Delete(temporaryPathName + "RtfToHtmlConvert\\rtf.doc");
                 }
+                if (File.Exists(temporaryPathName + "RtfToHtmlConvert\\word.htm"))
+                {
+                    File.Delete(temporaryPathName + "RtfToHtmlConvert\\word.htm");
+                }
 
                 //
                 // Save rtf text
@@ -111,6 +115,12 @@ namespace MSSupportTool
             catch (IOException ioex)
             {
                 Log(ioex.Message);
+                Log("Leaving conversion thread: failed to generate temporary RTF file.");
+                return;
+            }
+            catch (UnauthorizedAccessException uaex)
+            {
+                Log(uaex.Message);
                 Log("Leaving conversion thread: failed to generate temporary RTF file.");
                 return;
             }
