@@ -84,6 +84,7 @@ namespace OblaVan.RentaDor.Common
 		public ActionEntities(ActionEntities actionEntities)
 		{
 			actionId		= actionEntities.ActionId;
+			completedMeetingID = actionEntities.CompletedMeetingID;
 			meetingID		= actionEntities.MeetingId;
 			title			= actionEntities.Title;
 			ownerId			= actionEntities.OwnerId;
@@ -377,6 +378,7 @@ namespace OblaVan.RentaDor.Common
 		public void Copy(ActionEntities actionEntities)
 		{
 			actionId		= actionEntities.ActionId;
+			completedMeetingID = actionEntities.CompletedMeetingID;
 			meetingID		= actionEntities.MeetingId;
 			title			= actionEntities.Title;
 			ownerId			= actionEntities.OwnerId;
