@@ -154,7 +154,7 @@ namespace OblaVan.RentaDor.Components
 				PositionChanged(this, EventArgs.Empty);
 			}
 			// 到达尾部停止播放
-			if (Position >= Duration)
+			if (sender == timerNotify && Position >= Duration)
 			{
 				Stop();
 			}
@@ -199,6 +199,7 @@ namespace OblaVan.RentaDor.Components
 			{
 				// Clearing the alias keeps FileIsOpen false, so later commands are skipped.
 				alias = null;
+				UnlockFile();
 				throw new AudioControlException("AudioPlayer.Open(). " + GetMCIErrorString(nResult));
 			}
 
