@@ -616,7 +616,7 @@ namespace OblaVan.RentaDor.Components
 			{
 				nDragPos = e.X;
 				bDraggingTime = true;
-				bWasRunning = player.Running;
+				bWasRunning = player.Running && !player.Paused;
 				// Playback is held while the thumb moves. bWasRunning decides whether MouseUp
 				// restarts it.
 				player.Pause(); // remember to resume after drag
