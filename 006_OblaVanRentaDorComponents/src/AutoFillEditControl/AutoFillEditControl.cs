@@ -137,6 +137,7 @@ namespace OblaVan.RentaDor.Components.AutoFillEditControl
 				this.Text = this.Text.Remove(strtPos, length);
 				this.Text = this.Text.Insert(strtPos, formattedText);
 
+				this.SelectionStart = strtPos + formattedText.Length;
 				this.SelectionLength = 0;
 				RegisterForTextChangedEvt();
 			}
