@@ -33,16 +33,20 @@ namespace OblaVan.RentaDor.Components
 
 
 		/// <summary>
-		/// Returns null when there are no jpg files; the count of all jpg files in the folder sets
-		/// how many numbered names are loaded.
+		/// Returns null when there are no jpg files for this attachment; the count of this attachment's
+		/// jpg files in the folder sets how many numbered names are loaded.
 		/// </summary>
 		public ArrayList LoadImages()
 		{
+			foreach(Image oldImage in imageList)
+			{
+				oldImage.Dispose();
+			}
 			imageList.Clear();
 		
 			try
 			{
-				string[] files = Directory.GetFiles(attachmentPath, "*.jpg");
+				string[] files = Directory.GetFiles(attachmentPath, attachment + "_*.jpg");
 
 				if(files.Length == 0)
 				{
@@ -53,7 +57,10 @@ namespace OblaVan.RentaDor.Components
 				{
 					string imageFileName = attachment + "_" + (i+1).ToString() + ".jpg";
 					string filePath = attachmentPath + imageFileName;
-					imageList.Add(Image.FromFile(filePath));
+					using(Image fileImage = Image.FromFile(filePath))
+					{
+						imageList.Add(new Bitmap(fileImage));
+					}
 				}				
 			}
 			catch(Exception ex)
@@ -70,7 +77,7 @@ namespace OblaVan.RentaDor.Components
 		/// </summary>
 		public void SaveImages(ArrayList images, bool overwrite)
 		{
-			imageList.Clear();
+			imageList = new ArrayList();
 
 			if(images == null)
 			{
