@@ -126,7 +126,7 @@ namespace OblaVan.RentaDor.Components
 				Invalidate();
 
 				// Releasing the mouse outside the pressed image's shape cancels the click.
-				if(regionDown.IsVisible(e.X, e.Y))
+				if(regionDown!=null ? regionDown.IsVisible(e.X, e.Y) : ClientRectangle.Contains(e.X, e.Y))
 				{
 					if(Click!=null)
 						Click(this, new EventArgs());
