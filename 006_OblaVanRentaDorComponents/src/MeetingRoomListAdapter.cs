@@ -59,7 +59,14 @@ namespace OblaVan.RentaDor.Components
 			string strSource = mrlist.GetData();
 
 			// Abort check, when no data exists.
-			if (strSource.Length <= 0) return true;
+			if (strSource.Length <= 0)
+			{
+				checker.SpellErrorFound -= new SpellChecker.SpellErrorFoundHandler(OnSpellErrorFound);
+				checker.WordChanged -= new SpellChecker.WordChangedHandler(OnWordChanged);
+				checker.CanClose -= new SpellChecker.CanCloseHandler(OnCanClose);
+				meetingroomlist = null;
+				return true;
+			}
 
 			// Split into string arrays
 			strList = strSource.Split(mrlist.Delimiter);
