@@ -819,6 +819,7 @@ namespace OblaVan.RentaDor.Components
 
 			string newWord = srcText.Substring(wordStart, wordEnd - wordStart);
 			wordCache.AddWord(newWord);
+			AddToCustomDictionary(newWord);
 
 			internalTextChange = true;
 			richtextboxText.SelectionStart = wordStart;
