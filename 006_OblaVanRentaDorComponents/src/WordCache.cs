@@ -115,6 +115,7 @@ namespace OblaVan.RentaDor.Components
 		{
 			try
 			{
+				Directory.CreateDirectory(Path.GetDirectoryName(cacheFilePath));
 				// Passing false overwrites the file with the whole list, and the keys come out in
 				// sorted order.
 				StreamWriter writer = new StreamWriter(cacheFilePath, false);
