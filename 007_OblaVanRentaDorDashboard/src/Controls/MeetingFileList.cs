@@ -167,6 +167,9 @@ namespace OblaVan.RentaDor.Dashboard.Controls
 					meetingFile = (meetingFiles[tag] as MeetingFiles);
 				}
 
+				if(meetingFile == null)
+					return;
+
 				// Only PIM adapter failures are caught here; a data failure while filling the
 				// footer is handled inside and the mail still opens.
 				try
