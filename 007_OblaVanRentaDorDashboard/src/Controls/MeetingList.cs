@@ -193,7 +193,8 @@ namespace OblaVan.RentaDor.Dashboard.Controls
 				// start or edit blocked.
 				EnableAndDisableButtonsAsPerMeetingsInProgress();
 			}
-			else if(this.meetingsView.Items[currentSelectedIndex] != null
+			else if(currentSelectedIndex >= 0 && currentSelectedIndex < this.meetingsView.Items.Count
+				&& this.meetingsView.Items[currentSelectedIndex] != null
 				&& this.meetingsView.Items[currentSelectedIndex].Focused == true)
 			{
 				// When the selection is cleared but the last selected row still has focus, it is
