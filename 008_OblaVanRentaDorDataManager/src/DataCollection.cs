@@ -487,7 +487,7 @@ namespace OblaVan.RentaDor.DataManager
                     {
                         cacheMeeting = current;
                     }
-                    else if (meetingEntities.GlobalUniqueId == current.GlobalUniqueId)
+                    else if (!globalUniqueIdEmptyOrNull && meetingEntities.GlobalUniqueId == current.GlobalUniqueId)
                     {
                         cacheMeeting = current;
                     }
@@ -502,7 +502,7 @@ namespace OblaVan.RentaDor.DataManager
                     {
                         cacheMeeting = current;
                     }
-                    else if (meetingEntities.GlobalUniqueId == current.GlobalUniqueId && (meetingEntities.ScheduledStartDateTime == current.ScheduledStartDateTime))
+                    else if (!globalUniqueIdEmptyOrNull && meetingEntities.GlobalUniqueId == current.GlobalUniqueId && (meetingEntities.ScheduledStartDateTime == current.ScheduledStartDateTime))
                     {
                         cacheMeeting = current;
                     }
@@ -732,7 +732,8 @@ namespace OblaVan.RentaDor.DataManager
             allActionItems = FillActionItems(ActionItemType.AllItems, ViewType.ActiveItemView);
             myActionItems = FillActionItems(ActionItemType.MyActionItems, ViewType.ActiveItemView);
 
-            SetAIReminderEvent(true);
+            if (SetAIReminderEvent != null)
+                SetAIReminderEvent(true);
         }
         public static void ReloadParentMeeting(long meetingId)
         {
@@ -775,7 +776,8 @@ namespace OblaVan.RentaDor.DataManager
                 completedActionItems = FillActionItems(ActionItemType.CompletedItems, ViewType.ActiveItemView);
                 allActionItems = FillActionItems(ActionItemType.AllItems, ViewType.ActiveItemView);
                 myActionItems = FillActionItems(ActionItemType.MyActionItems, ViewType.ActiveItemView);
-                SetAIReminderEvent(true);
+                if (SetAIReminderEvent != null)
+                    SetAIReminderEvent(true);
 
                 if (RefreshViewImmediatelyEvent != null)
                 {
@@ -820,7 +822,8 @@ namespace OblaVan.RentaDor.DataManager
                 completedActionItems = FillActionItems(ActionItemType.CompletedItems, ViewType.ActiveItemView);
                 allActionItems = FillActionItems(ActionItemType.AllItems, ViewType.ActiveItemView);
                 myActionItems = FillActionItems(ActionItemType.MyActionItems, ViewType.ActiveItemView);
-                SetAIReminderEvent(true);
+                if (SetAIReminderEvent != null)
+                    SetAIReminderEvent(true);
             }
         }
 
@@ -853,7 +856,8 @@ namespace OblaVan.RentaDor.DataManager
                 completedActionItems = FillActionItems(ActionItemType.CompletedItems, ViewType.ActiveItemView);
                 allActionItems = FillActionItems(ActionItemType.AllItems, ViewType.ActiveItemView);
                 myActionItems = FillActionItems(ActionItemType.MyActionItems, ViewType.ActiveItemView);
-                SetAIReminderEvent(true);
+                if (SetAIReminderEvent != null)
+                    SetAIReminderEvent(true);
             }
         }
 
