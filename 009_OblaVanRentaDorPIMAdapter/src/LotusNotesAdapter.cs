@@ -438,7 +438,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                                 NotesMIMEHeader mimeHeader = null;
                                 mimeHeader = mimeEntityChild.CreateHeader("Content-Type");
                                 if (mimeHeader == null) { logger.Info("------- LOTUSNOTES: header is null --------"); }
-                                mimeHeader.SetHeaderVal("multipart / mixed");
+                                mimeHeader.SetHeaderVal("application/octet-stream");
                                 mimeHeader = mimeEntityChild.CreateHeader("Content-Disposition");
                                 mimeHeader.SetHeaderValAndParams(
                                 String.Format("attachment; filename={0}", name));
@@ -459,9 +459,9 @@ namespace OblaVan.RentaDor.PIMAdapter
                                         logger.Info("------- LOTUSNOTES: Stream Opened -------");
                                     }
 
-                                    // Every attachment is labelled image/jpeg, whatever the file
-                                    // actually is.
-                                    mimeEntityChild.SetContentFromBytes(attStream, "image/jpeg", MIME_ENCODING.ENC_IDENTITY_BINARY);
+                                    // Every attachment is labelled application/octet-stream,
+                                    // whatever the file actually is.
+                                    mimeEntityChild.SetContentFromBytes(attStream, "application/octet-stream", MIME_ENCODING.ENC_IDENTITY_BINARY);
 
                                 }
                                 catch (Exception e)
