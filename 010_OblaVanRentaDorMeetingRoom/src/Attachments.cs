@@ -66,6 +66,7 @@ namespace OblaVan.RentaDor.MeetingRoom
 	}
 	
 	//Attachments
+	[Serializable]
 	public class Attachments : CollectionBase
 	{
 		public Attachments()
