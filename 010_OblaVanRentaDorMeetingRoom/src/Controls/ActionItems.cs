@@ -676,9 +676,12 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                             owner = owner + EMAIL_DELIMITER;
 
                         owners += owner;
-                        // A new owner's email is always read from AiOwnersDictionary, even when
-                        // the owner entry is itself an email address.
-                        emails += AiOwnersDictionary[searchKey].ToString();
+                        // A new owner's email is read from AiOwnersDictionary, or is the entry
+                        // itself when it is an email address not in the dictionary.
+                        if (CoreObjects.C3.Utils.Utils.IsValidEmail(searchKey) && !AiOwnersDictionary.Contains(searchKey))
+                            emails += searchKey;
+                        else
+                            emails += AiOwnersDictionary[searchKey].ToString();
 
                         if (!emails.EndsWith(EMAIL_DELIMITER.ToString()))
                             emails = emails + EMAIL_DELIMITER;
