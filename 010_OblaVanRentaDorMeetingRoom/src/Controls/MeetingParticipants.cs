@@ -1693,6 +1693,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 {
                     // It was previously added but later got removed from the list...
                     existingParticipant.DBStatus = enumDBStatus.Existing;
+                    this.RefreshParticipantsList();
                 }
             }
             catch (Exception ex)
