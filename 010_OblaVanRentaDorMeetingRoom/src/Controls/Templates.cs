@@ -468,6 +468,9 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 // Add custom templates to the list view
                 foreach (string templateName in this.customTemplates)
                 {
+                    if (this.deletedCustomTemplates.Contains(templateName))
+                        continue;
+
                     string formattedTemplateName = templateName;
                     if (setAsDefaultTemplate == formattedTemplateName)
                         formattedTemplateName = formattedTemplateName + DEFAULT_STRING;
