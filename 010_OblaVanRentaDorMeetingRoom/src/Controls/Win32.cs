@@ -35,9 +35,9 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             public IntPtr hIcon;
             public int nIconIndex;
             public uint nAttributes;
-            [MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string strDisplayName;
-            [MarshalAs(UnmanagedType.LPStr)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
             public string strTypeName;
         }
     }
