@@ -568,6 +568,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                         // Every copy keeps the source ActionId, so the per-owner copies share one
                         // ActionId.
                         aetiemEntities.ActionId = actionEntities.ActionId;
+                        aetiemEntities.MeetingId = actionEntities.MeetingId;
                         aetiemEntities.IsReminderActive = actionEntities.IsReminderActive;
                         aetiemEntities.ReminderDateTime = actionEntities.ReminderDateTime;
 
