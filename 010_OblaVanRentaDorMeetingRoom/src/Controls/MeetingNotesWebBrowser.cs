@@ -99,7 +99,12 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 // Written by the options page with the same Font converter.
                 System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Font));
                 minutes.RichTextBox.Font = (Font)converter.ConvertFromString(Preferences.GetValue("MeetingNotesDefaultFont", "Times New Roman, 12pt"));
-                minutes.RichTextBox.ForeColor = Color.FromName(Preferences.GetValue("MeetingNotesDefaultFontColor", "Black"));
+                string notesColorName = Preferences.GetValue("MeetingNotesDefaultFontColor", "Black");
+                Color notesColor = Color.FromName(notesColorName);
+                int notesArgb;
+                if (!notesColor.IsKnownColor && int.TryParse(notesColorName, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out notesArgb))
+                    notesColor = Color.FromArgb(notesArgb);
+                minutes.RichTextBox.ForeColor = notesColor;
             }
             catch (Exception ex)
             {
