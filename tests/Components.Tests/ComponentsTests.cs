@@ -16,11 +16,11 @@ namespace RentaDor.Tests
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
         }
 
-        private static void WriteSilentWav(string path, int seconds)
+        private static void WriteSilentWav(string path, double seconds)
         {
             using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
             {
-                int rate = 8000, length = rate * 2 * seconds;
+                int rate = 8000, length = (int)(rate * seconds) * 2;
                 writer.Write("RIFF".ToCharArray()); writer.Write(36 + length);
                 writer.Write("WAVEfmt ".ToCharArray()); writer.Write(16);
                 writer.Write((short)1); writer.Write((short)1); writer.Write(rate); writer.Write(rate * 2);
@@ -152,6 +152,20 @@ namespace RentaDor.Tests
             player.Close();
             Assert.False(player.FileIsOpen);
             File.OpenWrite(file).Close();
+        }
+
+        [Fact]
+        public void AClipShorterThanASecondStopsWhenAsked()
+        {
+            string file = NewFile(".wma");
+            WriteSilentWav(file, 0.5);
+            AudioPlayer player = new AudioPlayer();
+            player.Open(file);
+            player.Play();
+            Assert.True(player.Running);
+            player.Stop();
+            Assert.False(player.Running);
+            player.Close();
         }
     }
 }

@@ -99,6 +99,10 @@ namespace RentaDor.Tests
             MeetingEntities old = NewMeeting("Kick-off", DateTime.Today.AddDays(-DataManager.previousMeetingsLimit - 10));
             dataManager.RaiseSaveMeetingEvent(dataManager.SaveMeeting(recent));
             dataManager.RaiseSaveMeetingEvent(dataManager.SaveMeeting(old));
+            MeetingEntities noGuid = NewMeeting("Site walk", DateTime.Today.AddDays(-3));
+            noGuid.GlobalUniqueId = string.Empty;
+            noGuid.PimItemId = "item-a";
+            dataManager.RaiseSaveMeetingEvent(dataManager.SaveMeeting(noGuid));
             DataManager.MeetingSaved -= onSaved;
 
             DataCollection.RefreshMeetingsCache(saved);
@@ -108,6 +112,16 @@ namespace RentaDor.Tests
                 cached.Add(meeting.MeetingId);
             Assert.Contains(recent.MeetingId, cached);
             Assert.DoesNotContain(old.MeetingId, cached);
+
+            // A mail-client meeting without a global id is known by its own item id only.
+            MeetingEntities found, other = NewMeeting("Site walk", noGuid.ScheduledStartDateTime);
+            other.GlobalUniqueId = string.Empty;
+            other.PimItemId = "item-b";
+            DataCollection.GetMeetingExistsBasedOnPIMGuid(other, out found);
+            Assert.Null(found);
+            other.PimItemId = "item-a";
+            DataCollection.GetMeetingExistsBasedOnPIMGuid(other, out found);
+            Assert.Equal(noGuid.MeetingId, found.MeetingId);
         }
 
         [Fact]

@@ -120,6 +120,19 @@ namespace RentaDor.Tests
             Assert.Equal("ann@example.com", first.OwnerEmail);
             Assert.Equal("bo@example.com", second.OwnerEmail);
             Assert.Equal(enumDBStatus.NEW, second.DBStatus);
+
+            // A completed item of a saved meeting, its second owner an address that no participant has.
+            entered = new ActionEntities();
+            entered.Title = "Book the venue";
+            entered.Owner = "Bo Chan;carl@example.org";
+            entered.MeetingId = 7;
+            entered.Status = ActionItemStatus.Completed;
+            Call(pod, "AddActionItemForEachOwner", entered, string.Empty);
+
+            Assert.Equal(4, pod.ActionItemData.Count);
+            ActionEntities carl = (ActionEntities)pod.ActionItemData[3];
+            Assert.Equal("carl@example.org", carl.OwnerEmail);
+            Assert.Equal(7UL, carl.CompletedMeetingID);
         }
 
         [Fact]
