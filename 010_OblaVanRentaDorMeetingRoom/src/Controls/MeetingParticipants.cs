@@ -592,7 +592,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                     if (Utils.IsValidEmail(participant.Email) && !CheckIfParticipantExists(participant.Email, out participantOut))
                     {
                         // Add the participant to the participants list... 
-                        //changed for bug 18116. Add the organizer to the first in the participant list
+                        //Add the organizer first in the participant list
                         if (i == 0)
                             participantsList.Insert(0, participant);
                         else

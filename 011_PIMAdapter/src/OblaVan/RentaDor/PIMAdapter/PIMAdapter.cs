@@ -2050,8 +2050,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                                                     RDOAddressEntry addressEntry = null;
                                                     try
                                                     {
-                                                        //Changed the location of this statement out of the below if-block for 
-                                                        // fixing the issue #5987 - Pulling a distribution list.
+                                                        // The address entry is read first, so the check below also finds a distribution list.
                                                         if (rdoRecipient != null)
                                                         {
                                                             addressEntry = rdoRecipient.AddressEntry;
@@ -2209,7 +2208,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                             + "; GID:" + PIMAppt.UniqueId);    
 
                         int count = PIMAppt.Recipients.Count;
-                        //Added to fix the issue #5987 - Pulling a distribution list.
+                        // The indexes of the distribution lists whose members are added below.
                         ArrayList departedRecipientIndexCol = new ArrayList();
                         // The loop bound is captured before expansion, so appended list members
                         // are not resolved again. The i+1 below maps the 0-based PIM index onto
@@ -2223,14 +2222,13 @@ namespace OblaVan.RentaDor.PIMAdapter
                             {
                                 logger.Debug("GetMeetingItem_entryID:Resolving email addess for name:" + rdoRecipient.Name );
 
-                                //Changed the location of this statement out of the below if-block for 
-                                //fixing the issue #5987 - Pulling a distribution list.
+                                // The address entry is read first, so the check below also finds a distribution list.
                                 if (rdoRecipient != null)
                                 {
                                     addressEntry = rdoRecipient.AddressEntry;
                                 }
 
-                                // fix for bug#4854 - outlook distribution lists sent through rentador, not filled in in laptop.
+                                // A distribution list is replaced by its members.
                                 if (addressEntry != null && addressEntry.Type == PERSONAL_DISTLIST)
                                 {
                                     // this type is for distribution lists so recipients need to be added.
@@ -2262,7 +2260,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                                 logger.Error(@"GetMeetingItem_entryID: Got exception while resolving the email address. Continuing with the next recipient", ex);
                             }
                         }
-                        //Fix for issue #5987 - Pulling a distribution list.
+                        // The expanded distribution lists themselves are removed, last index first.
                         for (int i = departedRecipientIndexCol.Count - 1; i >= 0; i--)
                         {
                             PIMAppt.Recipients.Remove((int)departedRecipientIndexCol[i]);
