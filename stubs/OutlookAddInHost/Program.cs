@@ -1,4 +1,4 @@
-// Example host for the Outlook add-in (012): it does the mail client's part, which the mail client does on Windows,
+// Example host for the Outlook add-in: it does the mail client's part, which the mail client does on Windows,
 // and no more. It creates the Outlook stand-in's Application with its main window, creates the add-in's start
 // class and calls its startup, then shows a window with a button per command-bar button the add-in added (the
 // RentaDor bar, File > New, the calendar's context menu) and per calendar event (an item added, changed, removed,

@@ -1,6 +1,6 @@
-/* Stands in for kernel32's Beep under Mono for the meeting room (010): the participants pod beeps on a
+/* Stands in for kernel32's Beep under Mono for the meeting room: the participants pod beeps on a
  * duplicate entry. There is no PC speaker here; the tone is written as the terminal bell on stderr.
- * Mapped by <dllmap> in OblaVan.RentaDor.MeetingRoom.dll.config; built by 010's project with gcc. */
+ * Mapped by <dllmap> in OblaVan.RentaDor.MeetingRoom.dll.config; built by the meeting room's project with gcc. */
 #include <stdint.h>
 #include <unistd.h>
 

@@ -1,6 +1,6 @@
-/* Stands in for the Windows calls of the support tool (004) under Mono, answered from this machine:
+/* Stands in for the Windows calls of the support tool under Mono, answered from this machine:
  * kernel32 GlobalMemoryStatus and rasapi32 RasEnumConnections/RasGetErrorString.
- * Mapped by <dllmap> in MSSupportTool.exe.config; built by 004's project with gcc. */
+ * Mapped by <dllmap> in MSSupportTool.exe.config; built by the support tool's project with gcc. */
 #include <stdint.h>
 #include <sys/resource.h>
 #include <sys/sysinfo.h>
