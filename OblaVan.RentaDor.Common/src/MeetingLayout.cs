@@ -22,7 +22,7 @@ namespace OblaVan.RentaDor.Common
         private bool sendEmailUpdate = false;
         private string currentUserName = string.Empty;
         private string currentUserEmail = string.Empty;
-        private ArrayList pastMeeetingList = new ArrayList();
+        private ArrayList pastMeetingList = new ArrayList();
         private string embeddingImageFolder = string.Empty;
 
         #endregion
@@ -198,11 +198,11 @@ namespace OblaVan.RentaDor.Common
         {
             set
             {
-                this.pastMeeetingList = value;
+                this.pastMeetingList = value;
             }
             get
             {
-                return pastMeeetingList;
+                return pastMeetingList;
             }
         }
 

@@ -239,7 +239,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             this.lstActionItems.UseCompatibleStateImageBehavior = false;
             this.lstActionItems.View = System.Windows.Forms.View.Details;
             this.lstActionItems.DoubleClick += new System.EventHandler(this.lstActionItems_DoubleClick);
-            this.lstActionItems.SelectedIndexChanged += new System.EventHandler(this.lstActionItems_SecectionChange);
+            this.lstActionItems.SelectedIndexChanged += new System.EventHandler(this.lstActionItems_SelectedIndexChanged);
             this.lstActionItems.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lstActionItems_KeyDown);
             this.lstActionItems.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lstActionItems_ColumnClick);
             this.lstActionItems.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lstActionItems_MouseMove);
@@ -534,54 +534,54 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
 
                     if (owner != string.Empty)
                     {
-                        ActionEntities aetiemEntities = new ActionEntities();
-                        aetiemEntities.Title = actionEntities.Title;
-                        aetiemEntities.Owner = owner;
+                        ActionEntities newActionEntities = new ActionEntities();
+                        newActionEntities.Title = actionEntities.Title;
+                        newActionEntities.Owner = owner;
 
                         // Relies on emailsList having at least as many entries as ownersList. If
                         // an owner has no email, the owner text itself is stored as the email.
                         string ownerEmail = emailsList[counter];
                         if (null == ownerEmail || ownerEmail == string.Empty)
                         {
-                            aetiemEntities.OwnerEmail = owner;
+                            newActionEntities.OwnerEmail = owner;
                         }
                         else
                         {
-                            aetiemEntities.OwnerEmail = ownerEmail;
+                            newActionEntities.OwnerEmail = ownerEmail;
                         }
 
-                        aetiemEntities.AssignedDateTime = DateTime.Now;
-                        aetiemEntities.Attachments = actionEntities.Attachments;
-                        aetiemEntities.DueDateTime = actionEntities.DueDateTime;
-                        aetiemEntities.Notes = actionEntities.Notes;
+                        newActionEntities.AssignedDateTime = DateTime.Now;
+                        newActionEntities.Attachments = actionEntities.Attachments;
+                        newActionEntities.DueDateTime = actionEntities.DueDateTime;
+                        newActionEntities.Notes = actionEntities.Notes;
 
                         // The copy whose owner matches ownerName keeps the WRITABLE state, so it
                         // is saved as an update of the existing record. Every other owner's copy
                         // is NEW. New items pass string.Empty here, so all of their copies are
                         // NEW.
                         if (ownerName == owner)
-                            aetiemEntities.DBStatus = enumDBStatus.WRITABLE;
+                            newActionEntities.DBStatus = enumDBStatus.WRITABLE;
                         else
-                            aetiemEntities.DBStatus = enumDBStatus.NEW;
+                            newActionEntities.DBStatus = enumDBStatus.NEW;
 
-                        aetiemEntities.LastUpdatedTime = DateTime.Now;
+                        newActionEntities.LastUpdatedTime = DateTime.Now;
                         // Every copy keeps the source ActionId, so the per-owner copies share one
                         // ActionId.
-                        aetiemEntities.ActionId = actionEntities.ActionId;
-                        aetiemEntities.MeetingId = actionEntities.MeetingId;
-                        aetiemEntities.IsReminderActive = actionEntities.IsReminderActive;
-                        aetiemEntities.ReminderDateTime = actionEntities.ReminderDateTime;
+                        newActionEntities.ActionId = actionEntities.ActionId;
+                        newActionEntities.MeetingId = actionEntities.MeetingId;
+                        newActionEntities.IsReminderActive = actionEntities.IsReminderActive;
+                        newActionEntities.ReminderDateTime = actionEntities.ReminderDateTime;
 
-                        aetiemEntities.Status = actionEntities.Status;
-                        aetiemEntities.CompletedDateTime = actionEntities.CompletedDateTime;
+                        newActionEntities.Status = actionEntities.Status;
+                        newActionEntities.CompletedDateTime = actionEntities.CompletedDateTime;
                         // A completed task records its own MeetingId as the meeting where it was
                         // completed. Any other status resets this to 0.
-                        if (ActionItemStatus.Completed == aetiemEntities.Status)
-                            aetiemEntities.CompletedMeetingID = (ulong) aetiemEntities.MeetingId;
+                        if (ActionItemStatus.Completed == newActionEntities.Status)
+                            newActionEntities.CompletedMeetingID = (ulong) newActionEntities.MeetingId;
                         else
-                            aetiemEntities.CompletedMeetingID = 0;
+                            newActionEntities.CompletedMeetingID = 0;
 
-                        actionItems.Add(aetiemEntities);
+                        actionItems.Add(newActionEntities);
                     }
                 }
             }
@@ -615,11 +615,10 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                     owners += (owner + EMAIL_DELIMITER + " ");
             }
 
-            string ownersEmail = owners;
-            if (ownersEmail.LastIndexOf(EMAIL_DELIMITER.ToString()) >= 0)
+            if (owners.LastIndexOf(EMAIL_DELIMITER.ToString()) >= 0)
             {
-                int lastPosition = ownersEmail.LastIndexOf(EMAIL_DELIMITER.ToString());
-                owners = ownersEmail.Substring(0, lastPosition);
+                int lastPosition = owners.LastIndexOf(EMAIL_DELIMITER.ToString());
+                owners = owners.Substring(0, lastPosition);
             }
 
             return owners;
@@ -1059,7 +1058,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// If any selected row is from a past meeting, delete and in-place title editing are
         /// disabled for the whole selection, while edit through the dialog stays available.
         /// </summary>
-        private void lstActionItems_SecectionChange(
+        private void lstActionItems_SelectedIndexChanged(
             object sender, EventArgs e)
         {
             if (!DisableEditAndRemoveButtonsIfNoSelectedItem())
@@ -1293,10 +1292,10 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// Replaces the past-meeting list with a shallow copy of the given list. Rows are rebuilt
         /// only on the next RefreshActionItemsList.
         /// </summary>
-        public void UpdatePastMeetingEntities(ArrayList pastMeeetingList)
+        public void UpdatePastMeetingEntities(ArrayList pastMeetingList)
         {
             pastEntitiesList.Clear();
-            pastEntitiesList.AddRange(pastMeeetingList);
+            pastEntitiesList.AddRange(pastMeetingList);
         }
 
         /// <summary>
@@ -1308,14 +1307,14 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
             try
             {
                 ActionItemDetailsForm actionItemsDetailForm = new ActionItemDetailsForm(MeetingParticipantsPod.GetParticipants(), AIDialogInvokeLocation.MeetingRoom, activeProject);
-                ActionEntities actionEntitiy = new ActionEntities();
+                ActionEntities actionEntity = new ActionEntities();
                 owner = owner.Trim();
-                if (owner.EndsWith(";"))
+                if (owner.EndsWith(EMAIL_DELIMITER.ToString()))
                     owner = owner.Substring(0, owner.Length - 1);
-                actionEntitiy.Owner = owner;
-                actionEntitiy.DueDateTime = DateTime.Today.AddDays(7);
+                actionEntity.Owner = owner;
+                actionEntity.DueDateTime = DateTime.Today.AddDays(7);
 
-                actionItemsDetailForm.InitializeFromActionEntities(actionEntitiy, false);
+                actionItemsDetailForm.InitializeFromActionEntities(actionEntity, false);
 
                 if (actionItemsDetailForm.ShowDialog(this) == DialogResult.OK)
                 {
@@ -1859,14 +1858,14 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 string tmpTxt = text.Replace("\r\n", tempDelimiter.ToString());
 
                 string[] tmpLines = tmpTxt.Split(tempDelimiter);
-                string elipesesString = string.Empty;
+                string ellipsis = string.Empty;
 
                 // Split always returns at least one entry, so with maxNumOfLines = 1 this branch
                 // is always taken.
                 if (tmpLines.Length >= maxNumOfLines)
                 {
                     if (tmpLines.Length > maxNumOfLines)
-                        elipesesString = "...";
+                        ellipsis = "...";
                 
                     // show only first maxNumOfLines lines
                     for (int lineCount = 1; lineCount <= maxNumOfLines; lineCount++)
@@ -1875,7 +1874,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                         if (line.Length > numOfCharsPerLine)
                         {
                             line = line.Substring(0, numOfCharsPerLine);
-                            elipesesString = "...";
+                            ellipsis = "...";
                         }
 
                         tooltipTxt += line;
@@ -1884,7 +1883,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                             tooltipTxt = tooltipTxt + "\n" + spaces;
                     }
 
-                    tooltipTxt += elipesesString;
+                    tooltipTxt += ellipsis;
                 }
                 else
                 {
@@ -1903,7 +1902,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         private string BreakTextToLinesOverload(string text, int numOfCharsPerLine, string spaces, int maxNumOfLines)
         {
             string tooltipTxt = string.Empty;
-            string elipseis = string.Empty;
+            string ellipsis = string.Empty;
 
             if (text != string.Empty)
             {
@@ -1912,7 +1911,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 if (countOfLinesToBeShown > maxNumOfLines)
                 {
                     countOfLinesToBeShown = maxNumOfLines;
-                    elipseis = "...";
+                    ellipsis = "...";
                 }
 
                 for (int lineCount = 1; lineCount <= countOfLinesToBeShown; lineCount++)
@@ -1942,7 +1941,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 }
             }
 
-            tooltipTxt += elipseis;
+            tooltipTxt += ellipsis;
             return tooltipTxt;
         }
     }
