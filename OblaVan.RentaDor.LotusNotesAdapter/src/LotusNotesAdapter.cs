@@ -260,8 +260,8 @@ namespace OblaVan.RentaDor.PIMAdapter
                 System.Array LNViewValues;
                 DateTime recurrenceNextStartDate;
                 DateTime recurrenceNextEndDate;
-                DateTime TimeContainer1;
-                DateTime TimeContainer2;
+                DateTime meetingStartTime;
+                DateTime meetingEndTime;
 
 
                 try
@@ -296,21 +296,19 @@ namespace OblaVan.RentaDor.PIMAdapter
                             recurrenceNextEndDate = (DateTime)LNViewValues.GetValue(0);
 
 
-                            TimeContainer1 = GetLNDocumentItemValueDateTime(LNAppointmentDocument, "startTime");
-                            TimeContainer2 = GetLNDocumentItemValueDateTime(LNAppointmentDocument, "endTime");
+                            meetingStartTime = GetLNDocumentItemValueDateTime(LNAppointmentDocument, "startTime");
+                            meetingEndTime = GetLNDocumentItemValueDateTime(LNAppointmentDocument, "endTime");
                             // The length comes from the document's startTime and endTime items.
                             // For example, 09:00 to 10:30 gives 1.5 hours, so an occurrence at
                             // 14:00 ends at 15:30.
-                            TimeSpan TimeDiff = TimeContainer2.Subtract(TimeContainer1);
+                            TimeSpan TimeDiff = meetingEndTime.Subtract(meetingStartTime);
 
                             recurrenceNextEndDate = recurrenceNextEndDate.AddHours(TimeDiff.TotalHours);
-                            IPIMAppointment appt0;
 
                             // Each matching entry produces one appointment that carries the times
                             // of that occurrence, so one repeating meeting can appear several
                             // times in the result.
-                            appt0 = PopulatePIMApptFromLNAppt(LNAppointmentDocument, recurrenceNextStartDate, recurrenceNextEndDate);
-                            pimAppointments.Add(appt0);
+                            pimAppointments.Add(PopulatePIMApptFromLNAppt(LNAppointmentDocument, recurrenceNextStartDate, recurrenceNextEndDate));
 
                         }
                         LNViewEntry = LNAppointmentEntryCollection.GetNextEntry(LNViewEntry);
@@ -640,8 +638,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                     // was no Recipients collection.
                     if (toStatic == null)
                     {
-                        string sendToNull = "";
-                        toStatic = sendToNull;
+                        toStatic = "";
                     }
 
                     //Adding attachments in case there are any..
@@ -851,10 +848,10 @@ namespace OblaVan.RentaDor.PIMAdapter
             {
                 // Only the date part is passed as MM/dd/yyyy, so the range covers whole days and
                 // any time of day on startDate or endDate is dropped.
-                string StartDate = startDate.ToString("MM/dd/yyyy");
-                string endDate1 = endDate.ToString("MM/dd/yyyy");
-                NotesDateTime LNStartDateTime = s.CreateDateTime(StartDate);
-                NotesDateTime LNEndDateTime = s.CreateDateTime(endDate1);
+                string startDateText = startDate.ToString("MM/dd/yyyy");
+                string endDateText = endDate.ToString("MM/dd/yyyy");
+                NotesDateTime LNStartDateTime = s.CreateDateTime(startDateText);
+                NotesDateTime LNEndDateTime = s.CreateDateTime(endDateText);
                 NotesDateRange LNDateRange = s.CreateDateRange();
                 LNDateRange.StartDateTime = LNStartDateTime;
                 LNDateRange.EndDateTime = LNEndDateTime;
@@ -863,8 +860,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                 NotesView LNCalendarView = GetCalendarDB().GetView("Calendar");
                 // The lookup uses the date range as its key. Passing false for exact match lets a
                 // view entry match on part of the key.
-                NotesViewEntryCollection LNAppointmentEntryCollection = LNCalendarView.GetAllEntriesByKey(LNDateRange, false);
-                return LNAppointmentEntryCollection;
+                return LNCalendarView.GetAllEntriesByKey(LNDateRange, false);
 
 
             }
@@ -876,7 +872,6 @@ namespace OblaVan.RentaDor.PIMAdapter
             /// </summary>
             private Domino.NotesDocument GetLNAppointmentByKey(string uniqueID)
             {
-                Domino.NotesDocument LNAppointment=null;
 
                 Domino.NotesDatabase CalendarDB = GetCalendarDB();
                 if (CalendarDB != null)
@@ -889,7 +884,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                         return CalendarView.GetDocumentByKey(uniqueID.Trim(), true);
                     }
                 }
-                return LNAppointment;
+                return null;
             }
 
 
@@ -1064,7 +1059,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                             if (recip.Address.Equals(""))
                                 recip.Address = RecipientAddress;
                             recip.Type = PIMAdapter.RecipientType.olTo;
-                            recipients.Add((IPIMRecipient)recip);
+                            recipients.Add(recip);
                         }
 
                     }
@@ -1086,7 +1081,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                             recip.Address = RecipientAddress;
                         // Required attendees are typed as To, the same as SendTo entries.
                         recip.Type = PIMAdapter.RecipientType.olTo;
-                        recipients.Add((IPIMRecipient)recip);
+                        recipients.Add(recip);
                     }
 
                 }
@@ -1104,7 +1099,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                         if (recip.Address.Equals(""))
                             recip.Address = RecipientAddress;
                         recip.Type = PIMAdapter.RecipientType.olCC;
-                        recipients.Add((IPIMRecipient)recip);
+                        recipients.Add(recip);
                     }
 
                 }
@@ -1121,7 +1116,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                         if (recip.Address.Equals(""))
                             recip.Address = RecipientAddress;
                         recip.Type = PIMAdapter.RecipientType.olBCC;
-                        recipients.Add((IPIMRecipient)recip);
+                        recipients.Add(recip);
                     }
 
                 }
@@ -1252,11 +1247,11 @@ namespace OblaVan.RentaDor.PIMAdapter
                      
                     DateTime appointmentDate=GetLNDocumentItemValueDateTime(LNDocument,"StartDate");
                                             
-                    DateTime nextStartTime=GetLNDocumentItemValueDateTime(LNDocument,"RepeatStartDate"); 
+                    DateTime repeatStartDate=GetLNDocumentItemValueDateTime(LNDocument,"RepeatStartDate"); 
                     // If either date is missing, its value is 1 January 2000, so two missing dates
                     // compare as the same day.
-                    if (appointmentDate.Year==nextStartTime.Year && appointmentDate.Month==nextStartTime.Month &&
-                            appointmentDate.Day==nextStartTime.Day)
+                    if (appointmentDate.Year==repeatStartDate.Year && appointmentDate.Month==repeatStartDate.Month &&
+                            appointmentDate.Day==repeatStartDate.Day)
                         return RecurrenceState.olApptMaster;
                     else return RecurrenceState.olApptOccurrence;
 
@@ -1443,7 +1438,7 @@ namespace OblaVan.RentaDor.PIMAdapter
 
 			        foreach(Process process in processList)
 			        {
-				        if("NLNOTES" == ((string)process.ProcessName.ToUpper()))
+				        if("NLNOTES" == process.ProcessName.ToUpper())
 				        {
 					        return true;
 				        }
