@@ -153,7 +153,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 NavigateDocument(browserTabControl.SelectedTab, "about:blank");
 
                 CustomWebBrowser browser = (CustomWebBrowser)browserTabControl.SelectedTab.AttachedControl.Controls[0];
-                IHTMLDocument2 hTMLDocument2 = (IHTMLDocument2)((AxSHDocVw.AxWebBrowser)browser).Document;
+                IHTMLDocument2 hTMLDocument2 = (IHTMLDocument2)browser.Document;
                 hTMLDocument2.write(strWhiteboardText);
                 hTMLDocument2.close();
             }
@@ -551,13 +551,13 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 return;
             }
 
-            object ob = System.Type.Missing;
+            object missing = System.Type.Missing;
 
             // Navigate to URL.
             logger.Debug("Navigating " + fileName + "...");
             // The Missing arguments leave flags, target frame, post data and headers at their
             // defaults.
-            browserObj.Navigate(fileName, ref ob, ref ob, ref ob, ref ob);
+            browserObj.Navigate(fileName, ref missing, ref missing, ref missing, ref missing);
 
             // The restore runs after Navigate returns, whether or not the navigation later
             // completes; a failure is logged, not thrown.
@@ -683,9 +683,9 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
 
                     try
                     {
-                        object ob = false;
-                        object nullobj = System.Type.Missing;
-                        document.Close(ref ob, ref nullobj, ref nullobj);
+                        object saveChanges = false;
+                        object missing = System.Type.Missing;
+                        document.Close(ref saveChanges, ref missing, ref missing);
                     }
                     catch
                     {
@@ -738,9 +738,9 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
 
                     try
                     {
-                        object ob = false;
-                        object nullobj = System.Type.Missing;
-                        workbook.Close(ob, nullobj, nullobj);
+                        object saveChanges = false;
+                        object missing = System.Type.Missing;
+                        workbook.Close(saveChanges, missing, missing);
                 }
                 catch
                 {
