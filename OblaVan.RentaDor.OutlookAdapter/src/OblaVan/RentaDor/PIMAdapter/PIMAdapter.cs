@@ -1104,8 +1104,7 @@ namespace OblaVan.RentaDor.PIMAdapter
         /// <returns>It returns Outlook.MAPIFolder object</returns>
         private RDOFolder GetCalendarFolder()
         {
-            RDOFolder rdoCalendarFolder = rdoSession.GetDefaultFolder(rdoDefaultFolders.olFolderCalendar);
-            return rdoCalendarFolder;
+            return rdoSession.GetDefaultFolder(rdoDefaultFolders.olFolderCalendar);
         }
 
         /// <summary>
@@ -1203,7 +1202,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                 {
                     for (int i = 0; i < mailItem.Recipients.Count; i++)
                     {
-                        IPIMRecipient recipient = (IPIMRecipient)(mailItem.Recipients[i]);
+                        IPIMRecipient recipient = mailItem.Recipients[i];
                         // Recipients are added by display name, not by address, and left for
                         // ResolveAll to match.
                         safeMailItem.Recipients.Add(recipient.Name);
@@ -1328,13 +1327,13 @@ namespace OblaVan.RentaDor.PIMAdapter
             IPIMRecipient recipient = null;
 
             int windowHandle = 0;
-            bool isOwnerNull = false;
+            bool hasOwner = false;
 
-            // isOwnerNull is true when an owner is given. It is passed as the show-dialog flag, so
+            // hasOwner is true when an owner is given. It is passed as the show-dialog flag, so
             // a UI can appear only when there is an owner.
             if (owner != null)
             {
-                isOwnerNull = true;
+                hasOwner = true;
                 if (owner is IWin32Window)
                 {
                     IntPtr formHandle = ((IWin32Window)owner).Handle;
@@ -1347,7 +1346,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                 logger.Debug(@"Resolving email addess for:" + shortName);
 
                 // Resolve the name by checking the attendee name first and then trying the global address list.
-                RDOAddressEntry rdoAddressEntry = rdoSession.AddressBook.ResolveName(shortName, isOwnerNull, windowHandle);
+                RDOAddressEntry rdoAddressEntry = rdoSession.AddressBook.ResolveName(shortName, hasOwner, windowHandle);
                 if (rdoAddressEntry != null)
                 {
                     // Any entry with members is expanded as a list, with type 0. Other entries are
@@ -1538,15 +1537,15 @@ namespace OblaVan.RentaDor.PIMAdapter
                 // returns null.
                 if (buttons.Length==1)
                 {
-                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 1, (object)buttons.GetValue(0), MISSING, MISSING, windowHandle);
+                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 1, buttons.GetValue(0), MISSING, MISSING, windowHandle);
                 }
                 else if (buttons.Length==2)
                 {
-                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 2, (object)buttons.GetValue(0), (object)buttons.GetValue(1), MISSING, windowHandle);
+                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 2, buttons.GetValue(0), buttons.GetValue(1), MISSING, windowHandle);
                 }
                 else if (buttons.Length == 3)
                 {
-                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 3, (object)buttons.GetValue(0), (object)buttons.GetValue(1), (object)buttons.GetValue(2), windowHandle);
+                    addressBookRecipients = rdoAddressBook.ShowAddressBook(shortName, @"Select Names", false, true, 3, buttons.GetValue(0), buttons.GetValue(1), buttons.GetValue(2), windowHandle);
                 } 
                 if (addressBookRecipients != null)
                 {
@@ -2008,7 +2007,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                     }
                     else
                     {
-                        RDOItems rdoAppointmentItems = ((RDOFolder2)(rdoCalendarFolder as RDOFolder2)).GetActivitiesForTimeRange(startDate, endDate, true);
+                        RDOItems rdoAppointmentItems = (rdoCalendarFolder as RDOFolder2).GetActivitiesForTimeRange(startDate, endDate, true);
                         int counter = 1;
                         foreach (RDOAppointmentItem appointmentItem in rdoAppointmentItems)
                         {
