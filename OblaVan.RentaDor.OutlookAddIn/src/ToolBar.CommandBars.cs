@@ -13,10 +13,10 @@ namespace OblaVan.RentaDor.OutlookAddIn
 		//Office's built-in File > New menu
 		private const int FILE_NEW_POPUP_ID = 30037;
 
-		internal ToolBar(Outlook.Application olApplication, string addInExecutingLcoation)
+		internal ToolBar(Outlook.Application olApplication, string addInExecutingLocation)
 		{
 			this.olApplication = olApplication;
-			this.addInExecutingLcoation = addInExecutingLcoation;
+			this.addInExecutingLocation = addInExecutingLocation;
 			buttonsList = new ArrayList();
 			isOutlook2007 = Convert.ToInt32(olApplication.Version.Split('.')[0]) > OL_2003_VER_NUM;
 

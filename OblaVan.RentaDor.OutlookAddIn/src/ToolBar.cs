@@ -153,14 +153,14 @@ namespace OblaVan.RentaDor.OutlookAddIn
 
 		private static ILogger logger;
 		private MeetingData meetingData;
-		private string addInExecutingLcoation;
+		private string addInExecutingLocation;
 
 		private Outlook.MAPIFolder calendarFolder;
 		private Outlook.Items calendarItems;
 		private Outlook.Inspectors olInspectors;
 		//RentaDor2 Custom properties values
 		private string sp2Guid = "{BCCCDF5D-643B-49f2-8645-E62A0E90E1B8}";
-		private object sp2ObjectID = "MSAGENDAUPD";
+		private object sp2ObjectID = MS_AGENDA_ITEMS_UPD;
 		private int propertyID = Int32.MinValue;
 		private string trialFooterText1;
 		private string trialFooterText2;
@@ -181,7 +181,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 		{
 			try
 			{
-				string configFilePath = addInExecutingLcoation + "\\" + configFileName;
+				string configFilePath = addInExecutingLocation + "\\" + configFileName;
 				ServiceManager.Initialize(configFilePath);
 				logger = ServiceManager.LoggingService.GetLogger(typeof (ToolBar));
 				AddInUtils addInUtils = new AddInUtils();
@@ -427,7 +427,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 						if (btnAddAgenda != null)
 						{
 							//Add new Mask
-							AddPictureToButton(btnAddAgenda, "RentaDor", "RentaDor_Mask2");
+							AddPictureToButton(btnAddAgenda, ADD_AGENDA_BTN_IMAGE, "RentaDor_Mask2");
 							cmdBarAgenda.Protection = Office.MsoBarProtection.msoBarNoCustomize;
 							agendaCommandBar = cmdBarAgenda;
 							logger.Debug("Loading the agenda bar settings.");
@@ -537,13 +537,13 @@ namespace OblaVan.RentaDor.OutlookAddIn
 					}
 
 					logger.Debug("Showing custom form dialog");
-					ScheduleMeetingForm objScheduleMeetignForm = new ScheduleMeetingForm();
+					ScheduleMeetingForm scheduleMeetingForm = new ScheduleMeetingForm();
 
-					objScheduleMeetignForm.EnteredValues = customFormData;
+					scheduleMeetingForm.EnteredValues = customFormData;
 
-					if (objScheduleMeetignForm.ShowDialog() == DialogResult.OK)
+					if (scheduleMeetingForm.ShowDialog() == DialogResult.OK)
 					{
-						customFormData = objScheduleMeetignForm.EnteredValues;
+						customFormData = scheduleMeetingForm.EnteredValues;
 						logger.Debug("Got user entered values");
 
 						//Add / Update Meeting Properties
@@ -738,11 +738,11 @@ namespace OblaVan.RentaDor.OutlookAddIn
 		{
 			try
 			{
-				string helpFile = addInExecutingLcoation + "\\" + HELP_FILE;
+				string helpFile = addInExecutingLocation + "\\" + HELP_FILE;
 				if (File.Exists(helpFile))
 				{
 					Process startHelp = new Process();
-					startHelp.StartInfo.FileName = addInExecutingLcoation + "\\" + HELP_FILE;
+					startHelp.StartInfo.FileName = addInExecutingLocation + "\\" + HELP_FILE;
 					startHelp.Start();
 				}
 				else
@@ -785,18 +785,18 @@ namespace OblaVan.RentaDor.OutlookAddIn
 				string hostCode = AddInUtils.GetUserPropertyFromAppointment(MS_HOST_CODE2, olAppointmentItem).Trim();
 				string intlNumber = AddInUtils.GetUserPropertyFromAppointment(MS_INTL_NUMBER2, olAppointmentItem).Trim();
 				string meetingUrl = AddInUtils.GetUserPropertyFromAppointment(MS_MEETING_URL2, olAppointmentItem).Trim();
-				string particpantCode = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE2, olAppointmentItem).Trim();
+				string participantCode = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE2, olAppointmentItem).Trim();
 				string webLogin = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_LOGIN2, olAppointmentItem).Trim();
 				string webPassword = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_PASSWORD2, olAppointmentItem).Trim();
 				string isApptSent = AddInUtils.GetUserPropertyFromAppointment(MS_APPT_SENT2, olAppointmentItem).Trim();
 
 				logger.DebugFormat("User entered following details: {0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}", agendaItems,
 										 dialInNumber,
-										 hostCode, intlNumber, meetingUrl, particpantCode, webLogin, isApptSent);
+										 hostCode, intlNumber, meetingUrl, participantCode, webLogin, isApptSent);
 
 				bool emptyValues = false;
 				if (agendaItems == string.Empty && dialInNumber == string.Empty && hostCode == string.Empty &&
-					 intlNumber == string.Empty && meetingUrl == string.Empty && particpantCode == string.Empty && webLogin == string.Empty &&
+					 intlNumber == string.Empty && meetingUrl == string.Empty && participantCode == string.Empty && webLogin == string.Empty &&
 					 webPassword == string.Empty)
 				{
 					emptyValues = true;
@@ -807,7 +807,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 				string hostCode_upd = string.Empty;
 				string intlNumber_upd = string.Empty;
 				string meetingUrl_upd = string.Empty;
-				string particpantCode_upd = string.Empty;
+				string participantCode_upd = string.Empty;
 				string webLogin_upd = string.Empty;
 				string webPassword_upd = string.Empty;
 
@@ -817,12 +817,12 @@ namespace OblaVan.RentaDor.OutlookAddIn
 				hostCode_upd = AddInUtils.GetUserPropertyFromAppointment(MS_HOST_CODE_UPD, olAppointmentItem).Trim();
 				intlNumber_upd = AddInUtils.GetUserPropertyFromAppointment(MS_INTL_NUMBER_UPD, olAppointmentItem).Trim();
 				meetingUrl_upd = AddInUtils.GetUserPropertyFromAppointment(MS_MEETING_URL_UPD, olAppointmentItem).Trim();
-				particpantCode_upd = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE_UPD, olAppointmentItem).Trim();
+				participantCode_upd = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE_UPD, olAppointmentItem).Trim();
 				webLogin_upd = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_LOGIN_UPD, olAppointmentItem).Trim();
 				webPassword_upd = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_PASSWORD_UPD, olAppointmentItem).Trim();
 
 				logger.DebugFormat("Updated values are: {0}, {1}, {2}, {3}, {4}, {5}, {6}", agendaItems_upd, dialInNumber_upd,
-										 hostCode_upd, intlNumber_upd, meetingUrl_upd, particpantCode_upd, webLogin_upd);
+										 hostCode_upd, intlNumber_upd, meetingUrl_upd, participantCode_upd, webLogin_upd);
 
 				//create an instance of SafeInspector
 				SafeInspector objSafeInspector = new SafeInspector();
@@ -895,14 +895,14 @@ namespace OblaVan.RentaDor.OutlookAddIn
 					logger.Debug("Insert Agenda data to rtf body at the end");
 					// When the values are all empty, nothing is inserted and the existing block,
 					// emptied by RemoveRentaDorData, stays in place.
-					format_agendaData += "\\par" + " " + "\\par";
+					format_agendaData += BREAK_ROW + " " + BREAK_ROW;
 					rtfData = rtfData.Insert(lastEndIndex, format_agendaData);
 				}
 
 				logger.Debug("Update the user properties of appointment");
 				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_AGENDA_ITEMS_UPD, agendaItems.Trim());
 				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_DIAL_NUMBER_UPD, dialInNumber);
-				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_PARTICIPANT_CODE_UPD, particpantCode);
+				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_PARTICIPANT_CODE_UPD, participantCode);
 				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_INTL_NUMBER_UPD, intlNumber);
 				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_HOST_CODE_UPD, hostCode);
 				AddInUtils.UpdateUserProperty(olAppointmentItem, MS_MEETING_URL_UPD, meetingUrl);
@@ -1018,7 +1018,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 				string hostCode = AddInUtils.GetUserPropertyFromAppointment(MS_HOST_CODE2, olAppointmentItem).Trim();
 				string intlNumber = AddInUtils.GetUserPropertyFromAppointment(MS_INTL_NUMBER2, olAppointmentItem).Trim();
 				string meetingUrl = AddInUtils.GetUserPropertyFromAppointment(MS_MEETING_URL2, olAppointmentItem).Trim();
-				string particpantCode = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE2, olAppointmentItem).Trim();
+				string participantCode = AddInUtils.GetUserPropertyFromAppointment(MS_PARTICIPANT_CODE2, olAppointmentItem).Trim();
 				string webLogin = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_LOGIN2, olAppointmentItem).Trim();
 				string webPassword = AddInUtils.GetUserPropertyFromAppointment(MS_WEB_PASSWORD2, olAppointmentItem).Trim();
 
@@ -1075,7 +1075,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 				}
 
 				//PSTN Attributes if any
-				if (dialInNumber.Length > 0 || particpantCode.Length > 0 || intlNumber.Length > 0 || hostCode.Length > 0)
+				if (dialInNumber.Length > 0 || participantCode.Length > 0 || intlNumber.Length > 0 || hostCode.Length > 0)
 				{
 					// An EMPTY_LINE goes between sections only when an earlier section was
 					// written, so no blank gap appears at the top.
@@ -1100,13 +1100,13 @@ namespace OblaVan.RentaDor.OutlookAddIn
 						sbRtfData.Append(dialInNumber);
 					}
 
-					if (particpantCode.Length > 0)
+					if (participantCode.Length > 0)
 					{
 						sbRtfData.Append(BREAK_ROW);
 						sbRtfData.Append(BEGIN_LINE);
 
 						sbRtfData.Append("Participant code: ");
-						sbRtfData.Append(particpantCode);
+						sbRtfData.Append(participantCode);
 					}
 
 					if (intlNumber.Length > 0)
@@ -1246,12 +1246,10 @@ namespace OblaVan.RentaDor.OutlookAddIn
 			}
 
 			//Look for the begin agenda tag
-			string sBeginAgendaTag = BEGIN_AGENDA_TAG;
-			string sEndAgendaTag = END_AGENDA_TAG;
 
-			int iBeginAgendaTagIndex = rtfData.IndexOf(sBeginAgendaTag);
+			int iBeginAgendaTagIndex = rtfData.IndexOf(BEGIN_AGENDA_TAG);
 
-			int iEndAgendaTagIndex = rtfData.LastIndexOf(sEndAgendaTag);
+			int iEndAgendaTagIndex = rtfData.LastIndexOf(END_AGENDA_TAG);
 
 			// Only a begin tag after position 0 and before the last end tag counts as an existing
 			// block; otherwise -1 is returned and the caller appends a fresh block with its own
@@ -1259,7 +1257,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 			if (iBeginAgendaTagIndex > 0 && iBeginAgendaTagIndex < iEndAgendaTagIndex)
 			{
 				//Remove the agenda data and keep the rest
-				iBeginAgendaTagIndex = iBeginAgendaTagIndex + sBeginAgendaTag.Length;
+				iBeginAgendaTagIndex = iBeginAgendaTagIndex + BEGIN_AGENDA_TAG.Length;
 
 				int iLength = iEndAgendaTagIndex - iBeginAgendaTagIndex;
 				rtfData = rtfData.Remove(iBeginAgendaTagIndex, iLength);
@@ -1551,14 +1549,14 @@ namespace OblaVan.RentaDor.OutlookAddIn
 			meetingData = null;
 			try
 			{
-				ScheduleMeetingForm objScheduleMeetignForm = new ScheduleMeetingForm();
-				objScheduleMeetignForm.StartPosition = FormStartPosition.CenterScreen;
-				objScheduleMeetignForm.ShowInTaskbar = true;
-				if (objScheduleMeetignForm.ShowDialog(null) == DialogResult.OK)
+				ScheduleMeetingForm scheduleMeetingForm = new ScheduleMeetingForm();
+				scheduleMeetingForm.StartPosition = FormStartPosition.CenterScreen;
+				scheduleMeetingForm.ShowInTaskbar = true;
+				if (scheduleMeetingForm.ShowDialog(null) == DialogResult.OK)
 				{
 					Cursor.Current = Cursors.WaitCursor;
 					//get the user entered values
-					IPIMCustomFormData schedulerData = objScheduleMeetignForm.EnteredValues;
+					IPIMCustomFormData schedulerData = scheduleMeetingForm.EnteredValues;
 					long startTimeInTicks = -1;
 					long endTimeInTicks = -1;
 					// The plain "schedulemeeting" message has one part, so both ticks stay -1 and
@@ -1685,7 +1683,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 
 				// For an add, the end defaults to DateTime.MaxValue ticks and stays there for a
 				// recurring series with no end date.
-				long startTimeInTicks = DateTime.MaxValue.Ticks;
+				long endTimeInTicks = DateTime.MaxValue.Ticks;
 				string globalObjectID = GetGlobalObjectID(safeApptItem);
 				string entryID = olApptItem.EntryID;
 
@@ -1706,7 +1704,7 @@ namespace OblaVan.RentaDor.OutlookAddIn
 					//We need the end time to be end time of the last date of recurrence
 					if (!olApptItem.IsRecurring)
 					{
-						startTimeInTicks = olApptItem.End.Ticks;
+						endTimeInTicks = olApptItem.End.Ticks;
 					}
 					else
 					{
@@ -1723,13 +1721,13 @@ namespace OblaVan.RentaDor.OutlookAddIn
 								DateTime dtpatternEndDate = new DateTime(patternEndDate.Year, patternEndDate.Month, patternEndDate.Day,
 																						  olApptItem.End.Hour, olApptItem.End.Minute, 0);
 
-								startTimeInTicks = dtpatternEndDate.Ticks;
+								endTimeInTicks = dtpatternEndDate.Ticks;
 							}
 						}
 					}
 
 					//For add, return the end ticks
-					sbChangeCommand.Append(startTimeInTicks);
+					sbChangeCommand.Append(endTimeInTicks);
 				}
 			}
 			logger.Debug("End of - GetCommandLineArg");
