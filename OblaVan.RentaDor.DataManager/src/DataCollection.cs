@@ -238,13 +238,9 @@ namespace OblaVan.RentaDor.DataManager
                 lastWeekDate = limitDate;
             else
                 lastWeekDate = myRentaDorLimitDate;
-            ArrayList queryResult = ArrayList.Synchronized(new ArrayList());
-
             DataManager dataManager = DataManager.GetDataManager();
 
-            queryResult = dataManager.FetchActionItemsByDueDate(lastWeekDate);
-
-            return queryResult;
+            return dataManager.FetchActionItemsByDueDate(lastWeekDate);
         }
 
         private static ArrayList FillActionItems(ActionItemType actionItemType, ViewType viewType)

@@ -951,8 +951,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                             // not the original references.
                             tempParticipant = new Participant(tempParticipant1);
 
-                            participantsList[i] = new Participant(tempParticipant2) as Participant;
-                            participantsList[i + 1] = new Participant(tempParticipant) as Participant;
+                            participantsList[i] = new Participant(tempParticipant2);
+                            participantsList[i + 1] = new Participant(tempParticipant);
                             swapped = true;
                         }
                     }
@@ -1670,7 +1670,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                             }
                             for (int indx = 0; indx < resAB.Count; indx++)
                             {
-                                IPIMRecipient recipient = (IPIMRecipient)resAB[indx];
+                                IPIMRecipient recipient = resAB[indx];
                                 if (recipient == null) continue;
                                 strParticipantUni = recipient.Address;
                                 // check if email address alreay exist...
