@@ -120,15 +120,14 @@ namespace MSSupportTool
                 writeline("     Time Now [Universal]: " + DateTime.Now.ToUniversalTime());
                 writeline("     Time Now [Universal][ToString()]: " + DateTime.Now.ToUniversalTime());
                 // An empty culture name gives the invariant culture.
-                CultureInfo departOfEducation = new CultureInfo("");
-                writeline("     Time Now [Invariant Culture]: " + DateTime.Now.ToString("G", departOfEducation));
-                CultureInfo newtonsRoom = new CultureInfo("");
+                CultureInfo invariantCulture = new CultureInfo("");
+                writeline("     Time Now [Invariant Culture]: " + DateTime.Now.ToString("G", invariantCulture));
                 // The current-culture text is parsed with the invariant culture, which shows
                 // whether the local date format survives that parse. A day-first date whose day is
                 // above 12 fails here and is reported by the catch below.
                 DateTime timeNowInInvariantCultureThenMappedToLocalCulture = Convert.ToDateTime(
                     DateTime.Now.ToString(),
-                    departOfEducation);
+                    invariantCulture);
                 writeline("     Time Now [Local Culture]: " + timeNowInInvariantCultureThenMappedToLocalCulture);
             }
             catch (System.Exception ex)
