@@ -1324,17 +1324,17 @@ namespace OblaVan.RentaDor.Application
 		/// <param name="viewType"></param>
 		private void LoadMeetingsView(string objectType, MeetingType viewType)
 		{
-			for(int predef = 0 ; predef < panelRight.Controls.Count ; predef++)
+			for(int controlIndex = 0 ; controlIndex < panelRight.Controls.Count ; controlIndex++)
 			{
-				if(panelRight.Controls[predef].ToString() == objectType)
+				if(panelRight.Controls[controlIndex].ToString() == objectType)
 				{
-					MeetingView mv = panelRight.Controls[predef] as MeetingView;
+					MeetingView mv = panelRight.Controls[controlIndex] as MeetingView;
 					// All three MeetingView instances share one type name, so the type match alone
 					// would hit each of them. CurrentMeetingsViewType picks the one that was asked
 					// for.
 					if(mv.CurrentMeetingsViewType == viewType)
 					{
-						panelRight.Controls[predef].BringToFront();
+						panelRight.Controls[controlIndex].BringToFront();
 					}
 
 				}
@@ -1367,16 +1367,16 @@ namespace OblaVan.RentaDor.Application
 		/// <param name="viewType"></param>
         private void LoadMeetingFilesView(string objectType, MeetingFilesCategory viewType)
 		{
-			for(int predef = 0 ; predef < panelRight.Controls.Count ; predef++)
+			for(int controlIndex = 0 ; controlIndex < panelRight.Controls.Count ; controlIndex++)
 			{
-				if(panelRight.Controls[predef].ToString() == objectType)
+				if(panelRight.Controls[controlIndex].ToString() == objectType)
 				{
-					MeetingFileView mfv = panelRight.Controls[predef] as MeetingFileView;
+					MeetingFileView mfv = panelRight.Controls[controlIndex] as MeetingFileView;
 					// The two file views share a type, so the category decides which one comes
 					// forward.
 					if(mfv.CurrentMeetingFilesViewType == viewType)
 					{
-						panelRight.Controls[predef].BringToFront();
+						panelRight.Controls[controlIndex].BringToFront();
 					}
 				}
 			}
@@ -1414,16 +1414,16 @@ namespace OblaVan.RentaDor.Application
 		/// <param name="viewType"></param>
 		private void LoadActionItemsView(string objectType, ActionItemType viewType)
 		{
-			for(int predef = 0 ; predef < panelRight.Controls.Count ; predef++)
+			for(int controlIndex = 0 ; controlIndex < panelRight.Controls.Count ; controlIndex++)
 			{
-				if(panelRight.Controls[predef].ToString() == objectType)
+				if(panelRight.Controls[controlIndex].ToString() == objectType)
 				{
-					ActionItemView aiv = panelRight.Controls[predef] as ActionItemView;
+					ActionItemView aiv = panelRight.Controls[controlIndex] as ActionItemView;
 					// The four action item views share a type; only the one whose
 					// CurrentActionItemsViewType matches is brought forward.
 					if(aiv.CurrentActionItemsViewType == viewType)
 					{
-						panelRight.Controls[predef].BringToFront();
+						panelRight.Controls[controlIndex].BringToFront();
 					}
 				}
 			}
@@ -1436,7 +1436,6 @@ namespace OblaVan.RentaDor.Application
 		{
 			if(!firstCall)
 			{
-				string typeName = myCapeTownView.GetType().ToString();
 				// The string indexer of a ControlCollection finds a child by its Name property,
 				// not by its type. This lookup therefore relies on the hosted view carrying the
 				// Name "MyCapeTownView".

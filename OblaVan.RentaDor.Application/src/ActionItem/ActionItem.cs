@@ -22,16 +22,16 @@ namespace OblaVan.RentaDor.Application.ActionItem
 		/// Static backing delegate, so subscribers are shared by every ActionItem instance and stay
 		/// referenced until they unsubscribe.
 		/// </summary>
-		private static RefreshActiveActionItemViewHandler m;
+		private static RefreshActiveActionItemViewHandler refreshActiveActionItemView;
 		public static event ActionItem.RefreshActiveActionItemViewHandler RefreshActiveActionItemViewEvent
 		{
 			add 
 			{
-				m += new RefreshActiveActionItemViewHandler(value);
+				refreshActiveActionItemView += new RefreshActiveActionItemViewHandler(value);
 			}
 			remove
 			{
-				m -= new RefreshActiveActionItemViewHandler(value);
+				refreshActiveActionItemView -= new RefreshActiveActionItemViewHandler(value);
 			}
 		}
 
@@ -322,7 +322,7 @@ namespace OblaVan.RentaDor.Application.ActionItem
 
 						DataCollection.RefreshAllActionItems(actionEntities);
 							
-						m();
+						refreshActiveActionItemView();
 					}
 					catch (DataManagerException dataManagerException)
 					{
@@ -485,7 +485,7 @@ namespace OblaVan.RentaDor.Application.ActionItem
 							OblaVan.RentaDor.DataManager.DataCollection.LoadAllActionItemsFromDatabase();
 							OblaVan.RentaDor.DataManager.DataCollection.ReloadParentMeeting(Convert.ToInt64(actionEntities.MeetingId));
 
-							m();
+							refreshActiveActionItemView();
 						}
 					}
 					catch (DataManagerException dataManagerException)

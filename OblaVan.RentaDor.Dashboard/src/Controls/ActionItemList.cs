@@ -153,13 +153,13 @@ namespace OblaVan.RentaDor.Dashboard.Controls
         {
             // Returns null when nothing is selected; otherwise the selected row is mapped to its
             // entity through its tag.
-            ListView.SelectedIndexCollection selectedItem = actionItemsView.SelectedIndices;
+            ListView.SelectedIndexCollection selectedIndices = actionItemsView.SelectedIndices;
             ActionEntities actionEntities = null;
                        
-            if (selectedItem.Count != 0)
+            if (selectedIndices.Count != 0)
             {
                 // MultiSelect is off, so there is at most one selected index.
-                int i = selectedItem[0];
+                int i = selectedIndices[0];
                 i = (int)actionItemsView.Items[i].Tag;
                 actionEntities = actionItems[i] as ActionEntities;
                 
@@ -292,8 +292,8 @@ namespace OblaVan.RentaDor.Dashboard.Controls
         {
             if (actionItems == null)
                 return;
-            int topMostValue = -1;
-            DateTime todaystime = DateTime.MaxValue;
+            int earliestIndex = -1;
+            DateTime earliestDueDate = DateTime.MaxValue;
             // Every branch below fills its slot, so the array holds no null entries when it is
             // added.
             ListViewItem[] subitemsMain = new ListViewItem[actionItems.Count];
@@ -303,23 +303,23 @@ namespace OblaVan.RentaDor.Dashboard.Controls
                 ActionEntities ae = (ActionEntities)actionItems[i];
 
                 // In the all-items view this tracks the item with the earliest due date at or
-                // after now. todaystime starts at DateTime.MaxValue, so the first such item always
-                // wins. On equal due dates the earlier item in the list is kept. topMostValue
+                // after now. earliestDueDate starts at DateTime.MaxValue, so the first such item always
+                // wins. On equal due dates the earlier item in the list is kept. earliestIndex
                 // stays -1 when every due date has passed.
                 if (actionItemType == ActionItemType.AllActionItem)
                 {
                     DateTime currenttime = System.DateTime.Now;
                     if (ae.DueDateTime >= currenttime)
                     {
-                        if (ae.DueDateTime < todaystime)
+                        if (ae.DueDateTime < earliestDueDate)
                         {
-                            todaystime = ae.DueDateTime;
-                            topMostValue = i;
+                            earliestDueDate = ae.DueDateTime;
+                            earliestIndex = i;
                         }
-                        else if (ae.DueDateTime == todaystime)
+                        else if (ae.DueDateTime == earliestDueDate)
                         {
-                            if (i < topMostValue)
-                                topMostValue = i;
+                            if (i < earliestIndex)
+                                earliestIndex = i;
                         }
                     }
                 }
@@ -468,11 +468,11 @@ namespace OblaVan.RentaDor.Dashboard.Controls
             }
             if (actionItemType == ActionItemType.AllActionItem)
             {
-                if (topMostValue != -1)
+                if (earliestIndex != -1)
                 {
                     for (int i = 0; i < actionItemsView.Items.Count; i++)
                     {
-                        if (Convert.ToInt32(actionItemsView.Items[i].Tag) == topMostValue)
+                        if (Convert.ToInt32(actionItemsView.Items[i].Tag) == earliestIndex)
                         {
                             try
                             {
@@ -638,10 +638,10 @@ namespace OblaVan.RentaDor.Dashboard.Controls
 
         private void actionItemsView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ListView.SelectedIndexCollection selectedItem = actionItemsView.SelectedIndices;
-            if (selectedItem.Count != 0)
+            ListView.SelectedIndexCollection selectedIndices = actionItemsView.SelectedIndices;
+            if (selectedIndices.Count != 0)
             {
-                int i = selectedItem[0];
+                int i = selectedIndices[0];
                 currentSelectedIndex = i;
                 i = (int)actionItemsView.Items[i].Tag;
                 ActionItemSelected(actionItems[i] as ActionEntities);

@@ -542,7 +542,7 @@ namespace OblaVan.RentaDor.Dashboard.Controls
             DataManager.DataManager dataManager = DataManager.DataManager.GetDataManager();
             ArrayList relatedMeetingEntitesList = dataManager.GetPastMeetingsForMeeting(meetingEntities);
             // to get action item which were completed after the actual meeting date
-            ArrayList nonntdMeetingActionItemList = new ArrayList();
+            ArrayList pastActionItems = new ArrayList();
             foreach (MeetingEntities mEntity in relatedMeetingEntitesList)
             {
                 if (mEntity.Mode != MeetingMode.DashBoard)
@@ -551,24 +551,24 @@ namespace OblaVan.RentaDor.Dashboard.Controls
                     {
                         if ((ActionItemStatus.Completed == actionEntity.Status && actionEntity.CompletedMeetingID == meetingEntities.MeetingId) || (actionEntity.Status == ActionItemStatus.Open))
                         {
-                            nonntdMeetingActionItemList.Add(actionEntity);
+                            pastActionItems.Add(actionEntity);
                         }
                     }
                 }
             }
 
-            ActionEntities.SortActionItems(nonntdMeetingActionItemList);
-            if (nonntdMeetingActionItemList.Count > 0)
+            ActionEntities.SortActionItems(pastActionItems);
+            if (pastActionItems.Count > 0)
             {
                 hasCompletedPastActionItems = true;
                 aiXmlString.Append("<xml id='PastActionItem' async='false'>");
                 aiXmlString.Append("<AIS>");
 
-                for (int count = 0; count < nonntdMeetingActionItemList.Count; count++)
+                for (int count = 0; count < pastActionItems.Count; count++)
                 {
                     aiXmlString.Append("<AI>");
                     ActionEntities actionItem = new ActionEntities();
-                    actionItem = nonntdMeetingActionItemList[count] as ActionEntities;
+                    actionItem = pastActionItems[count] as ActionEntities;
                     string strStatus = null;
 
                     if (actionItem.Status == ActionItemStatus.Completed)
@@ -1048,8 +1048,8 @@ namespace OblaVan.RentaDor.Dashboard.Controls
                 {
                     int aiStartPosition = contents.IndexOf("MS_AISection");
                     int aiEndPosition = contents.LastIndexOf("MS_AISection");
-                    int strDx = aiEndPosition - aiStartPosition;
-                    contents = contents.Remove(aiStartPosition, strDx);
+                    int aiSectionLength = aiEndPosition - aiStartPosition;
+                    contents = contents.Remove(aiStartPosition, aiSectionLength);
                 }
 
                 contents = contents.Replace("{#%MEETING_KEY_POINTS%#}", this.GetKeyPoints(meetingEntities.Summary));
