@@ -349,13 +349,13 @@ namespace OblaVan.RentaDor.Application
 
 			// Each item gets its own copy of the resource image. A missing resource makes Clone
 			// throw here.
-			mozItemGeneral.Images.NormalImage = (Image)(imgGeneral.Clone() as Image);
-			mozItemDashboard.Images.NormalImage = (Image)(imgDashboard.Clone() as Image);
-			mozItemMyRentaDor.Images.NormalImage = (Image)(imgMyMs.Clone() as Image);
-			mozItemAudio.Images.NormalImage = (Image)(imgAudio.Clone() as Image);
-			mozItemSummaryEmail.Images.NormalImage = (Image)(imgSummaryEmail.Clone() as Image);
-			mozItemEmailOutput.Images.NormalImage = (Image)(imgEmailOutput.Clone() as Image);
-			mozItemMeetingConsole.Images.NormalImage = (Image)(imgMC.Clone() as Image);
+			mozItemGeneral.Images.NormalImage = imgGeneral.Clone() as Image;
+			mozItemDashboard.Images.NormalImage = imgDashboard.Clone() as Image;
+			mozItemMyRentaDor.Images.NormalImage = imgMyMs.Clone() as Image;
+			mozItemAudio.Images.NormalImage = imgAudio.Clone() as Image;
+			mozItemSummaryEmail.Images.NormalImage = imgSummaryEmail.Clone() as Image;
+			mozItemEmailOutput.Images.NormalImage = imgEmailOutput.Clone() as Image;
+			mozItemMeetingConsole.Images.NormalImage = imgMC.Clone() as Image;
 		}
 
         private void InstantiateAllViews()

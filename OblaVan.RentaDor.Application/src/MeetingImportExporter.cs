@@ -65,7 +65,7 @@ namespace OblaVan.RentaDor.Application{
 				string infoFile = foundFiles[0];
 				stream = File.Open(infoFile, FileMode.Open);
 				MeetingExportData meetingExportData = (MeetingExportData)binaryFormatter.Deserialize(stream); 
-				meetingEntity = meetingExportData.MeetingEntities as MeetingEntities;
+				meetingEntity = meetingExportData.MeetingEntities;
 				stream.Close();
 
 				//convert UTC date to local date				
@@ -373,7 +373,7 @@ namespace OblaVan.RentaDor.Application{
 					Microsoft.Win32.RegistryKey mKey;
 					mKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\OblaVan\\RentaDor", false);
 					if (mKey != null){
-						strOption = mKey.GetValue("EmailFooter", (object)Convert.ToString(true)).ToString();
+						strOption = mKey.GetValue("EmailFooter", Convert.ToString(true)).ToString();
 					}
 					strOption = (strOption == null || strOption == string.Empty) ? "true" : strOption;
 					strOption = strOption.ToUpper();

@@ -94,8 +94,7 @@ namespace OblaVan.RentaDor.Application
 
         private void ParseAndAddAttachments(MeetingEntities meetingEntities, string attachmentString)
         {
-            string meetingAttachments = attachmentString;
-            string[] attachments = meetingAttachments.Split(':');
+            string[] attachments = attachmentString.Split(':');
             int i = 0;
             string tempFile = FileManager.TemporaryFile;
             string tempFolder = String.Empty;

@@ -1084,7 +1084,7 @@ namespace OblaVan.RentaDor.Application
 				{
 					ShowMeetingRoom((MeetingRoom)meetingRooms[this.tabStrip.Tabs[0].Name]);
 				}
-                else if (!wasActive && ((object)newActiveForm) is MeetingRoom)
+                else if (!wasActive && newActiveForm is MeetingRoom)
                 {
                     ShowMeetingRoom((MeetingRoom)newActiveForm);
                 }

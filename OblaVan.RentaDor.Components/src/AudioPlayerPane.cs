@@ -360,7 +360,7 @@ namespace OblaVan.RentaDor.Components
 			// Create region
 			if ( panel.Region == null) 
 			{
-				((Panel) panel).Region = ImageRegionMaker.CreateControlRegion((Bitmap)img, COLOR_TRANSPARENT);
+				panel.Region = ImageRegionMaker.CreateControlRegion((Bitmap)img, COLOR_TRANSPARENT);
 			}
 
 			// image

@@ -211,7 +211,7 @@ namespace OblaVan.RentaDor.Components
                 // Handle zero is HWND_TOP, and with SWP_NOMOVE and SWP_NOSIZE this only raises the
                 // window to the top of the z-order and shows it, keeping the position and size
                 // applied from resources.
-                User32.SetWindowPos(this.Handle, new System.IntPtr(0), 0, 0, 0, 0, (uint)(SWP_SHOWWINDOW | SWP_NOMOVE | SWP_NOSIZE));
+                User32.SetWindowPos(this.Handle, new System.IntPtr(0), 0, 0, 0, 0, SWP_SHOWWINDOW | SWP_NOMOVE | SWP_NOSIZE);
             }
             catch (System.Exception ex)
             {

@@ -248,7 +248,7 @@ namespace OblaVan.RentaDor.Components
 				BackgroundImage=image;
 				// The control gets its own copy, so the cached region for each state stays as it
 				// was computed.
-				Region=(Region)(region.Clone());
+				Region=region.Clone();
 			}
 		}
 
