@@ -954,6 +954,8 @@ namespace OblaVan.RentaDor.Components
                     else
                     {
                         CommitEdit(textbox.Text);
+                        // The edit is done: the Leave that Focus raises must not commit it again.
+                        editingItemIndex = -1;
                         Focus();
                         EndEdit();
                         if (this.SelectedIndex < Count - 1)
@@ -973,6 +975,8 @@ namespace OblaVan.RentaDor.Components
                     }
                     else
                     {
+                        // Cancelled: the Leave that Focus raises must not commit the edited text.
+                        editingItemIndex = -1;
                         Focus();
                         EndEdit();
                     }

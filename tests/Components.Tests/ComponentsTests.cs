@@ -48,6 +48,30 @@ namespace RentaDor.Tests
             Assert.Equal("", list.Data);
         }
 
+        private static void EditRow(MeetingRoomList list, int row, string text, char key)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(MeetingRoomList).GetMethod("StartEdit", flags).Invoke(list, new object[] { row });
+            list.InternalTextBox.Text = text;
+            typeof(MeetingRoomList).GetMethod("textbox_KeyPress", flags).Invoke(list, new object[] { list.InternalTextBox, new KeyPressEventArgs(key) });
+        }
+
+        [Fact]
+        public void EnterOnAnEmptiedRowDeletesThatRowOnlyAndEscapeDiscardsAnEdit()
+        {
+            using (Form form = new Form())
+            {
+                MeetingRoomList list = new MeetingRoomList();
+                form.Controls.Add(list);
+                form.Show();
+                list.Data = "Agenda\nBudget\nClose";
+                EditRow(list, 0, "", '\r');
+                Assert.Equal("Budget\nClose", list.Data);
+                EditRow(list, 0, "Travel", (char)Keys.Escape);
+                Assert.Equal("Budget\nClose", list.Data);
+            }
+        }
+
         [Fact]
         public void WordCacheIgnoresCaseAndSpellCheckerSkipsDigitsCachedAndIgnoredWords()
         {
