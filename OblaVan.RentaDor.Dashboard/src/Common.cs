@@ -118,10 +118,10 @@ namespace OblaVan.RentaDor.Dashboard
 							+ BoxXmlValue(actionItemTitle)
 							+ @"</ActionItem>
 							<StartDate>"
-							+ BoxXmlValue(actionEntities.DueDateTime.ToLongDateString())
+							+ BoxXmlValue(actionEntities.AssignedDateTime.ToLongDateString())
 							+ @"</StartDate>
 							<DueDate>"
-							+ BoxXmlValue(actionEntities.AssignedDateTime.ToLongDateString())
+							+ BoxXmlValue(actionEntities.DueDateTime.ToLongDateString())
 							+ @"</DueDate>
 							<ReminderDate>"
 							+ BoxXmlValue(actionItemReminder)
