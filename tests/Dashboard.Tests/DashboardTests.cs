@@ -412,6 +412,12 @@ namespace RentaDor.Tests
             Click(byMeeting.actionItemPreview, "btnMyAIRequestUpdate");
             Assert.True(MailWindowOpen("Action Item: " + title));
             Assert.True(MailWindowOpen(title + " - request for update"));
+
+            // With no item active the mail still opens, without a recipient.
+            byMeeting.actionItemPreview.GetType().GetField("activeActionEntity", Any).SetValue(byMeeting.actionItemPreview, null);
+            int forms = System.Windows.Forms.Application.OpenForms.Count;
+            Click(byMeeting.actionItemPreview, "btnMyAIRequestUpdate");
+            Assert.Equal(forms + 1, System.Windows.Forms.Application.OpenForms.Count);
         }
 
         [Fact]

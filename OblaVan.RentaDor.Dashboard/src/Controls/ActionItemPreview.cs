@@ -1247,10 +1247,10 @@ namespace OblaVan.RentaDor.Dashboard.Controls
             }
 
             string status = string.Empty;
-            status = activeActionEntity.Status == ActionItemStatus.Open ? Utils.GetApplicationResourceString("OpenStatusMsg") : Utils.GetApplicationResourceString("CompletedStatusMsg");
 
             if (activeActionEntity != null)
             {
+                status = activeActionEntity.Status == ActionItemStatus.Open ? Utils.GetApplicationResourceString("OpenStatusMsg") : Utils.GetApplicationResourceString("CompletedStatusMsg");
                 // Every empty SPAN pair in the copied body receives the formatted status text.
                 browserHtml = browserHtml.Replace("<SPAN></SPAN>", string.Format(Utils.GetApplicationResourceString("ActionItemStatusReplacement"), status));
             }
