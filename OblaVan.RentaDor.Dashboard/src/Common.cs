@@ -388,7 +388,10 @@ namespace OblaVan.RentaDor.Dashboard
 			{
 				try
 				{
-					// Overwrites any earlier temporary copy. A failed copy is ignored.
+					// Overwrites any earlier temporary copy, which was left read-only. A failed copy is
+					// ignored.
+					if(File.Exists(tempFolderPath + meetingFile.FileName))
+						new FileInfo(tempFolderPath + meetingFile.FileName).IsReadOnly = false;
 					File.Copy(meetingFile.FilePath, tempFolderPath + meetingFile.FileName, true);
 				}
 				catch

@@ -438,6 +438,14 @@ namespace RentaDor.Tests
             Click(lastWeek.meetingFileList, "btnOpen");
             Assert.Equal("notes of Weekly sync", File.ReadAllText(copy));
             Assert.True(new FileInfo(copy).IsReadOnly);
+            // Opened again after the file changed, the read-only copy is replaced (a user other than root is refused
+            // the overwrite of a read-only file).
+            string source = FileManager.GetFolder(MeetingComponent.MeetingFile, setup.Conducted.MeetingId) + "minutes.txt";
+            File.WriteAllText(source, "revised notes");
+            Answer("OK");
+            Click(lastWeek.meetingFileList, "btnOpen");
+            Assert.Equal("revised notes", File.ReadAllText(copy));
+            File.WriteAllText(source, "notes of Weekly sync");
             Click(lastWeek.meetingFileList, "btnEmail");
             Assert.True(MailWindowOpen("Meeting files: minutes.txt"));
         }
