@@ -151,6 +151,7 @@ namespace RentaDor.Tests
             store.Save(MailStore.Path);
 
             Assert.Null(adapter.GetMeetingItem("0C00", "0CFF"));
+            Assert.Equal(0, adapter.GetMeetingItem("0C00", "0CFF", new DateTime(2030, 3, 1), new DateTime(2030, 3, 31)).Count);
         }
     }
 }

@@ -1968,7 +1968,8 @@ namespace OblaVan.RentaDor.PIMAdapter
                         rdoAppointmentItem = GetMeetingItemFromGlobalObjectID(entryID, globalObjectID, rdoCalendarFolder);
                         // entryID is replaced with the found item's EntryID, because the
                         // occurrence matching below compares against it.
-                        entryID = rdoAppointmentItem.EntryID;
+                        if (rdoAppointmentItem != null)
+                            entryID = rdoAppointmentItem.EntryID;
                     }
                     else if (entryID != string.Empty)
                     {
@@ -1985,6 +1986,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                     {
                         return PIMAppointments;
                     }
+                    throw;
                 }
 
                 if (rdoAppointmentItem != null)
@@ -2186,6 +2188,7 @@ namespace OblaVan.RentaDor.PIMAdapter
                     {
                         return PIMAppt;
                     }
+                    throw;
                 }
 
                 if (rdoAppointmentItem != null)
