@@ -605,8 +605,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
         /// <summary>
         /// Optionally asks to save a modified Office document, then optionally closes the tab.
         /// Closing disposes the browser before calling Close on the document with SaveChanges
-        /// false, so unsaved edits are discarded unless the prompt saved them. HTML and unreachable
-        /// tabs are only removed.
+        /// false, so unsaved edits are discarded unless the prompt saved them; a save that fails
+        /// leaves the tab open. HTML and unreachable tabs are only removed.
         /// </summary>
         private void SaveCloseBrowserTabPage(TabItem browserTabPage, bool promptSave, bool closeTab)
         {
@@ -673,6 +673,8 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                     catch
                     {
                         logger.Debug("Failed to save Word document.");
+                        // The tab stays open, so the unsaved edits are not discarded by the close.
+                        return;
                     }
                 }
 
@@ -728,6 +730,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                     catch
                     {
                         logger.Debug("Failed to save Excel workbook.");
+                        return;
                     }
                 }
 
@@ -785,6 +788,7 @@ namespace OblaVan.RentaDor.MeetingRoom.Controls
                 catch
                 {
                         logger.Debug("Failed to save PowerPoint presentation.");
+                        return;
                     }
                 }
 
