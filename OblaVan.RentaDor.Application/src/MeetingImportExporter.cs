@@ -21,9 +21,25 @@ namespace OblaVan.RentaDor.Application{
 	/// </summary>
 	public class MeetingImportExporter{
 		private static ILogger logger = ServiceManager.LoggingService.GetLogger(typeof(MeetingExport));
-		private static BinaryFormatter binaryFormatter = new BinaryFormatter();
+		private static BinaryFormatter binaryFormatter = new BinaryFormatter(){ Binder = new MeetingFileBinder() };
 		private static FastZip fastZip = new FastZip();
 		private static ProgressFormManager importExportProgress = null;
+
+		///<summary>
+		///A meeting file is read back only into the program's own meeting types and the lists that
+		///hold them; a file that names any other type is refused.
+		///</summary>
+		private class MeetingFileBinder : System.Runtime.Serialization.SerializationBinder{
+			public override System.Type BindToType(string assemblyName, string typeName){
+				System.Reflection.Assembly entities = typeof(MeetingExportData).Assembly;
+				System.Type type = new System.Reflection.AssemblyName(assemblyName).Name == entities.GetName().Name ? entities.GetType(typeName, false)
+					: typeName == typeof(ArrayList).FullName ? typeof(ArrayList) : null;
+				if (type != null){
+					return type;
+				}
+				throw new System.Runtime.Serialization.SerializationException("The meeting file holds a type that it may not hold: " + typeName);
+			}
+		}
 
 		#region Constructor
 		private MeetingImportExporter(){
